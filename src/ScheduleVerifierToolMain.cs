@@ -1,0 +1,51 @@
+using System;
+using System.Windows.Forms;
+
+namespace VELREZA.Assessment.ScheduleFileVerifier
+{
+    public partial class ScheduleVerifierToolMain : System.Windows.Forms.Form
+    {
+        /// <summary>
+        /// The verifier windows hide this form while they are open and show or close it again
+        /// through this reference.
+        /// </summary>
+        public static ScheduleVerifierToolMain FormMainInstance;
+
+        /// <summary>
+        /// The form has no border or title bar, so this flag tracks a mouse drag that moves the
+        /// window.
+        /// </summary>
+        private Boolean flag = false;
+
+        public ScheduleVerifierToolMain()
+        {
+            InitializeComponent();
+            FormMainInstance = this;
+        }
+
+        private void ScheduleVerifierToolMain_MouseDown(object sender, MouseEventArgs e)
+        {
+            flag = true;
+        }
+
+        private void ScheduleVerifierToolMain_MouseMove(object sender, MouseEventArgs e)
+        {
+            if (flag == true) { Location = Cursor.Position; }
+        }
+
+        private void ScheduleVerifierToolMain_MouseUp(object sender, MouseEventArgs e)
+        {
+            flag = false;
+        }
+
+        private void button_close_Click(object sender, EventArgs e)
+        {
+            Close();
+        }
+
+        private void button_minimize_Click(object sender, EventArgs e)
+        {
+            WindowState = FormWindowState.Minimized;
+        }
+    }
+}
