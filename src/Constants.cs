@@ -319,6 +319,12 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
         /// number in the trailing comments, not in SVAT number order. All stay below short's
         /// maximum of 32,767.
         /// </summary>
+        public static class FileType
+        {
+            public const int PAYEScheduleO2 = 22002;
+            public const int PAYEAmendedScheduleO2 = 22004;
+        }
+
         public static class ASMTScheduleTypeSvat
         {
             public const short SVAT_06 = 20101; // Sch-1

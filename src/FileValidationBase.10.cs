@@ -1,7 +1,5 @@
-using VELREZA.Assessment.BusinessEntity;
 using VELREZA.Assessment.BusinessEntity.Constants;
 using VELREZA.Assessment.BusinessEntity.Models;
-using VELREZA.Framework.BusinessEntity;
 using System;
 using System.Collections;
 using System.Data;

@@ -1,33 +1,17 @@
-using VELREZA.Assessment.BusinessComponent.Payment;
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using VELREZA.Assessment.BusinessEntity.Constants;
-using VELREZA.Assessment.BusinessEntity.EntityModels;
 using VELREZA.Assessment.BusinessEntity.Models;
 using static VELREZA.Assessment.BusinessEntity.Constants.CommonConstants;
-using VELREZA.Framework.BusinessComponent.Common;
 using VELREZA.FormReturn.BusinessEntity.Constants;
-using VELREZA.FormReturn.BusinessEntity.Models.Form16;
 using VELREZA.FormReturn.BusinessEntity.Models.ManualIssuance;
-using VELREZA.FormReturn.BusinessEntity.Models.FormC;
-using VELREZA.FormReturn.BusinessEntity.Models.FormC201;
-using VELREZA.FormReturn.BusinessEntity.Models.FormEx01;
-using VELREZA.FormReturn.BusinessEntity.Models.FormE;
-using VELREZA.FormReturn.BusinessEntity.Models.PIN;
-using VELREZA.FormReturn.BusinessEntity.Models.FormC.FormCDivFEntity;
-using VELREZA.FormReturn.BusinessEntity.Models.FormC.FormCREMEntity;
-using VELREZA.Framework.BusinessEntity.Constants;
 using System.Windows.Forms;
 using System.Globalization;
-using VELREZA.FormReturn.BusinessEntity.Helpers;
 using VELREZA.Common.BusinessEntity.Constants;
-using VELREZA.Assessment.BusinessComponent.FileUpload;
 using VELREZA.Registration.BusinessEntity.Common;
-using VELREZA.Framework.BusinessEntity.Models.DownloadTemplate;
-using VELREZA.FormReturn.BusinessEntity.Models.FormT;
 
 namespace VELREZA.Assessment.ScheduleFileVerifier
 {
@@ -572,7 +556,7 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
         /// Callers must check IsValid before reading ReturnPeriodModel.
         /// </summary>
         public static VELREZA.FormReturn.BusinessEntity.Models.ManualIssuance.ReturnPeriodCodeModel
-            ComputeTaxPeriodDate(short taxType, string periodCode, short? formType)
+            ComputeTaxPeriodDate(short taxType, string periodCode, short? formType = null)
         {
 
             var periodCodeResult = new VELREZA.FormReturn.BusinessEntity.Models.ManualIssuance.ReturnPeriodCodeModel();

@@ -1,35 +1,8 @@
 using VELREZA.Assessment.BusinessComponent;
-using VELREZA.Assessment.BusinessEntity;
 using VELREZA.Assessment.BusinessEntity.Constants;
-using VELREZA.Assessment.BusinessEntity.Helper;
-using VELREZA.Assessment.BusinessEntity.Models.Issuance;
-using VELREZA.Assessment.BusinessEntity.Models.Notice;
-using VELREZA.Assessment.BusinessEntity.Models.Payee;
-using VELREZA.Assessment.BusinessEntity.Models.Validation;
-using VELREZA.FormReturn.BusinessEntity;
 using VELREZA.FormReturn.BusinessEntity.Constants;
-using VELREZA.FormReturn.BusinessEntity.Helpers;
-using VELREZA.FormReturn.BusinessEntity.Managers;
-using VELREZA.FormReturn.BusinessEntity.Managers.ManageWht;
-using VELREZA.FormReturn.BusinessEntity.Managers.ManageWht.Company_Direct_Debit;
-using VELREZA.FormReturn.BusinessEntity.Managers.ManualCommunication;
-using VELREZA.FormReturn.BusinessEntity.Models;
-using VELREZA.FormReturn.BusinessEntity.Models.ManageWht.CompanyDirectDebit;
 using VELREZA.FormReturn.BusinessEntity.Models.ManualIssuance;
-using VELREZA.FormReturn.BusinessEntity.Models.RefundManagement;
-using VELREZA.FormReturn.BusinessEntity.Models.RefundManagement.Correction;
-using VELREZA.FormReturn.BusinessEntity.Models.RefundManagement.Repayment;
-using VELREZA.FormReturn.BusinessEntity.MviRegionSetting.Constants;
-using VELREZA.FormReturn.BusinessEntity.Utilities;
-using VELREZA.Registration.BusinessEntity;
 using VELREZA.Registration.BusinessEntity.Common;
-using VELREZA.Registration.BusinessEntity.Constants;
-using VELREZA.Registration.BusinessEntity.Helpers;
-using VELREZA.Registration.BusinessEntity.Messages;
-using VELREZA.Registration.BusinessEntity.Messages.OrgComm;
-using VELREZA.Registration.BusinessEntity.Models.Threshold;
-using VELREZA.Registration.BusinessEntity.Models.TinManagement;
-using VELREZA.Registration.BusinessEntity.Utilities;
 using System;
 using System.Collections;
 using System.Data;
@@ -58,13 +31,13 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
                 // The expected column count depends on both era and file type. Only types 22001
                 // and 22003 are checked here. Any other type goes on to the row checks whatever
                 // its width.
-                if (dt.Columns.Count != VELREZA.Assessment.BusinessEntity.Constants.ColumnCount.PAYEschedule01 && fileType == 22001)
+                if (dt.Columns.Count != Constants.ColumnCount.PAYEschedule01 && fileType == 22001)
                 {
                     duplicateList.errorHeader = "Validation failed";
                     duplicateList.errMessage.Add(new ErrorMessage { serialNumber = "NA", errorMessage = "Invalid Column Count" });
                     return duplicateList;
                 }
-                if (dt.Columns.Count != VELREZA.Assessment.BusinessEntity.Constants.ColumnCount.PAYEAmendedschedule01 && fileType == 22003)
+                if (dt.Columns.Count != Constants.ColumnCount.PAYEAmendedschedule01 && fileType == 22003)
                 {
                     duplicateList.errorHeader = "Validation failed";
                     duplicateList.errMessage.Add(new ErrorMessage { serialNumber = "NA", errorMessage = "Invalid Column Count" });
@@ -73,13 +46,13 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
             }
             else
             {
-                if (dt.Columns.Count != VELREZA.Assessment.BusinessEntity.Constants.ColumnCount.PAYEschedule01Wef1819 && fileType == 22001)
+                if (dt.Columns.Count != Constants.ColumnCount.PAYEschedule01Wef1819 && fileType == 22001)
                 {
                     duplicateList.errorHeader = "Validation failed";
                     duplicateList.errMessage.Add(new ErrorMessage { serialNumber = "NA", errorMessage = "Invalid Column Count" });
                     return duplicateList;
                 }
-                if (dt.Columns.Count != VELREZA.Assessment.BusinessEntity.Constants.ColumnCount.PAYEAmendedschedule01Wef1819 && fileType == 22003)
+                if (dt.Columns.Count != Constants.ColumnCount.PAYEAmendedschedule01Wef1819 && fileType == 22003)
                 {
                     duplicateList.errorHeader = "Validation failed";
                     duplicateList.errMessage.Add(new ErrorMessage { serialNumber = "NA", errorMessage = "Invalid Column Count" });

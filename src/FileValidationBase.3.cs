@@ -1,15 +1,5 @@
 using com = VELREZA.Common.BusinessEntity.Constants;
-using Constants = VELREZA.Assessment.BusinessEntity.Constants.Constants;
-using VELREZA.Assessment.ScheduleFileVerifier.EDBFTP.Definition;
-using VELREZA.BusinessComponent.UserFormConfigBC;
-using VELREZA.Framework.TemplateProcessor;
-using VELREZA.Registration.BusinessEntity;
 using VELREZA.Registration.BusinessEntity.Common;
-using VELREZA.Registration.BusinessEntity.FileImporter;
-using VELREZA.Registration.BusinessEntity.ImporterMappings;
-using VELREZA.Registration.BusinessEntity.TaxpayerRegistration.TaxpayerImport;
-using VELREZA.Registration.BusinessEntity.Util;
-using VELREZA.Registration.BusinessEntity.ComplianceManagement.Utility;
 using System;
 using System.Collections;
 using System.Data;
@@ -17,9 +7,6 @@ using System.Globalization;
 using System.Linq;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
-using VELREZA.Framework.BusinessEntity;
-using VELREZA.Registration.BusinessEntity.ERM;
-using VELREZA.Registration.BusinessEntity.QueueProcess;
 using VELREZA.Assessment.BusinessEntity.Constants;
 
 namespace VELREZA.Assessment.ScheduleFileVerifier

@@ -3,16 +3,9 @@ using System.Collections;
 using System.Data;
 using System.Text.RegularExpressions;
 using VELREZA.Assessment.BusinessEntity.Constants;
-using VELREZA.Assessment.BusinessEntity.Constants.CommonReferenceData;
-using VELREZA.Assessment.BusinessEntity.Models.FileUpload;
-using VELREZA.Assessment.BusinessEntity.Response.FileUpload;
-using VELREZA.Assessment.BusinessEntity.Response.Issuance;
-using VELREZA.Assessment.BusinessEntity.Response.ManageAssessment;
 using VELREZA.Assessment.BusinessComponent;
 using VELREZA.FormReturn.BusinessEntity.Models.ManualIssuance;
 using VELREZA.Registration.BusinessEntity.Common;
-using VELREZA.Framework.BusinessEntity.Constants.CommonReferenceData;
-using VELREZA.Framework.BusinessEntity;
 using PAYEConstants = VELREZA.Assessment.BusinessEntity.Constants.PAYEConstants;
 
 

@@ -5,8 +5,6 @@ using System.Text.RegularExpressions;
 using System.Globalization;
 using VELREZA.Registration.BusinessEntity.Common;
 using VELREZA.Common.BusinessEntity.Constants;
-using VELREZA.Common.BusinessEntity.Models;
-using VELREZA.Framework.BusinessComponent;
 using System.Collections;
 using VELREZA.Assessment.BusinessEntity.Constants;
 using VELREZA.Assessment.BusinessEntity.Models;
@@ -41,33 +39,33 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
             {
                 //1st validation check - Sheet Number
 
-                string number = dr[Constants.Constants.SVAT_05AColumnName.SheetNumberColName].ToString();
+                string number = dr[Constants.SVAT_05AColumnName.SheetNumberColName].ToString();
                 // The pattern also matches an empty string, so only text with a non-digit
                 // character is reported by the first check.
                 Regex nRegex = new Regex("^[0-9]*$");
 
                 if (!nRegex.IsMatch(number))
                 {
-                    errormessageList.errMessage.Add(new ErrorMessage() { serialNumber = dr[Constants.Constants.SVAT_05AColumnName.SheetNumberColName].ToString(), errorMessage = "Serial number with data '" + number + "' failed on validation due to invalid data type." });
+                    errormessageList.errMessage.Add(new ErrorMessage() { serialNumber = dr[Constants.SVAT_05AColumnName.SheetNumberColName].ToString(), errorMessage = "Serial number with data '" + number + "' failed on validation due to invalid data type." });
                 }
 
-                if (nRegex.IsMatch(number) && Convert.ToInt32(dr[Constants.Constants.SVAT_05AColumnName.SheetNumberColName]) == 0)
+                if (nRegex.IsMatch(number) && Convert.ToInt32(dr[Constants.SVAT_05AColumnName.SheetNumberColName]) == 0)
                 {
-                    errormessageList.errMessage.Add(new ErrorMessage() { serialNumber = dr[Constants.Constants.SVAT_05AColumnName.SheetNumberColName].ToString(), errorMessage = "Serial number with data '" + number + "' failed on validation due to invalid data type." });
+                    errormessageList.errMessage.Add(new ErrorMessage() { serialNumber = dr[Constants.SVAT_05AColumnName.SheetNumberColName].ToString(), errorMessage = "Serial number with data '" + number + "' failed on validation due to invalid data type." });
                 }
 
 
                 //2nd validation check
 
 
-                if (!TPRHelper.ValidateTIN(dr[Constants.Constants.SVAT_05AColumnName.RIP_TIN_NoColName].ToString()))
+                if (!TPRHelper.ValidateTIN(dr[Constants.SVAT_05AColumnName.RIP_TIN_NoColName].ToString()))
                 {
-                    errormessageList.errMessage.Add(new ErrorMessage() { serialNumber = dr[Constants.Constants.SVAT_05AColumnName.SheetNumberColName].ToString(), errorMessage = "RIP TIN No. is not valid."});
+                    errormessageList.errMessage.Add(new ErrorMessage() { serialNumber = dr[Constants.SVAT_05AColumnName.SheetNumberColName].ToString(), errorMessage = "RIP TIN No. is not valid."});
                 }
 
                 //3rd validation check
 
-                string svat = dr[Constants.Constants.SVAT_05AColumnName.RIP_SVAT_NoColName].ToString().Trim().ToUpper();
+                string svat = dr[Constants.SVAT_05AColumnName.RIP_SVAT_NoColName].ToString().Trim().ToUpper();
                 // The pattern is not anchored, so any run of digits after SVAT is enough. SVAT123X
                 // passes and SVATX fails.
                 string strRegex = $"SVAT(\\d+)";
@@ -87,14 +85,14 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
                     errormessageList.errMessage.Add(new ErrorMessage() { serialNumber = dr["Serial No."].ToString(), errorMessage = "SVAT number is invalid." });
                 }
 
-                else if (sRegex.IsMatch(svat) && Convert.ToInt64(dr[Constants.Constants.SVAT_05AColumnName.RIP_SVAT_NoColName]) == 0)
+                else if (sRegex.IsMatch(svat) && Convert.ToInt64(dr[Constants.SVAT_05AColumnName.RIP_SVAT_NoColName]) == 0)
                 {
                     errormessageList.errMessage.Add(new ErrorMessage() { serialNumber = dr["Serial No."].ToString(), errorMessage = "SVAT number is invalid." });
                 }
 
                 //4th validation check
 
-                string Creditvoucher = dr[Constants.Constants.SVAT_05AColumnName.CreditVoucherNoColName].ToString().Trim().ToUpper();
+                string Creditvoucher = dr[Constants.SVAT_05AColumnName.CreditVoucherNoColName].ToString().Trim().ToUpper();
                 string voucherstrRegex = string.Format("CRV(\\d+)");
                 // The CRV prefix is checked first to give its own message. The unanchored pattern
                 // then needs digits right after a CRV: CRV12X passes and CRVA1 fails.
@@ -108,7 +106,7 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
                 }
                 //5th validation check
 
-                string Relevantcreditvoucher = dr[Constants.Constants.SVAT_05AColumnName.RelevantCreditVoucherNoColName].ToString().Trim().ToUpper();
+                string Relevantcreditvoucher = dr[Constants.SVAT_05AColumnName.RelevantCreditVoucherNoColName].ToString().Trim().ToUpper();
                 string relstrRegex = $"CRV(\\d+)";
                 if (!Relevantcreditvoucher.StartsWith("CRV"))
                 {
@@ -121,7 +119,7 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
 
                 //6th validation
 
-                string Normal1 = dr[Constants.Constants.SVAT_05AColumnName.Normal_NFEColName].ToString().Trim().ToUpper();
+                string Normal1 = dr[Constants.SVAT_05AColumnName.Normal_NFEColName].ToString().Trim().ToUpper();
                 // Values are trimmed and upper-cased first, so "normal " and "Nfe" are accepted.
                 if (Normal1 != "NORMAL" && Normal1 != "NFE")
                 {
@@ -131,28 +129,28 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
 
                 //7th validation
 
-                if (!ValidateInvoiceDate(dr[Constants.Constants.SVAT_05AColumnName.Invoice_DateColName].ToString().Trim()))
+                if (!ValidateInvoiceDate(dr[Constants.SVAT_05AColumnName.Invoice_DateColName].ToString().Trim()))
                 {
                     errormessageList.errMessage.Add(new ErrorMessage() { serialNumber = dr["Serial No."].ToString(), errorMessage = "Invoice Date is invalid." });
                 }
 
                 //8th validation
 
-                if (!ValidateInvoiceDate(dr[Constants.Constants.SVAT_05AColumnName.DateofDebitNoteColName].ToString().Trim()))
+                if (!ValidateInvoiceDate(dr[Constants.SVAT_05AColumnName.DateofDebitNoteColName].ToString().Trim()))
                 {
                     errormessageList.errMessage.Add(new ErrorMessage() { serialNumber = dr["Serial No."].ToString(), errorMessage = "Debit note Date is invalid." });
                 }
 
                 //9th validation
 
-                if (Convert.ToInt64(dr[Constants.Constants.SVAT_05AColumnName.ValueofSVATDebitNoteColName]) <= 0)
+                if (Convert.ToInt64(dr[Constants.SVAT_05AColumnName.ValueofSVATDebitNoteColName]) <= 0)
                 {
                     errormessageList.errMessage.Add(new ErrorMessage() { serialNumber = dr["Serial No."].ToString(), errorMessage = "Value of SVAT Debit Note can not be a negative or zero value." });
                 }
 
                 //10th validation
 
-                if (Convert.ToInt64(dr[Constants.Constants.SVAT_05AColumnName.SuspendedVATAmountColName]) <= 0)
+                if (Convert.ToInt64(dr[Constants.SVAT_05AColumnName.SuspendedVATAmountColName]) <= 0)
                 {
                     errormessageList.errMessage.Add(new ErrorMessage() { serialNumber = dr["Serial No."].ToString(), errorMessage = "Suspended VAT Amount can not be a negative or zero value." });
                 }
@@ -190,40 +188,40 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
                 // Keys are the raw cell values, not the trimmed and upper-cased text, so "crv1"
                 // and "CRV1" count as different. Only the second and later copies of a voucher are
                 // reported.
-                if (hashVoucherNo.Contains(dr[Constants.Constants.SVAT_06ColumnName.CreditVoucherNoColName]))
+                if (hashVoucherNo.Contains(dr[Constants.SVAT_06ColumnName.CreditVoucherNoColName]))
                 {
 
-                    errormessageList.errMessage.Add(new ErrorMessage() { serialNumber = dr[Constants.Constants.SVAT_06ColumnName.SheetNumberColName].ToString(), errorMessage = "Credit Voucher No. provided is duplicate" });
+                    errormessageList.errMessage.Add(new ErrorMessage() { serialNumber = dr[Constants.SVAT_06ColumnName.SheetNumberColName].ToString(), errorMessage = "Credit Voucher No. provided is duplicate" });
                 }
                 else
                 {
-                    hashVoucherNo.Add(dr[Constants.Constants.SVAT_06ColumnName.CreditVoucherNoColName], string.Empty);
+                    hashVoucherNo.Add(dr[Constants.SVAT_06ColumnName.CreditVoucherNoColName], string.Empty);
                 }
 
-                string number = dr[Constants.Constants.SVAT_06ColumnName.SheetNumberColName].ToString();
+                string number = dr[Constants.SVAT_06ColumnName.SheetNumberColName].ToString();
                 Regex nRegex = new Regex("^[0-9]*$");
 
                 if (!nRegex.IsMatch(number))
                 {
-                    errormessageList.errMessage.Add(new ErrorMessage() { serialNumber = dr[Constants.Constants.SVAT_06ColumnName.SheetNumberColName].ToString(), errorMessage = "Serial number with data '" + number + "' failed on validation due to invalid data type." });
+                    errormessageList.errMessage.Add(new ErrorMessage() { serialNumber = dr[Constants.SVAT_06ColumnName.SheetNumberColName].ToString(), errorMessage = "Serial number with data '" + number + "' failed on validation due to invalid data type." });
                 }
 
-                if (nRegex.IsMatch(number) && Convert.ToInt32(dr[Constants.Constants.SVAT_06ColumnName.SheetNumberColName]) == 0)
+                if (nRegex.IsMatch(number) && Convert.ToInt32(dr[Constants.SVAT_06ColumnName.SheetNumberColName]) == 0)
                 {
-                    errormessageList.errMessage.Add(new ErrorMessage() { serialNumber = dr[Constants.Constants.SVAT_06ColumnName.SheetNumberColName].ToString(), errorMessage = "Serial number with data '" + number + "' failed on validation due to invalid data type." });
+                    errormessageList.errMessage.Add(new ErrorMessage() { serialNumber = dr[Constants.SVAT_06ColumnName.SheetNumberColName].ToString(), errorMessage = "Serial number with data '" + number + "' failed on validation due to invalid data type." });
                 }
 
 
                 //2nd validation check
 
-                if (!TPRHelper.ValidateTIN(dr[Constants.Constants.SVAT_06ColumnName.RIS_TIN_NoColName].ToString()))
+                if (!TPRHelper.ValidateTIN(dr[Constants.SVAT_06ColumnName.RIS_TIN_NoColName].ToString()))
                 {
-                    errormessageList.errMessage.Add(new ErrorMessage() { serialNumber = dr[Constants.Constants.SVAT_06ColumnName.SheetNumberColName].ToString(), errorMessage = "RIS TIN No. is invalid." });
+                    errormessageList.errMessage.Add(new ErrorMessage() { serialNumber = dr[Constants.SVAT_06ColumnName.SheetNumberColName].ToString(), errorMessage = "RIS TIN No. is invalid." });
                 }
 
                 //3rd validation check
 
-                string svat = dr[Constants.Constants.SVAT_06ColumnName.RIS_SVAT_NoColName].ToString().Trim().ToUpper();
+                string svat = dr[Constants.SVAT_06ColumnName.RIS_SVAT_NoColName].ToString().Trim().ToUpper();
                 string strRegex = $"SVAT(\\d+)";
                 Regex sRegex = new Regex("^[0-9]*$");
                 if (svat.StartsWith("SVAT"))
@@ -239,14 +237,14 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
                 {
                     errormessageList.errMessage.Add(new ErrorMessage() { serialNumber = dr["Serial No."].ToString(), errorMessage = "SVAT number is invalid." });
                 }
-                else if (sRegex.IsMatch(svat) && Convert.ToInt64(dr[Constants.Constants.SVAT_06ColumnName.RIS_SVAT_NoColName]) == 0)
+                else if (sRegex.IsMatch(svat) && Convert.ToInt64(dr[Constants.SVAT_06ColumnName.RIS_SVAT_NoColName]) == 0)
                 {
                     errormessageList.errMessage.Add(new ErrorMessage() { serialNumber = dr["Serial No."].ToString(), errorMessage = "SVAT number is invalid." });
                 }
 
                 //4th validation check
 
-                string Creditvoucher = dr[Constants.Constants.SVAT_06ColumnName.CreditVoucherNoColName].ToString().Trim().ToUpper();
+                string Creditvoucher = dr[Constants.SVAT_06ColumnName.CreditVoucherNoColName].ToString().Trim().ToUpper();
                 string voucherstrRegex = string.Format("CRV(\\d+)");
                 if (!Creditvoucher.StartsWith("CRV"))
                 {
@@ -259,7 +257,7 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
 
                 //5th validation
 
-                string Normal = dr[Constants.Constants.SVAT_06ColumnName.NormalNFEColName].ToString().Trim().ToUpper();
+                string Normal = dr[Constants.SVAT_06ColumnName.NormalNFEColName].ToString().Trim().ToUpper();
                 if (Normal != "NORMAL" && Normal != "NFE")
                 {
                     errormessageList.errMessage.Add(new ErrorMessage() { serialNumber = dr["Serial No."].ToString(), errorMessage = "Supplies Type invalid, It must be 'Normal' or 'NFE'" });
@@ -267,9 +265,9 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
 
 
                 //6th - 9th validation
-                long creditNoteValue = Convert.ToInt64(dr[Constants.Constants.SVAT_06ColumnName.CreditNoteValueColName]);
-                long debitNoteValue = Convert.ToInt64(dr[Constants.Constants.SVAT_06ColumnName.DebitNoteValueColName]);
-                long totalPurchased = Convert.ToInt64(dr[Constants.Constants.SVAT_06ColumnName.TotalPurchasesColName]);
+                long creditNoteValue = Convert.ToInt64(dr[Constants.SVAT_06ColumnName.CreditNoteValueColName]);
+                long debitNoteValue = Convert.ToInt64(dr[Constants.SVAT_06ColumnName.DebitNoteValueColName]);
+                long totalPurchased = Convert.ToInt64(dr[Constants.SVAT_06ColumnName.TotalPurchasesColName]);
 
                 // A row is rejected only when all three values are zero. One non-zero value is
                 // enough to pass this check.
@@ -278,7 +276,7 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
                     errormessageList.errMessage.Add(new ErrorMessage() { serialNumber = dr["Serial No."].ToString(), errorMessage = "Debit note value, Credit note value and Total purchases values are incorrect" });
                 }
 
-                long totalNoInvoices = Convert.ToInt64(dr[Constants.Constants.SVAT_06ColumnName.NoInvoiceColName]);
+                long totalNoInvoices = Convert.ToInt64(dr[Constants.SVAT_06ColumnName.NoInvoiceColName]);
                 // The invoice count and the total must be both zero or both positive. 3 invoices
                 // with a total of 0 fails, and 0 invoices with a total of 0 passes this check.
                 if ((totalNoInvoices > 0 && totalPurchased == 0) || (totalNoInvoices == 0 && totalPurchased > 0))
@@ -332,39 +330,39 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
             Hashtable hashVoucherNo = new Hashtable();
             foreach (DataRow dr in dt.Rows)
             {
-                if (hashVoucherNo.Contains(dr[Constants.Constants.SVAT_07ColumnName.CreditVoucherNoColName]))
+                if (hashVoucherNo.Contains(dr[Constants.SVAT_07ColumnName.CreditVoucherNoColName]))
                 {
 
-                    errormessageList.errMessage.Add(new ErrorMessage() { serialNumber = dr[Constants.Constants.SVAT_07ColumnName.SheetNumberColName].ToString(), errorMessage = "Credit Voucher No. provided is duplicate" });
+                    errormessageList.errMessage.Add(new ErrorMessage() { serialNumber = dr[Constants.SVAT_07ColumnName.SheetNumberColName].ToString(), errorMessage = "Credit Voucher No. provided is duplicate" });
                 }
                 else
                 {
-                    hashVoucherNo.Add(dr[Constants.Constants.SVAT_07ColumnName.CreditVoucherNoColName], string.Empty);
+                    hashVoucherNo.Add(dr[Constants.SVAT_07ColumnName.CreditVoucherNoColName], string.Empty);
                 }
-                string number = dr[Constants.Constants.SVAT_07ColumnName.SheetNumberColName].ToString();
+                string number = dr[Constants.SVAT_07ColumnName.SheetNumberColName].ToString();
                 Regex nRegex = new Regex("^[0-9]*$");
 
                 if (!nRegex.IsMatch(number))
                 {
-                    errormessageList.errMessage.Add(new ErrorMessage() { serialNumber = dr[Constants.Constants.SVAT_07ColumnName.SheetNumberColName].ToString(), errorMessage = "Serial number with data '" + number + "' failed on validation due to invalid data type." });
+                    errormessageList.errMessage.Add(new ErrorMessage() { serialNumber = dr[Constants.SVAT_07ColumnName.SheetNumberColName].ToString(), errorMessage = "Serial number with data '" + number + "' failed on validation due to invalid data type." });
                 }
 
-                if (nRegex.IsMatch(number) && Convert.ToInt32(dr[Constants.Constants.SVAT_07ColumnName.SheetNumberColName]) == 0)
+                if (nRegex.IsMatch(number) && Convert.ToInt32(dr[Constants.SVAT_07ColumnName.SheetNumberColName]) == 0)
                 {
-                    errormessageList.errMessage.Add(new ErrorMessage() { serialNumber = dr[Constants.Constants.SVAT_07ColumnName.SheetNumberColName].ToString(), errorMessage = "Serial number with data '" + number + "' failed on validation due to invalid data type." });
+                    errormessageList.errMessage.Add(new ErrorMessage() { serialNumber = dr[Constants.SVAT_07ColumnName.SheetNumberColName].ToString(), errorMessage = "Serial number with data '" + number + "' failed on validation due to invalid data type." });
                 }
 
                 //2nd validation check
 
 
-                if (!TPRHelper.ValidateTIN(dr[Constants.Constants.SVAT_07ColumnName.RIP_TIN_NoColName].ToString()))
+                if (!TPRHelper.ValidateTIN(dr[Constants.SVAT_07ColumnName.RIP_TIN_NoColName].ToString()))
                 {
-                    errormessageList.errMessage.Add(new ErrorMessage() { serialNumber = dr[Constants.Constants.SVAT_07ColumnName.SheetNumberColName].ToString(), errorMessage = "RIP TIN No. is not valid." });
+                    errormessageList.errMessage.Add(new ErrorMessage() { serialNumber = dr[Constants.SVAT_07ColumnName.SheetNumberColName].ToString(), errorMessage = "RIP TIN No. is not valid." });
                 }
 
                 //3rd validation check
 
-                string svat = dr[Constants.Constants.SVAT_07ColumnName.RIP_SVAT_NoColName].ToString().Trim().ToUpper();
+                string svat = dr[Constants.SVAT_07ColumnName.RIP_SVAT_NoColName].ToString().Trim().ToUpper();
                 string strRegex = $"SVAT(\\d+)";
                 Regex sRegex = new Regex("^[0-9]*$");
                 if (svat.StartsWith("SVAT"))
@@ -379,14 +377,14 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
                 {
                     errormessageList.errMessage.Add(new ErrorMessage() { serialNumber = dr["Serial No."].ToString(), errorMessage = "SVAT number is invalid." });
                 }
-                else if (sRegex.IsMatch(svat) && Convert.ToInt64(dr[Constants.Constants.SVAT_07ColumnName.RIP_SVAT_NoColName]) == 0)
+                else if (sRegex.IsMatch(svat) && Convert.ToInt64(dr[Constants.SVAT_07ColumnName.RIP_SVAT_NoColName]) == 0)
                 {
                     errormessageList.errMessage.Add(new ErrorMessage() { serialNumber = dr["Serial No."].ToString(), errorMessage = "SVAT number is invalid." });
                 }
 
                 //4th validation check
 
-                string Creditvoucher = dr[Constants.Constants.SVAT_07ColumnName.CreditVoucherNoColName].ToString().Trim().ToUpper();
+                string Creditvoucher = dr[Constants.SVAT_07ColumnName.CreditVoucherNoColName].ToString().Trim().ToUpper();
                 string voucherstrRegex = string.Format("CRV(\\d+)");
                 if (!Creditvoucher.StartsWith("CRV"))
                 {
@@ -399,7 +397,7 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
 
                 //5th validation
 
-                string Normal = dr[Constants.Constants.SVAT_07ColumnName.NormalNFEColName].ToString().Trim().ToUpper();
+                string Normal = dr[Constants.SVAT_07ColumnName.NormalNFEColName].ToString().Trim().ToUpper();
                 if (Normal != "NORMAL" && Normal != "NFE")
                 {
                     errormessageList.errMessage.Add(new ErrorMessage() { serialNumber = dr["Serial No."].ToString(), errorMessage = "Supplies Type invalid,It must be 'Normal' or 'NFE'" });
@@ -407,16 +405,16 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
 
 
                 //6th - 9th validation
-                long creditNoteValue = Convert.ToInt64(dr[Constants.Constants.SVAT_07ColumnName.CreditNoteValueColName]);
-                long debitNoteValue = Convert.ToInt64(dr[Constants.Constants.SVAT_07ColumnName.DebitNoteValueColName]);
-                long totalPurchased = Convert.ToInt64(dr[Constants.Constants.SVAT_07ColumnName.ValueasperInvoicesColName]);
+                long creditNoteValue = Convert.ToInt64(dr[Constants.SVAT_07ColumnName.CreditNoteValueColName]);
+                long debitNoteValue = Convert.ToInt64(dr[Constants.SVAT_07ColumnName.DebitNoteValueColName]);
+                long totalPurchased = Convert.ToInt64(dr[Constants.SVAT_07ColumnName.ValueasperInvoicesColName]);
 
                 if (creditNoteValue == 0 && debitNoteValue == 0 && totalPurchased == 0)
                 {
                     errormessageList.errMessage.Add(new ErrorMessage() { serialNumber = dr["Serial No."].ToString(), errorMessage = "Debit note value ,Credit note value and Value as per invoices are incorrect" });
                 }
 
-                long totalNoInvoices = Convert.ToInt64(dr[Constants.Constants.SVAT_07ColumnName.NoInvoiceColName]);
+                long totalNoInvoices = Convert.ToInt64(dr[Constants.SVAT_07ColumnName.NoInvoiceColName]);
                 if ((totalNoInvoices > 0 && totalPurchased == 0) || (totalNoInvoices == 0 && totalPurchased > 0))
                 {
                     errormessageList.errMessage.Add(new ErrorMessage() { serialNumber = dr["Serial No."].ToString(), errorMessage = "Value as per invoices and No of invoices is incorrect." });

@@ -1,13 +1,8 @@
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Windows.Forms;
-using VELREZA.Assessment.BusinessComponent.Managers;
 using VELREZA.Assessment.BusinessEntity.Constants;
 using VELREZA.Assessment.BusinessEntity.Models;
-using VELREZA.Assessment.BusinessEntity.Models.ImpexModel;
-using VELREZA.Framework.BusinessEntity.Constants;
-using VELREZA.Framework.BusinessEntity.Models.Reporting;
-using VELREZA.Framework.BusinessEntity.Models.System;
 
 namespace VELREZA.Assessment.ScheduleFileVerifier
 {

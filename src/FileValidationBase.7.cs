@@ -8,7 +8,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
 using VELREZA.FormReturn.BusinessEntity.Models.ManualIssuance;
-using VELREZA.Assessment.BusinessComponent.WHT;
 
 namespace VELREZA.Assessment.ScheduleFileVerifier
 {

@@ -5,7 +5,6 @@ using System.Text.RegularExpressions;
 using VELREZA.Registration.BusinessEntity.Common;
 using VELREZA.Assessment.BusinessComponent.VAT;
 using VELREZA.Assessment.BusinessEntity.Models;
-using VELREZA.FormReturn.BusinessEntity.Models;
 using VELREZA.FormReturn.BusinessEntity.Models.ManualIssuance;
 using System.Collections;
 using System.Collections.Generic;

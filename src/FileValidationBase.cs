@@ -1,5 +1,4 @@
 using VELREZA.Assessment.BusinessComponent;
-using VELREZA.Assessment.BusinessEntity;
 using VELREZA.Assessment.BusinessEntity.Constants;
 using VELREZA.Assessment.BusinessEntity.Models;
 using System;
@@ -194,7 +193,7 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
                     }
                     break;
                 case FileTypes.WHTScheduleFileTypes.ScheduleTwoPayment:
-                    validateBase = new WHTSchedule02Validate(data);
+                    validateBase = new WHTSchedule02Validation(data);
                     validateBase.SetIsAmendment(false);
                     validateBase.SetNumberOfErrorsToStop(NumberOfErrorsToStop);
                     basicValidationRes = validateBase.DoBasicValidation(CommonConstants.Format.DateFormat);
@@ -204,7 +203,7 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
                     }
                     break;
                 case FileTypes.WHTScheduleFileTypes.ScheduleThreePayment:
-                    validateBase = new WHTSchedule03Validate(data);
+                    validateBase = new WHTSchedule03Validation(data);
                     validateBase.SetIsAmendment(false);
                     validateBase.SetNumberOfErrorsToStop(NumberOfErrorsToStop);
                     basicValidationRes = validateBase.DoBasicValidation(CommonConstants.Format.DateTimeFormat);
@@ -216,14 +215,14 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
                 // Schedule four, payment and amendment, runs no second date check, so
                 // dateFormatValidationResult stays true.
                 case FileTypes.WHTScheduleFileTypes.ScheduleFourPayment:
-                    validateBase = new WHTSchedule04Validate(data);
+                    validateBase = new WHTSchedule04Validation(data);
                     validateBase.SetIsAmendment(false);
                     validateBase.SetNumberOfErrorsToStop(NumberOfErrorsToStop);
                     basicValidationRes = validateBase.DoBasicValidation(CommonConstants.Format.DateFormat);
                     break;
 
                 case FileTypes.WHTScheduleFileTypes.ScheduleOneAmendment:
-                    validateBase = new WHTSchedule01AmendmentValidate(data);
+                    validateBase = new WHTSchedule01AmendmentValidation(data);
                     validateBase.SetIsAmendment(true);
                     validateBase.SetNumberOfErrorsToStop(NumberOfErrorsToStop);
                     basicValidationRes = validateBase.DoBasicValidation(CommonConstants.Format.DateFormat);
@@ -233,7 +232,7 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
                     }
                     break;
                 case FileTypes.WHTScheduleFileTypes.ScheduleTwoAmendment:
-                    validateBase = new WHTSchedule02AmendmentValidate(data);
+                    validateBase = new WHTSchedule02AmendmentValidation(data);
                     validateBase.SetIsAmendment(true);
                     validateBase.SetNumberOfErrorsToStop(NumberOfErrorsToStop);
                     basicValidationRes = validateBase.DoBasicValidation(CommonConstants.Format.DateFormat);
@@ -243,7 +242,7 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
                     }
                     break;
                 case FileTypes.WHTScheduleFileTypes.ScheduleThreeAmendment:
-                    validateBase = new WHTSchedule03AmendmentValidate(data);
+                    validateBase = new WHTSchedule03AmendmentValidation(data);
                     validateBase.SetIsAmendment(true);
                     validateBase.SetNumberOfErrorsToStop(NumberOfErrorsToStop);
                     basicValidationRes = validateBase.DoBasicValidation(CommonConstants.Format.DateTimeFormat);
@@ -254,7 +253,7 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
                     break;
                 // Like the schedule four payment case above, no second date check runs here.
                 case FileTypes.WHTScheduleFileTypes.ScheduleFourAmendment:
-                    validateBase = new WHTSchedule04AmendmentValidate(data);
+                    validateBase = new WHTSchedule04AmendmentValidation(data);
                     validateBase.SetIsAmendment(true);
                     validateBase.SetNumberOfErrorsToStop(NumberOfErrorsToStop);
                     basicValidationRes = validateBase.DoBasicValidation(CommonConstants.Format.DateFormat);

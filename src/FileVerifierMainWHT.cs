@@ -1,4 +1,3 @@
-using VELREZA.Assessment.BusinessComponent.FileVerifier;
 using VELREZA.FormReturn.BusinessEntity.Models.ManualIssuance;
 using System;
 using System.Collections.Generic;

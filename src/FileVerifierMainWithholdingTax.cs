@@ -6,9 +6,6 @@ using System.IO;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using VELREZA.Assessment.BusinessComponent;
-using VELREZA.Assessment.BusinessEntity;
-using VELREZA.Common.BusinessEntity;
-using VELREZA.Framework.BusinessEntity;
 
 namespace VELREZA.Assessment.ScheduleFileVerifier
 {

@@ -1,8 +1,5 @@
 using VELREZA.Assessment.BusinessComponent;
-using VELREZA.Assessment.BusinessEntity;
 using VELREZA.Assessment.BusinessEntity.Constants;
-using VELREZA.Common.BusinessEntity;
-using VELREZA.Framework.BusinessEntity.Common;
 using VELREZA.Framework.BusinessEntity.Common.FileValidator;
 using System.Collections.Generic;
 using System.Data;

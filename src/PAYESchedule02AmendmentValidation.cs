@@ -1,6 +1,5 @@
 using VELREZA.Assessment.BusinessEntity.Constants;
 using VELREZA.Assessment.BusinessComponent;
-using VELREZA.Framework.BusinessEntity.Common;
 using System.Data;
 using System.Windows.Forms;
 

@@ -1,6 +1,5 @@
 using VELREZA.Assessment.BusinessComponent;
 using VELREZA.Framework.BusinessEntity.Common.FileValidator;
-using VELREZA.Framework.BusinessEntity.Constant;
 using System.Data;
 using System.Collections.Generic;
 
@@ -100,6 +99,63 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
 /// </summary>
 public class FileType
     {
+        public const int Unspecify = 0;
+        public const int PAYE01_CSV = 22001;
+        public const int PAYE02_CSV = 22002;
+        public const int PAYEAMD01_CSV = 22003;
+        public const int PAYEAMD02_CSV = 22004;
+        public const int APIT03_CSV = 22007;
+        public const int APIT03AMD_CSV = 22008;
+        public const int VAT01_EXCEL = 22031;
+        public const int VAT02_EXCEL = 22032;
+        public const int VAT03_EXCEL = 22033;
+        public const int VAT04_EXCEL = 22034;
+        public const int VAT05_EXCEL = 22061;
+        public const int VAT06_SCHEDULE = 22141;
+        public const int VAT07_SCHEDULE = 22142;
+        public const int VAT01AMD_EXCEL = 22035;
+        public const int VAT02AMD_EXCEL = 22036;
+        public const int VAT03AMD_EXCEL = 22037;
+        public const int VAT04AMD_EXCEL = 22038;
+        public const int VAT05AMD_EXCEL = 22062;
+        public const int VAT06AMD_SCHEDULE = 22143;
+        public const int VAT07AMD_SCHEDULE = 22144;
+        public const int WHT01_CSV = 22011;
+        public const int WHT02_CSV = 22012;
+        public const int WHT03_CSV = 22013;
+        public const int WHT04_CSV = 22014;
+        public const int WHT01AMD_CSV = 22015;
+        public const int WHT02AMD_CSV = 22016;
+        public const int WHT03AMD_CSV = 22017;
+        public const int WHT04AMD_CSV = 22018;
+        public const int WHT01_1819_CSV = 22094;
+        public const int WHT02A_1819_CSV = 22095;
+        public const int WHT02B_1819_CSV = 22096;
+        public const int WHT03_1819_CSV = 22097;
+        public const int WHT01_1819_AMD_CSV = 22098;
+        public const int WHT02A_1819_AMD_CSV = 22099;
+        public const int WHT02B_1819_AMD_CSV = 22100;
+        public const int WHT03_1819_AMD_CSV = 22101;
+        public const int WHT01_XXXX_CSV = 22166;
+        public const int WHT02A_XXXX_CSV = 22167;
+        public const int WHT02B_XXXX_CSV = 22168;
+        public const int WHT01_XXXX_AMD_CSV = 22169;
+        public const int WHT02A_XXXX_AMD_CSV = 22170;
+        public const int WHT02B_XXXX_AMD_CSV = 22171;
+        public const int APPENDIX04_SCHEDULE_04 = 22173;
+        public const int APPENDIX04_SCHEDULE_04_AMD = 22174;
+        public const int SVAT_05A_CSV = Constants.ASMTScheduleTypeSvat.SVAT_05A;
+        public const int SVAT_05_CSV = Constants.ASMTScheduleTypeSvat.SVAT_05;
+        public const int SVAT_05B_CSV = Constants.ASMTScheduleTypeSvat.SVAT_05B;
+        public const int SVAT_06_CSV = Constants.ASMTScheduleTypeSvat.SVAT_06;
+        public const int SVAT_07_CSV = Constants.ASMTScheduleTypeSvat.SVAT_07;
+        public const int PIT_OriginalCreditSchedule_CSV = 22077;
+        public const int PIT_AmendedCreditSchedule_CSV = 22026;
+        public const int IIT_OriginalCreditSchedule_CSV = 22083;
+        public const int IIT_AmendedCreditSchedule_CSV = 22027;
+        public const int CIT_OriginalCreditSchedule_CSV = 22135;
+        public const int CIT_AmendedCreditSchedule_CSV = 22028;
+
         public FileType(int fileTypeCode, string fileTypeName)
         {
             FileTypeCode = fileTypeCode;

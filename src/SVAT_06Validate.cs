@@ -1,6 +1,5 @@
 using VELREZA.Assessment.BusinessComponent;
 using VELREZA.Framework.BusinessEntity.Common.FileValidator;
-using VELREZA.Framework.BusinessEntity.Constant;
 using System.Data;
 using System.Collections.Generic;
 

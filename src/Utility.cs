@@ -2,10 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
-using Constants = VELREZA.Assessment.BusinessComponent.Constants;
 using VELREZA.Framework.BusinessComponent.Common.FileValidator;
 using VELREZA.Common.BusinessEntity.Constants;
-using VELREZA.Framework.BusinessComponent.Common.Utility;
 using VELREZA.Assessment.BusinessEntity.Constants;
 
 namespace VELREZA.Assessment.ScheduleFileVerifier

@@ -1,9 +1,6 @@
 using VELREZA.Assessment.BusinessComponent;
 using VELREZA.Assessment.BusinessEntity.Constants;
-using VELREZA.Assessment.BusinessEntity.Entities;
-using VELREZA.Assessment.BusinessEntity.Enumerations;
 using VELREZA.Framework.BusinessEntity.Common.FileValidator;
-using VELREZA.Framework.BusinessEntity.Enumerations;
 using System;
 using System.Collections.Generic;
 using System.Data;
