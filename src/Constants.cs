@@ -184,6 +184,8 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
             public static readonly int WHT2AmendedSchedule04 = 12;
             public static readonly int WHTCredit = 11;
             public static readonly int WHTCreditAmendment = 12;
+            public static readonly int WHTCredit_IIT_PIT = 10;
+            public static readonly int WHTCreditAmendment_IIT_PIT = 11;
             public static readonly int PAYEschedule01 = 16;
             /// <summary>
             /// Wef1819 is one column fewer than PAYEschedule01 (15 against 16). Its amended count

@@ -28,7 +28,7 @@ namespace VELREZA.Assessment.BusinessEntity.Models
 
     public enum TaxTypeInf : short
     {
-        VAT = 42
+        VAT = 70
     }
 
     /// <summary>

@@ -38,12 +38,12 @@ namespace VELREZA.FormReturn.BusinessEntity.Constants
 
         public static class TaxType
         {
-            public const short INCOME_TAX_RETURN = 2;
-            public const short INCOME_TAX = 3;
+            public const short INCOME_TAX_RETURN = 3;
             public const short FBT = 9;
             public const short IIT_ANNUAL_RETURN = 10;
             public const short VAT = 20;
-            public const short SVAT = 42;
+            public const short SVAT = 21;
+            public const short INCOME_TAX = 42;
             public const short WITHHOLDING = 70;
             public const short SALARY_PAYMENT = 90;
         }

@@ -28,7 +28,7 @@ namespace VELREZA.Registration.BusinessEntity.Common
     {
         public enum APPName : short
         {
-            TaxType = 42
+            TaxType = 70
         }
     }
 }
