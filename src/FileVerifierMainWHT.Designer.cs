@@ -32,6 +32,7 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
             this.label4 = new System.Windows.Forms.Label();
             this.label5 = new System.Windows.Forms.Label();
             this.button_minimize = new System.Windows.Forms.Button();
+            this.btn_Download_WHT_Schedules = new System.Windows.Forms.Button();
             ((System.ComponentModel.ISupportInitialize)(this.message_WHT)).BeginInit();
             this.SuspendLayout();
             // 
@@ -103,6 +104,16 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
             this.btn_Verify_WHT_Schedule.Text = "Verify";
             this.btn_Verify_WHT_Schedule.UseVisualStyleBackColor = true;
             this.btn_Verify_WHT_Schedule.Click += new System.EventHandler(this.btn_Verify_WHT_Schedule_Click);
+            // 
+            // btn_Download_WHT_Schedules
+            // 
+            this.btn_Download_WHT_Schedules.Location = new System.Drawing.Point(557, 8);
+            this.btn_Download_WHT_Schedules.Name = "btn_Download_WHT_Schedules";
+            this.btn_Download_WHT_Schedules.Size = new System.Drawing.Size(75, 28);
+            this.btn_Download_WHT_Schedules.TabIndex = 37;
+            this.btn_Download_WHT_Schedules.Text = "Download";
+            this.btn_Download_WHT_Schedules.UseVisualStyleBackColor = true;
+            this.btn_Download_WHT_Schedules.Click += new System.EventHandler(this.btn_Download_WHT_Schedules_Click);
             // 
             // btn_AddFile_WHT_Schedule
             // 
@@ -223,6 +234,7 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
             this.Controls.Add(this.message_WHT);
             this.Controls.Add(this.textBox_PeriodCode);
             this.Controls.Add(this.label3);
+            this.Controls.Add(this.btn_Download_WHT_Schedules);
             this.Controls.Add(this.btn_Verify_WHT_Schedule);
             this.Controls.Add(this.btn_AddFile_WHT_Schedule);
             this.Controls.Add(this.label2);
@@ -251,6 +263,7 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
         private System.Windows.Forms.Label label3;
         private System.Windows.Forms.Button btn_Verify_WHT_Schedule;
         private System.Windows.Forms.Button btn_AddFile_WHT_Schedule;
+        private System.Windows.Forms.Button btn_Download_WHT_Schedules;
         private System.Windows.Forms.Label label2;
         private System.Windows.Forms.TextBox fileShow;
         private System.Windows.Forms.ComboBox fileType;

@@ -72,7 +72,7 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
             if (saveFileDialog1.ShowDialog() == DialogResult.OK)
             {
                 string path = saveFileDialog1.FileName.ToString();
-                string pathDir = path.Substring(0, path.LastIndexOf("\\"));
+                string pathDir = Path.GetDirectoryName(path);
                 if (!Directory.Exists(pathDir))
                 {
                     Directory.CreateDirectory(pathDir);

@@ -21,6 +21,7 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
         private DataGridView message;
         private Button btn_Verify;
         private Button btn_AddFile;
+        private Button btn_Download;
         private Label label2;
         private TextBox fileShow;
         private Label label1;
@@ -249,8 +250,8 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
             if (DialogResult.OK == dialog.ShowDialog())
             {
                 string filePath = dialog.FileName.ToString();
-                // Everything before the last backslash, e.g. "C:\out\a.csv" gives "C:\out".
-                String path = filePath.Substring(0, filePath.LastIndexOf('\\'));
+                // The folder of the chosen file, e.g. "C:\out\a.csv" gives "C:\out".
+                String path = Path.GetDirectoryName(filePath);
 
                 if (!Directory.Exists(path))
                 {
@@ -329,6 +330,7 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
             this.message = new DataGridView();
             this.btn_Verify = new Button();
             this.btn_AddFile = new Button();
+            this.btn_Download = new Button();
             this.label2 = new Label();
             this.fileShow = new TextBox();
             this.label1 = new Label();
@@ -361,6 +363,16 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
             this.btn_Verify.Text = "Verify";
             this.btn_Verify.UseVisualStyleBackColor = true;
             this.btn_Verify.Click += new System.EventHandler(this.btn_Verify_Click);
+            // 
+            // btn_Download
+            // 
+            this.btn_Download.Location = new System.Drawing.Point(555, 8);
+            this.btn_Download.Name = "btn_Download";
+            this.btn_Download.Size = new System.Drawing.Size(75, 28);
+            this.btn_Download.TabIndex = 21;
+            this.btn_Download.Text = "Download";
+            this.btn_Download.UseVisualStyleBackColor = true;
+            this.btn_Download.Click += new System.EventHandler(this.btn_Download_Click);
             // 
             // btn_AddFile
             // 
@@ -479,6 +491,7 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
             this.Controls.Add(this.button_minimize);
             this.Controls.Add(this.button_back);
             this.Controls.Add(this.button_close);
+            this.Controls.Add(this.btn_Download);
             this.Controls.Add(this.btn_Verify);
             this.Controls.Add(this.btn_AddFile);
             this.Controls.Add(this.label2);

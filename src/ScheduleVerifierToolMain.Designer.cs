@@ -18,6 +18,10 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
             this.label_title = new System.Windows.Forms.Label();
             this.button_close = new System.Windows.Forms.Button();
             this.button_minimize = new System.Windows.Forms.Button();
+            this.btn_WHT_Schedules = new System.Windows.Forms.Button();
+            this.btn_PIT_WHT_Credit = new System.Windows.Forms.Button();
+            this.btn_IIT_WHT_Credit = new System.Windows.Forms.Button();
+            this.btn_CIT_WHT_Credit = new System.Windows.Forms.Button();
             this.SuspendLayout();
             // 
             // label_title
@@ -56,6 +60,50 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
             this.button_minimize.UseVisualStyleBackColor = false;
             this.button_minimize.Click += new System.EventHandler(this.button_minimize_Click);
             // 
+            // btn_WHT_Schedules
+            // 
+            this.btn_WHT_Schedules.BackColor = System.Drawing.SystemColors.Control;
+            this.btn_WHT_Schedules.Location = new System.Drawing.Point(277, 120);
+            this.btn_WHT_Schedules.Name = "btn_WHT_Schedules";
+            this.btn_WHT_Schedules.Size = new System.Drawing.Size(200, 52);
+            this.btn_WHT_Schedules.TabIndex = 3;
+            this.btn_WHT_Schedules.Text = "WHT Schedules";
+            this.btn_WHT_Schedules.UseVisualStyleBackColor = true;
+            this.btn_WHT_Schedules.Click += new System.EventHandler(this.btn_WHT_Schedules_Click);
+            // 
+            // btn_PIT_WHT_Credit
+            // 
+            this.btn_PIT_WHT_Credit.BackColor = System.Drawing.SystemColors.Control;
+            this.btn_PIT_WHT_Credit.Location = new System.Drawing.Point(277, 200);
+            this.btn_PIT_WHT_Credit.Name = "btn_PIT_WHT_Credit";
+            this.btn_PIT_WHT_Credit.Size = new System.Drawing.Size(200, 52);
+            this.btn_PIT_WHT_Credit.TabIndex = 4;
+            this.btn_PIT_WHT_Credit.Text = "PIT - WHT Credit";
+            this.btn_PIT_WHT_Credit.UseVisualStyleBackColor = true;
+            this.btn_PIT_WHT_Credit.Click += new System.EventHandler(this.btn_PIT_WHT_Credit_Click);
+            // 
+            // btn_IIT_WHT_Credit
+            // 
+            this.btn_IIT_WHT_Credit.BackColor = System.Drawing.SystemColors.Control;
+            this.btn_IIT_WHT_Credit.Location = new System.Drawing.Point(277, 280);
+            this.btn_IIT_WHT_Credit.Name = "btn_IIT_WHT_Credit";
+            this.btn_IIT_WHT_Credit.Size = new System.Drawing.Size(200, 52);
+            this.btn_IIT_WHT_Credit.TabIndex = 5;
+            this.btn_IIT_WHT_Credit.Text = "IIT - WHT Credit";
+            this.btn_IIT_WHT_Credit.UseVisualStyleBackColor = true;
+            this.btn_IIT_WHT_Credit.Click += new System.EventHandler(this.btn_IIT_WHT_Credit_Click);
+            // 
+            // btn_CIT_WHT_Credit
+            // 
+            this.btn_CIT_WHT_Credit.BackColor = System.Drawing.SystemColors.Control;
+            this.btn_CIT_WHT_Credit.Location = new System.Drawing.Point(277, 360);
+            this.btn_CIT_WHT_Credit.Name = "btn_CIT_WHT_Credit";
+            this.btn_CIT_WHT_Credit.Size = new System.Drawing.Size(200, 52);
+            this.btn_CIT_WHT_Credit.TabIndex = 6;
+            this.btn_CIT_WHT_Credit.Text = "CIT - WHT Credit";
+            this.btn_CIT_WHT_Credit.UseVisualStyleBackColor = true;
+            this.btn_CIT_WHT_Credit.Click += new System.EventHandler(this.btn_CIT_WHT_Credit_Click);
+            // 
             // ScheduleVerifierToolMain
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
@@ -64,6 +112,10 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
             this.BackgroundImage = global::VELREZA.Assessment.ScheduleFileVerifier.Properties.Resources.flower;
             this.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
             this.ClientSize = new System.Drawing.Size(754, 526);
+            this.Controls.Add(this.btn_CIT_WHT_Credit);
+            this.Controls.Add(this.btn_IIT_WHT_Credit);
+            this.Controls.Add(this.btn_PIT_WHT_Credit);
+            this.Controls.Add(this.btn_WHT_Schedules);
             this.Controls.Add(this.button_minimize);
             this.Controls.Add(this.button_close);
             this.Controls.Add(this.label_title);
@@ -83,5 +135,9 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
         private System.Windows.Forms.Label label_title;
         private System.Windows.Forms.Button button_close;
         private System.Windows.Forms.Button button_minimize;
+        private System.Windows.Forms.Button btn_WHT_Schedules;
+        private System.Windows.Forms.Button btn_PIT_WHT_Credit;
+        private System.Windows.Forms.Button btn_IIT_WHT_Credit;
+        private System.Windows.Forms.Button btn_CIT_WHT_Credit;
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using VELREZA.Common.BusinessEntity.Constants;
 
 namespace VELREZA.Assessment.ScheduleFileVerifier
 {
@@ -46,6 +47,36 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
         private void button_minimize_Click(object sender, EventArgs e)
         {
             WindowState = FormWindowState.Minimized;
+        }
+
+        private void btn_WHT_Schedules_Click(object sender, EventArgs e)
+        {
+            new FileVerifierMainWHT().Show();
+            Hide();
+        }
+
+        private void btn_PIT_WHT_Credit_Click(object sender, EventArgs e)
+        {
+            ShowWithholdingTax(TaxTypeCode.PIT);
+        }
+
+        private void btn_IIT_WHT_Credit_Click(object sender, EventArgs e)
+        {
+            ShowWithholdingTax(TaxTypeCode.IIT);
+        }
+
+        private void btn_CIT_WHT_Credit_Click(object sender, EventArgs e)
+        {
+            ShowWithholdingTax(TaxTypeCode.CIT);
+        }
+
+        /// <summary>
+        /// taxType is set before Show, because the form reads it when it loads.
+        /// </summary>
+        private void ShowWithholdingTax(TaxTypeCode taxTypeCode)
+        {
+            new FileVerifierMainWithholdingTax() { taxType = (int)taxTypeCode }.Show();
+            Hide();
         }
     }
 }
