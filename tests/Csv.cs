@@ -1,4 +1,9 @@
 using System.IO;
+using Xunit;
+
+// The checks keep the schedule name's TIN and the WHT rate list in static fields, as the
+// program does for its one user, so the tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace ScheduleFileVerifier.Tests
 {
