@@ -62,6 +62,10 @@ namespace VELREZA.Assessment.BusinessComponent
             numberOfErrorsToStop = numberOfErrors;
         }
 
+        /// <summary>
+        /// Why the last DoBasicValidation failed: the header fault, or "Validation failed" when
+        /// rows broke their rules. Null after a pass.
+        /// </summary>
         public string GetHeadErrorMessage()
         {
             return headErrorMessage;
@@ -119,6 +123,7 @@ namespace VELREZA.Assessment.BusinessComponent
 
             if (ErrorDetailList.Count > 0)
             {
+                headErrorMessage = "Validation failed";
                 return false;
             }
 
