@@ -18,7 +18,8 @@ namespace VELREZA.Assessment.BusinessComponent
     }
 
     /// <summary>
-    /// Checks a schedule table against one rule per column: the header row first, then every row.
+    /// Checks a schedule table against its column rules: the header row first, then every row.
+    /// Columns are found by name; a column without a rule is left to the schedule's own checks.
     /// </summary>
     public abstract class ScheduleValidateBase
     {
@@ -72,8 +73,8 @@ namespace VELREZA.Assessment.BusinessComponent
         }
 
         /// <summary>
-        /// False when the header row does not list the rule columns in order, or any row breaks
-        /// a rule. Rows stop being read once the set number of bad rows is reached.
+        /// False when the header row lacks a rule column, or any row breaks a rule. Rows stop
+        /// being read once the set number of bad rows is reached.
         /// </summary>
         public bool DoBasicValidation(string dateFormat)
         {
@@ -81,16 +82,16 @@ namespace VELREZA.Assessment.BusinessComponent
             ErrorDetailList.Clear();
 
             DataColumnCollection columns = _dataTableSource.Columns;
-            if (columns.Count != ScheduleBasicRule.Count)
+            if (columns.Count < ScheduleBasicRule.Count)
             {
                 headErrorMessage = string.Format("Invalid column count. Expected {0} columns but found {1}.", ScheduleBasicRule.Count, columns.Count);
                 return false;
             }
-            for (int i = 0; i < ScheduleBasicRule.Count; i++)
+            foreach (ValidationRuleDto rule in ScheduleBasicRule)
             {
-                if (columns[i].ColumnName.Trim() != ScheduleBasicRule[i].ColumnName)
+                if (!columns.Contains(rule.ColumnName))
                 {
-                    headErrorMessage = string.Format("Invalid column name '{0}'. Expected '{1}'.", columns[i].ColumnName, ScheduleBasicRule[i].ColumnName);
+                    headErrorMessage = string.Format("Column '{0}' is missing.", rule.ColumnName);
                     return false;
                 }
             }
@@ -100,7 +101,7 @@ namespace VELREZA.Assessment.BusinessComponent
                 List<string> errors = new List<string>();
                 for (int i = 0; i < ScheduleBasicRule.Count; i++)
                 {
-                    string error = CheckCell(ScheduleBasicRule[i], row[i], dateFormat);
+                    string error = CheckCell(ScheduleBasicRule[i], row[ScheduleBasicRule[i].ColumnName], dateFormat);
                     if (error != null)
                     {
                         errors.Add(error);

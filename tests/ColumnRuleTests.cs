@@ -54,7 +54,7 @@ namespace ScheduleFileVerifier.Tests
             ErrorMessageDetail misnamed = Utility.DoValidation(FileType.WHT01_CSV, Table(new[] { "Serial No", "Type of Gov. Securities", "Name", "WHT Amount (Rs.)", "Deducted Date (YYYY-MM-DD)" }), 2425);
 
             Assert.Equal("Invalid column count. Expected 5 columns but found 4.", missing.errorHeader);
-            Assert.Equal("Invalid column name 'Name'. Expected 'Name of Financial Institution'.", misnamed.errorHeader);
+            Assert.Equal("Column 'Name of Financial Institution' is missing.", misnamed.errorHeader);
         }
 
         [Fact]
