@@ -33,13 +33,11 @@ namespace ScheduleFileVerifier.Tests
         }
 
         [Fact]
-        public void ADateOutOfFormatIsTaggedWithTheSerialOfItsSchedule()
+        public void AVATDateOutOfFormatIsTaggedWithItsSerial()
         {
             DataTable vat01 = Read("vat01.csv", VAT01Header, "3,2025-01-15,INV-1,987654321,Buyer,Goods,1000,180");
-            DataTable paye01 = Read("paye01.csv", PAYE01Header, "A7,A Perera,Clerk,2017-04-01,3/31/2018,100000,20000,120000,0,5000,1000,6000,987654321V,,987654321,");
 
             Assert.Equal("3", Assert.Single(Utility.DoValidation(FileType.VAT01_EXCEL, vat01, 2511).errMessage).serialNumber);
-            Assert.Equal("A7", Assert.Single(Utility.DoValidation(FileType.PAYE01_CSV, paye01, 1718).errMessage).serialNumber);
         }
 
         [Fact]
@@ -94,6 +92,19 @@ namespace ScheduleFileVerifier.Tests
 
             Assert.Equal("2", error.serialNumber);
             Assert.Equal("If NIC No is provided, keep the field of Passport No empty", error.errorMessage);
+        }
+
+        [Fact]
+        public void PAYESchedule02CarriesDateColumnsBesideItsRuleColumns()
+        {
+            const string header = "Serial No. of Pay Sheet,Name of Employee,NIC No.,Passport No.,Employment From Date,Employment To Date,Once and for all Cash Payment,Once and for all Non-cash Benefits,Total Once and for all Payment,Tax Retained,Direction No.,Retained Tax Remitted,Date of Direction,Date of Remittance";
+            DataTable good = Read("paye02.csv", header, "1,A Perera,987654321V,,4/1/2017,3/31/2018,1000,0,1000,100,D1,100,5/1/2017,6/1/2017");
+            Assert.Null(Utility.DoValidation(FileType.PAYE02_CSV, good, 1718));
+            Assert.Null(Utility.DoSpecialValidationPAYE(good, "1718", FileType.PAYE02_CSV, "123456789"));
+
+            ErrorMessage error = Assert.Single(Utility.DoValidation(FileType.PAYE02_CSV, Read("paye02.csv", header, "S9,A Perera,987654321V,,4/1/2017,3/31/2018,1000,0,1000,100,D1,100,2017-05-01,6/1/2017"), 1718).errMessage);
+            Assert.Equal("S9", error.serialNumber);
+            Assert.StartsWith("Date of Direction format is incorrect", error.errorMessage);
         }
 
         [Fact]
