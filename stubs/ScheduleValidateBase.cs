@@ -99,9 +99,9 @@ namespace VELREZA.Assessment.BusinessComponent
             foreach (DataRow row in _dataTableSource.Rows)
             {
                 List<string> errors = new List<string>();
-                for (int i = 0; i < ScheduleBasicRule.Count; i++)
+                foreach (ValidationRuleDto rule in ScheduleBasicRule)
                 {
-                    string error = CheckCell(ScheduleBasicRule[i], row[ScheduleBasicRule[i].ColumnName], dateFormat);
+                    string error = CheckCell(rule, row[rule.ColumnName], dateFormat);
                     if (error != null)
                     {
                         errors.Add(error);
