@@ -338,6 +338,10 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
 
             Hashtable serialNoCheckHT = new Hashtable();
             Hashtable ClientGroupwithWithholdingCategoryHT = new Hashtable();
+            // The rates of this file: the base list, and the ones the period adds below.
+            List<int> rateOfWHTList = new List<int>(Constants.WHT_Schedule_CodeTable_Values.Rate_Of_WHT);
+            // An empty taxperiodcode takes the rates before 2021.
+            int periodYear = string.IsNullOrEmpty(taxperiodcode) ? 0 : Convert.ToInt32(taxperiodcode);
             foreach (DataRow drow in dt.Rows)
             {
                 #region SerialNo Duplication  
@@ -386,10 +390,8 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
 
                 decimal claimed = drow[WHTCreditConstants.ScheduleColumnName.ClaimedDuringThePeriodB].ToString() != String.Empty ? System.Convert.ToDecimal(drow[WHTCreditConstants.ScheduleColumnName.ClaimedDuringThePeriodB]) : Decimal.Zero;
                 decimal CFValue = drow[WHTCreditConstants.ScheduleColumnName.CFValue].ToString() != String.Empty ? System.Convert.ToDecimal(drow[WHTCreditConstants.ScheduleColumnName.CFValue]) : Decimal.Zero;
-                // This read has no blank guard, unlike WHTDeducted above. An empty cell makes
-                // Convert.ToDecimal throw: FormatException for empty text, InvalidCastException
-                // for DBNull. Every row must therefore carry a WHT Deducted value.
-                decimal WHTDeductedVal= System.Convert.ToDecimal(drow[WHTCreditConstants.ScheduleColumnName.WHTDeductedA]);
+                // A blank cell reads as 0, as for WHTDeducted above.
+                decimal WHTDeductedVal= drow[WHTCreditConstants.ScheduleColumnName.WHTDeductedA].ToString() != String.Empty ? System.Convert.ToDecimal(drow[WHTCreditConstants.ScheduleColumnName.WHTDeductedA]) : Decimal.Zero;
                 // After both are rounded to 2 places, claimed may equal the deducted amount but
                 // not exceed it. Deducted 500.00 allows a claim of 500.00 but not 500.01.
                 if (  CommonUtility.RoundDecimal(claimed,2) > (CommonUtility.RoundDecimal(WHTDeductedVal,2)))
@@ -418,32 +420,30 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
                 }
 
 
-                // Rate_Of_WHT is a shared static list, so whatever this block adds or removes
-                // stays for every later row and every later file. Its Count shows which set is
-                // loaded: 5 base values, or 7 once 6 and 24 are appended. The choice is made again
-                // on each row from taxperiodcode. That value must be integer text: Convert.ToInt32
-                // throws FormatException on other text and reads a null string as 0.
-                if (Convert.ToInt32(taxperiodcode) >= 2021 && Constants.WHT_Schedule_CodeTable_Values.Rate_Of_WHT.Count == 5)
+                // rateOfWHTList belongs to this file, so what this block adds stays for the later
+                // rows of the file only. Its Count shows which set is loaded: 5 base values, 7
+                // once 6 and 24 are appended from 2021, and 8 once 15 follows from 2223.
+                if (periodYear >= 2021 && rateOfWHTList.Count == 5)
                 {
-                    Constants.WHT_Schedule_CodeTable_Values.Rate_Of_WHT.Add(6);
-                    Constants.WHT_Schedule_CodeTable_Values.Rate_Of_WHT.Add(24);
+                    rateOfWHTList.Add(6);
+                    rateOfWHTList.Add(24);
                 }
-                else if (Convert.ToInt32(taxperiodcode) < 2021 && Constants.WHT_Schedule_CodeTable_Values.Rate_Of_WHT.Count == 7)
+                else if (periodYear < 2021 && rateOfWHTList.Count == 7)
                 {
                     // This drops the entries at indexes 5 and 6. They are 6 and 24 when the first
                     // branch added them, so the list returns to its 5 base values for a period
                     // before 2021.
-                    Constants.WHT_Schedule_CodeTable_Values.Rate_Of_WHT.RemoveRange(5, 2);
+                    rateOfWHTList.RemoveRange(5, 2);
                 }
-                else if (Convert.ToInt32(taxperiodcode) >= 2223 && Constants.WHT_Schedule_CodeTable_Values.Rate_Of_WHT.Count == 7)
+                if (periodYear >= 2223 && rateOfWHTList.Count == 7)
                 {
-                    Constants.WHT_Schedule_CodeTable_Values.Rate_Of_WHT.Add(15);
+                    rateOfWHTList.Add(15);
                 }
 
 
                 // There is no zero guard, so a blank rate reads as 0 and passes only if 0 is in
                 // the list. Decimal equality compares values, so 5.00 matches 5.
-                if (Constants.WHT_Schedule_CodeTable_Values.Rate_Of_WHT.Any(i => i == RateOfWht) == false)
+                if (rateOfWHTList.Any(i => i == RateOfWht) == false)
                 {
                     duplicateList.errMessage.Add(new ErrorMessage { serialNumber = drow["Serial No"].ToString(), errorMessage = "Rate Of WHT does not match with values provided in dropdown" });
                 }
@@ -587,10 +587,11 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
             mappingRule.Add(VELREZA.FormReturn.BusinessEntity.Constants.CodeConstants.FormTypeCode.FormCDiv, 2);
             mappingRule.Add(VELREZA.FormReturn.BusinessEntity.Constants.CodeConstants.FormTypeCode.FormCRem, 2);
 
-            // With a form type, the period code goes straight to ValidatePeriodCode. Without one,
-            // a null or empty periodCode returns false before ValidatePeriodCode runs.
+            // With a form type, the form must map to taxType before the period code goes to
+            // ValidatePeriodCode. Without one, a null or empty periodCode returns false before
+            // ValidatePeriodCode runs.
             if (formType.HasValue)
-                return ValidatePeriodCode(taxType, periodCode);
+                return mappingRule.ContainsKey(formType.Value) && mappingRule[formType.Value] == taxType && ValidatePeriodCode(taxType, periodCode);
 
             return !string.IsNullOrEmpty(periodCode) && ValidatePeriodCode(taxType, periodCode);
         }

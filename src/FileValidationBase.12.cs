@@ -331,7 +331,7 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
                 // once, however often it recurs, and the first occurrence is never flagged.
                 if (serialNoTable.Contains(drow["Serial No"]))
                 {
-                    if (!errMassageResult.errMessage.Exists(x => x.serialNumber == drow["Serial No"].ToString()))
+                    if (!errMassageResult.errMessage.Exists(x => x.serialNumber == drow["Serial No"].ToString() && x.errorMessage == "Serial No. provided is duplicate"))
                     {
                         errMassageResult.errMessage.Add(new ErrorMessage { serialNumber = drow["Serial No"].ToString(), errorMessage = "Serial No. provided is duplicate" });
                         counterForError++;
@@ -352,7 +352,8 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
                 if (fileType == CodeConstants.ScheduleFileType.CURRENT_YEAR_WHT_CREDIT_COMPANY || fileType == CodeConstants.ScheduleFileType.WHT_CREDIT_OUTGOING_COMPANY)
                 {
                     // Convert.ToInt32 throws on a non-numeric taxperiodcode or Year of Assessment.
-                    var currentAssessmentYear = Convert.ToInt32(taxperiodcode);
+                    // An empty taxperiodcode gives no current year, so no year is in the future.
+                    var currentAssessmentYear = string.IsNullOrEmpty(taxperiodcode) ? int.MaxValue : Convert.ToInt32(taxperiodcode);
 
                     #region Year Of Assessment validation
                     // Only years strictly greater than the period are flagged. The current year is
@@ -447,7 +448,7 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
                 #region Serial No
                 if (serialNoTable.Contains(drow["Serial No"]))
                 {
-                    if (!errMassageResult.errMessage.Exists(x => x.serialNumber == drow["Serial No"].ToString()))
+                    if (!errMassageResult.errMessage.Exists(x => x.serialNumber == drow["Serial No"].ToString() && x.errorMessage == "Serial No. provided is duplicate"))
                     {
                         errMassageResult.errMessage.Add(new ErrorMessage { serialNumber = drow["Serial No"].ToString(), errorMessage = "Serial No. provided is duplicate" });
                         counterForError++;

@@ -212,7 +212,7 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
                 {
                     duplicateList.errMessage.Add(new ErrorMessage { serialNumber = drow[VELREZA.Assessment.BusinessEntity.Constants.PAYEConstants.Schedule02ColumnName.SheetNumberColName].ToString(), errorMessage = "Duplicate Employee TIN" });
                 }
-                else if (!tin.Contains(drow[VELREZA.Assessment.BusinessEntity.Constants.PAYEConstants.Schedule01ColumnName.TINColName].ToString()) && drow[VELREZA.Assessment.BusinessEntity.Constants.PAYEConstants.Schedule01ColumnName.TINColName] != (object)"")
+                else if (!tin.Contains(drow[VELREZA.Assessment.BusinessEntity.Constants.PAYEConstants.Schedule01ColumnName.TINColName].ToString()) && drow[VELREZA.Assessment.BusinessEntity.Constants.PAYEConstants.Schedule01ColumnName.TINColName].ToString() != "")
                 {
                     tin.Add(drow[VELREZA.Assessment.BusinessEntity.Constants.PAYEConstants.Schedule01ColumnName.TINColName], drow[VELREZA.Assessment.BusinessEntity.Constants.PAYEConstants.Schedule01ColumnName.TINColName].ToString());
                 }

@@ -289,7 +289,7 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
                     {
                         duplicateList.errMessage.Add(new ErrorMessage() { serialNumber = (drow[PAYEConstants.Schedule02ColumnName.SheetNumberColName].ToString()), errorMessage = "Duplicate Employee TIN" });
                     }
-                    else if (!employeeTinNoHashtable.Contains(drow[PAYEConstants.Schedule02ColumnName.EmployeeTin].ToString()) && drow[PAYEConstants.Schedule02ColumnName.EmployeeTin] != (object)"")
+                    else if (!employeeTinNoHashtable.Contains(drow[PAYEConstants.Schedule02ColumnName.EmployeeTin].ToString()) && drow[PAYEConstants.Schedule02ColumnName.EmployeeTin].ToString() != "")
                     {
                         employeeTinNoHashtable.Add(drow[PAYEConstants.Schedule02ColumnName.EmployeeTin], drow[PAYEConstants.Schedule02ColumnName.EmployeeTin].ToString());
                     }

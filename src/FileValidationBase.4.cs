@@ -189,7 +189,7 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
                 {
                     duplicateList.errMessage.Add(new ErrorMessage() { serialNumber = drow[PAYEConstants.Schedule02ColumnName.SheetNumberColName].ToString(), errorMessage = "Duplicate Employee TIN" });
                 }
-                else if (!schedule03tinTable.Contains(drow[PAYEConstants.Schedule01ColumnName.TINColName].ToString()) && drow[PAYEConstants.Schedule01ColumnName.TINColName] != "")
+                else if (!schedule03tinTable.Contains(drow[PAYEConstants.Schedule01ColumnName.TINColName].ToString()) && drow[PAYEConstants.Schedule01ColumnName.TINColName].ToString() != "")
                 {
                     schedule03tinTable.Add(drow[PAYEConstants.Schedule01ColumnName.TINColName], drow[PAYEConstants.Schedule01ColumnName.TINColName].ToString());
                 }
@@ -316,9 +316,8 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
             foreach (DataRow drow in dt.Rows)
             {
                 string chk = drow[Constants.SVAT_05ColumnName.SheetNumberColName].ToString();
-                // This pattern also matches an empty string. An empty serial is therefore not
-                // reported here and goes on to the conversion below.
-                Regex regex = new Regex(@"^[0-9]*$");
+                // An empty serial does not match, so it is reported here and never converted.
+                Regex regex = new Regex(@"^[0-9]+$");
                 if (!regex.IsMatch(chk))
                 {
                     errormessageList.errMessage.Add(new ErrorMessage() { serialNumber= drow[Constants.SVAT_05ColumnName.SheetNumberColName].ToString(), errorMessage = "Serial number with data '"+ chk+"' failed on validation due to invalid data type." });
@@ -343,7 +342,7 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
 
                 string creditVoucher = drow[Constants.SVAT_05ColumnName.CreditVoucherNoColName].ToString().Trim().ToUpper();
                 //define pattern = begin with 'CRV' and follow with 1 to n digit number
-                string pattern = @"" + string.Format("CRV(\\d+)", new object[0]) + "";
+                string pattern = @"" + string.Format("^CRV(\\d+)$", new object[0]) + "";
                 if (!creditVoucher.StartsWith("CRV"))
                 {
                     errormessageList.errMessage.Add(new ErrorMessage() { serialNumber = drow["Serial No."].ToString(), errorMessage = "Credit voucher number should start with CRV prefix." });
@@ -353,12 +352,11 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
                     errormessageList.errMessage.Add(new ErrorMessage() { serialNumber = drow["Serial No."].ToString(), errorMessage = "Credit voucher number is invalid." });
                 }
                 string svatNumber = drow[Constants.SVAT_05ColumnName.RIP_SVAT_NoColName].ToString().Trim().ToUpper();
-                string svatPattern = @"" + string.Format("SVAT(\\d+)", new object[0]) + "";
+                string svatPattern = @"" + string.Format("^SVAT(\\d+)$", new object[0]) + "";
 
-                Regex regexsvat = new Regex(@"^[0-9]*$");
-                // Two forms are accepted: SVAT followed by at least one digit (unanchored, as with
-                // CRV), or digits only. An empty value matches the digits-only pattern, so neither
-                // branch reports it.
+                Regex regexsvat = new Regex(@"^[0-9]+$");
+                // Two forms are accepted: SVAT followed by digits only, as with CRV, or digits
+                // only. An empty value matches neither, so the second branch reports it.
                 if (svatNumber.StartsWith("SVAT"))
                 {
                     if (!Regex.IsMatch(svatNumber, svatPattern))
@@ -372,8 +370,8 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
                 }
                 if(regexsvat.IsMatch(svatNumber))
                 {
-                    // Digit-only values, including an empty one, reach this conversion of the raw
-                    // cell. Zero is rejected, and a value above Int64.MaxValue throws.
+                    // Only digit-only values reach this conversion of the raw cell. Zero is
+                    // rejected, and a value above Int64.MaxValue throws.
                     if (Convert.ToInt64(drow[Constants.SVAT_05ColumnName.RIP_SVAT_NoColName])==0)
                     {
                         errormessageList.errMessage.Add(new ErrorMessage() { serialNumber = drow["Serial No."].ToString(), errorMessage = "SVAT number is invalid." });
@@ -392,14 +390,12 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
                 {
                     errormessageList.errMessage.Add(new ErrorMessage() { serialNumber = drow["Serial No."].ToString(), errorMessage = "Invoice Date is invalid." });
                 }
-                // The amount is converted to a whole number before the test. For a cell holding a
-                // fractional number, Convert.ToInt64 rounds to nearest with halves to even. So 0.4
-                // and 0.5 become 0 and are rejected, while 0.6 becomes 1 and passes.
-                if (Convert.ToInt64(drow[Constants.SVAT_05ColumnName.ValueofSupplyColName]) <= 0)
+                // The amount is compared as it is, so 0.4 passes and 0 or -1 is rejected.
+                if (Convert.ToDecimal(drow[Constants.SVAT_05ColumnName.ValueofSupplyColName]) <= 0)
                 {
                     errormessageList.errMessage.Add(new ErrorMessage() { serialNumber = drow["Serial No."].ToString(), errorMessage = "Value of Supply can not be a negative or zero value." });
                 }
-                if (Convert.ToInt64(drow[Constants.SVAT_05ColumnName.SuspendedVATAmountColName]) <= 0)
+                if (Convert.ToDecimal(drow[Constants.SVAT_05ColumnName.SuspendedVATAmountColName]) <= 0)
                 {
                     errormessageList.errMessage.Add(new ErrorMessage() { serialNumber = drow["Serial No."].ToString(), errorMessage = "Suspended VAT Amount can not be a negative or zero value." });
                 }
@@ -435,7 +431,7 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
             foreach (DataRow drow in dt.Rows)
             {
                 string chk = drow[Constants.SVAT_05bColumnName.SheetNumberColName].ToString();
-                Regex regex = new Regex(@"^[0-9]*$");
+                Regex regex = new Regex(@"^[0-9]+$");
                 if (!regex.IsMatch(chk))
                 {
                     errormessageList.errMessage.Add(new ErrorMessage() { serialNumber = drow[Constants.SVAT_05bColumnName.SheetNumberColName].ToString(), errorMessage = "Serial number with data '" + chk + "' failed on validation due to invalid data type." });
@@ -454,7 +450,7 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
                 }
 
                 string RelevantcreditVoucher = drow[Constants.SVAT_05bColumnName.RelevantCreditVoucherNoColName].ToString().Trim().ToUpper();
-                string RelevantCreditVoucher1Pattern = @"" + string.Format("CRV(\\d+)", new object[0]) + "";
+                string RelevantCreditVoucher1Pattern = @"" + string.Format("^CRV(\\d+)$", new object[0]) + "";
                 // The relevant credit voucher follows the same CRV rule as the credit voucher
                 // below.
                 if (!RelevantcreditVoucher.StartsWith("CRV"))
@@ -467,7 +463,7 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
                 }
 
                 string creditVoucher = drow[Constants.SVAT_05bColumnName.CreditVoucherNoColName].ToString().Trim().ToUpper();
-                string creditVoucher1Pattern = @"" + string.Format("CRV(\\d+)", new object[0]) + "";
+                string creditVoucher1Pattern = @"" + string.Format("^CRV(\\d+)$", new object[0]) + "";
                 if (!creditVoucher.StartsWith("CRV"))
                 {
                     errormessageList.errMessage.Add(new ErrorMessage() { serialNumber = drow["Serial No."].ToString(), errorMessage = "Credit voucher number should start with CRV prefix." });
@@ -477,8 +473,8 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
                     errormessageList.errMessage.Add(new ErrorMessage() { serialNumber = drow["Serial No."].ToString(), errorMessage = "Credit voucher number is invalid." });
                 }
                 string svatNumber = drow[Constants.SVAT_05bColumnName.RIP_SVAT_NoColName].ToString().Trim().ToUpper();
-                string svatPattern = @"" + string.Format("SVAT(\\d+)", new object[0]) + "";
-                Regex regex1 = new Regex(@"^[0-9]*$");
+                string svatPattern = @"" + string.Format("^SVAT(\\d+)$", new object[0]) + "";
+                Regex regex1 = new Regex(@"^[0-9]+$");
                 if (svatNumber.StartsWith("SVAT"))
                 {
                     if (!Regex.IsMatch(svatNumber, svatPattern))
@@ -513,12 +509,12 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
                 {
                     errormessageList.errMessage.Add(new ErrorMessage() { serialNumber = drow["Serial No."].ToString(), errorMessage = "Date of credit note is invalid." });
                 }
-                // This uses the same whole-number conversion and rounding as the SVAT 05 amounts.
-                if (Convert.ToInt64(drow[Constants.SVAT_05bColumnName.ValueofSVATCreditNoteColName]) <= 0)
+                // This compares the amount as it is, as for the SVAT 05 amounts.
+                if (Convert.ToDecimal(drow[Constants.SVAT_05bColumnName.ValueofSVATCreditNoteColName]) <= 0)
                 {
                     errormessageList.errMessage.Add(new ErrorMessage() { serialNumber = drow["Serial No."].ToString(), errorMessage = "Value of SVAT Credit Note can not be a negative or zero value." });
                 }
-                if (Convert.ToInt64(drow[Constants.SVAT_05bColumnName.SuspendedVATAmountColName]) <= 0)
+                if (Convert.ToDecimal(drow[Constants.SVAT_05bColumnName.SuspendedVATAmountColName]) <= 0)
                 {
                     errormessageList.errMessage.Add(new ErrorMessage() { serialNumber = drow["Serial No."].ToString(), errorMessage = "Suspended VAT Amount can not be a negative oe zero value." });
                 }

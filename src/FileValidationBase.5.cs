@@ -40,9 +40,9 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
                 //1st validation check - Sheet Number
 
                 string number = dr[Constants.SVAT_05AColumnName.SheetNumberColName].ToString();
-                // The pattern also matches an empty string, so only text with a non-digit
-                // character is reported by the first check.
-                Regex nRegex = new Regex("^[0-9]*$");
+                // An empty serial does not match the pattern, so it is reported by the first
+                // check and never converted.
+                Regex nRegex = new Regex("^[0-9]+$");
 
                 if (!nRegex.IsMatch(number))
                 {
@@ -66,10 +66,9 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
                 //3rd validation check
 
                 string svat = dr[Constants.SVAT_05AColumnName.RIP_SVAT_NoColName].ToString().Trim().ToUpper();
-                // The pattern is not anchored, so any run of digits after SVAT is enough. SVAT123X
-                // passes and SVATX fails.
-                string strRegex = $"SVAT(\\d+)";
-                Regex sRegex = new Regex("^[0-9]*$");
+                // Only digits may follow SVAT, so SVAT123X and SVATX fail.
+                string strRegex = $"^SVAT(\\d+)$";
+                Regex sRegex = new Regex("^[0-9]+$");
                 // A value starting with SVAT needs digits after the prefix. Any other value must
                 // be all digits and non-zero.
                 if (svat.StartsWith("SVAT"))
@@ -93,9 +92,9 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
                 //4th validation check
 
                 string Creditvoucher = dr[Constants.SVAT_05AColumnName.CreditVoucherNoColName].ToString().Trim().ToUpper();
-                string voucherstrRegex = string.Format("CRV(\\d+)");
-                // The CRV prefix is checked first to give its own message. The unanchored pattern
-                // then needs digits right after a CRV: CRV12X passes and CRVA1 fails.
+                string voucherstrRegex = string.Format("^CRV(\\d+)$");
+                // The CRV prefix is checked first to give its own message. The pattern then needs
+                // only digits after CRV: CRV12X and CRVA1 fail.
                 if (!Creditvoucher.StartsWith("CRV"))
                 {
                     errormessageList.errMessage.Add(new ErrorMessage() { serialNumber = dr["Serial No."].ToString(), errorMessage = "Credit voucher number should start with CRV prefix." });
@@ -107,7 +106,7 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
                 //5th validation check
 
                 string Relevantcreditvoucher = dr[Constants.SVAT_05AColumnName.RelevantCreditVoucherNoColName].ToString().Trim().ToUpper();
-                string relstrRegex = $"CRV(\\d+)";
+                string relstrRegex = $"^CRV(\\d+)$";
                 if (!Relevantcreditvoucher.StartsWith("CRV"))
                 {
                     errormessageList.errMessage.Add(new ErrorMessage() { serialNumber = dr["Serial No."].ToString(), errorMessage = "Relevant Credit voucher number should start with CRV prefix." });
@@ -143,14 +142,14 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
 
                 //9th validation
 
-                if (Convert.ToInt64(dr[Constants.SVAT_05AColumnName.ValueofSVATDebitNoteColName]) <= 0)
+                if (Convert.ToDecimal(dr[Constants.SVAT_05AColumnName.ValueofSVATDebitNoteColName]) <= 0)
                 {
                     errormessageList.errMessage.Add(new ErrorMessage() { serialNumber = dr["Serial No."].ToString(), errorMessage = "Value of SVAT Debit Note can not be a negative or zero value." });
                 }
 
                 //10th validation
 
-                if (Convert.ToInt64(dr[Constants.SVAT_05AColumnName.SuspendedVATAmountColName]) <= 0)
+                if (Convert.ToDecimal(dr[Constants.SVAT_05AColumnName.SuspendedVATAmountColName]) <= 0)
                 {
                     errormessageList.errMessage.Add(new ErrorMessage() { serialNumber = dr["Serial No."].ToString(), errorMessage = "Suspended VAT Amount can not be a negative or zero value." });
                 }
@@ -199,7 +198,7 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
                 }
 
                 string number = dr[Constants.SVAT_06ColumnName.SheetNumberColName].ToString();
-                Regex nRegex = new Regex("^[0-9]*$");
+                Regex nRegex = new Regex("^[0-9]+$");
 
                 if (!nRegex.IsMatch(number))
                 {
@@ -222,8 +221,8 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
                 //3rd validation check
 
                 string svat = dr[Constants.SVAT_06ColumnName.RIS_SVAT_NoColName].ToString().Trim().ToUpper();
-                string strRegex = $"SVAT(\\d+)";
-                Regex sRegex = new Regex("^[0-9]*$");
+                string strRegex = $"^SVAT(\\d+)$";
+                Regex sRegex = new Regex("^[0-9]+$");
                 if (svat.StartsWith("SVAT"))
                 {
                     if (!Regex.IsMatch(svat, strRegex))
@@ -245,7 +244,7 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
                 //4th validation check
 
                 string Creditvoucher = dr[Constants.SVAT_06ColumnName.CreditVoucherNoColName].ToString().Trim().ToUpper();
-                string voucherstrRegex = string.Format("CRV(\\d+)");
+                string voucherstrRegex = string.Format("^CRV(\\d+)$");
                 if (!Creditvoucher.StartsWith("CRV"))
                 {
                     errormessageList.errMessage.Add(new ErrorMessage() { serialNumber = dr["Serial No."].ToString(), errorMessage = "Credit voucher number should start with CRV prefix." });
@@ -340,7 +339,7 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
                     hashVoucherNo.Add(dr[Constants.SVAT_07ColumnName.CreditVoucherNoColName], string.Empty);
                 }
                 string number = dr[Constants.SVAT_07ColumnName.SheetNumberColName].ToString();
-                Regex nRegex = new Regex("^[0-9]*$");
+                Regex nRegex = new Regex("^[0-9]+$");
 
                 if (!nRegex.IsMatch(number))
                 {
@@ -363,8 +362,8 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
                 //3rd validation check
 
                 string svat = dr[Constants.SVAT_07ColumnName.RIP_SVAT_NoColName].ToString().Trim().ToUpper();
-                string strRegex = $"SVAT(\\d+)";
-                Regex sRegex = new Regex("^[0-9]*$");
+                string strRegex = $"^SVAT(\\d+)$";
+                Regex sRegex = new Regex("^[0-9]+$");
                 if (svat.StartsWith("SVAT"))
                 {
                     if (!Regex.IsMatch(svat, strRegex))
@@ -385,7 +384,7 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
                 //4th validation check
 
                 string Creditvoucher = dr[Constants.SVAT_07ColumnName.CreditVoucherNoColName].ToString().Trim().ToUpper();
-                string voucherstrRegex = string.Format("CRV(\\d+)");
+                string voucherstrRegex = string.Format("^CRV(\\d+)$");
                 if (!Creditvoucher.StartsWith("CRV"))
                 {
                     errormessageList.errMessage.Add(new ErrorMessage() { serialNumber = dr["Serial No."].ToString(), errorMessage = "Credit voucher number should start with CRV prefix." });
@@ -477,9 +476,15 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
         {
             ErrorMessageDetail tempErrorMessage = new ErrorMessageDetail();
             // The name is split on underscores and needs at least five segments. Index 1 is the
-            // schedule type, 3 the year and 4 a part that must be 8 characters long. Fewer
-            // segments throw IndexOutOfRangeException.
+            // schedule type, 3 the year and 4 a part that must be 8 characters long. A name with
+            // fewer segments is incorrect.
             string[] file = filename.Split('_');
+            if (file.Length < 5)
+            {
+                tempErrorMessage.errorHeader = "Name of the file is incorrect.";
+                errorMessage = tempErrorMessage;
+                return false;
+            }
             string scheduleType = file[1];
             string tab = file[3];
             int tabparseresult;
@@ -525,10 +530,10 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
             {
                 scheduleInfo = scheduleValidationInfo.Where(s => s.DocumentSubTypeCode == fileType).FirstOrDefault();
             }
-            // The name format is filled with the trimmed first segment and the fourth segment. It
-            // is matched against the upper-cased, trimmed file name, so letters in the format must
-            // be upper case to match.
-            string regexFormat = string.Format(scheduleInfo.ScheduleNameFormat, file[0].ToString().Trim(), file[3].ToString());
+            // The name format is filled with the trimmed first segment and the fourth segment,
+            // both matched as plain text. It is matched against the upper-cased, trimmed file
+            // name, so letters in the format must be upper case to match.
+            string regexFormat = string.Format(scheduleInfo.ScheduleNameFormat, Regex.Escape(file[0].ToString().Trim()), Regex.Escape(file[3].ToString()));
 
             if (isValidTin)
             {
@@ -597,7 +602,7 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
                 // The first segment, which already begins with SVAT, fills the format, and SVAT is
                 // prefixed again to the result. FirstOrDefault gives null here when no entry
                 // exists for fileType, and reading ScheduleNameFormat then throws.
-                string scheduleNum = string.Format(scheduleValidationInfo.Where(s => s.DocumentSubTypeCode == fileType).FirstOrDefault().ScheduleNameFormat, file[0].ToString().Trim());
+                string scheduleNum = string.Format(scheduleValidationInfo.Where(s => s.DocumentSubTypeCode == fileType).FirstOrDefault().ScheduleNameFormat, Regex.Escape(file[0].ToString().Trim()));
                 string regexFormat = "SVAT" + scheduleNum;
 
                 if (Regex.IsMatch(filename.ToUpper().Trim(), regexFormat))
@@ -613,7 +618,7 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
             }
             else if (Regex.IsMatch(file[0].Trim(), nSvatRegex))
             {
-                string regexFormat = string.Format(scheduleValidationInfo.Where(s => s.DocumentSubTypeCode == fileType).FirstOrDefault().ScheduleNameFormat, file[0].ToString().Trim());
+                string regexFormat = string.Format(scheduleValidationInfo.Where(s => s.DocumentSubTypeCode == fileType).FirstOrDefault().ScheduleNameFormat, Regex.Escape(file[0].ToString().Trim()));
                 if (Regex.IsMatch(filename.ToUpper().Trim(), regexFormat))
                 {
                     //no issue

@@ -434,9 +434,9 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
                     });
                 }
 
-                // A blank or non-numeric Serial No makes Convert.ToInt32 throw rather than add a
-                // message.
-                if (Convert.ToInt32(drow["Serial No"]) <= 0)
+                // A blank or non-numeric Serial No is reported as invalid.
+                int serialNo;
+                if (!int.TryParse(drow["Serial No"].ToString(), out serialNo) || serialNo <= 0)
                 {
                     duplicateList.errMessage.Add(new ErrorMessage()
                     {
@@ -446,9 +446,14 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
                 }
 
                 // Only "M/d/yyyy" after trimming is accepted: "3/5/2023" and "03/05/2023" both
-                // parse, but a value with a time or any other layout throws and ends the check for
-                // the whole file.
-                DateTime InvoiceDate = DateTime.ParseExact(drow["Invoice Date"].ToString().Trim(), "M/d/yyyy", CultureInfo.InvariantCulture);
+                // parse, but a value with a time or any other layout is reported and the rest of
+                // the row is skipped.
+                DateTime InvoiceDate;
+                if (!DateTime.TryParseExact(drow["Invoice Date"].ToString().Trim(), "M/d/yyyy", CultureInfo.InvariantCulture, DateTimeStyles.None, out InvoiceDate))
+                {
+                    duplicateList.errMessage.Add(new ErrorMessage { serialNumber = drow["Serial No"].ToString(), errorMessage = "Date format is not correct in Invoice Date" });
+                    continue;
+                }
 
                 // The tax period check runs only when a period code was supplied.
                 if (!string.IsNullOrEmpty(taxperiodcode) && !duplicateList.errMessage.Any(x => x.serialNumber == drow["Serial No"].ToString() && x.errorMessage == "Invoice date is not within tax period"))
@@ -651,7 +656,8 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
             string invoice;
             foreach (DataRow drow in dt.Rows)
             {
-                if (Convert.ToInt32(drow["Serial No"]) <= 0)
+                int serialNo;
+                if (!int.TryParse(drow["Serial No"].ToString(), out serialNo) || serialNo <= 0)
                 {
                     duplicateList.errMessage.Add(new ErrorMessage()
                     {
@@ -699,8 +705,13 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
                     });
                 }
 
-                // The same strict "M/d/yyyy" parse as schedule 01. Any other layout throws.
-                DateTime InvoiceDate = DateTime.ParseExact(drow["Invoice Date"].ToString().Trim(), "M/d/yyyy", CultureInfo.InvariantCulture);
+                // The same strict "M/d/yyyy" parse as schedule 01. Any other layout is reported.
+                DateTime InvoiceDate;
+                if (!DateTime.TryParseExact(drow["Invoice Date"].ToString().Trim(), "M/d/yyyy", CultureInfo.InvariantCulture, DateTimeStyles.None, out InvoiceDate))
+                {
+                    duplicateList.errMessage.Add(new ErrorMessage { serialNumber = drow["Serial No"].ToString(), errorMessage = "Date format is not correct in Invoice Date" });
+                    continue;
+                }
 
                 if (!string.IsNullOrEmpty(taxperiodcode))
                 {

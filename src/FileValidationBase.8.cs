@@ -43,9 +43,9 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
             List<string> invoicelist = new List<string>();
             foreach (DataRow drow in dt.Rows)
             {
-                // Serial No must convert to an integer; a non-numeric or empty cell throws instead
-                // of being reported.
-                if (Convert.ToInt32(drow["Serial No"]) <= 0)
+                // A non-numeric or empty Serial No is reported as invalid.
+                int serialNo;
+                if (!int.TryParse(drow["Serial No"].ToString(), out serialNo) || serialNo <= 0)
                 {
                     duplicateList.errMessage.Add(new ErrorMessage { serialNumber = drow["Serial No"].ToString(), errorMessage = "Serial number is invalid." });
                 }
@@ -130,11 +130,16 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
                 }
 
                 // Both dates must be month/day/year with a one- or two-digit month and day and a
-                // four-digit year. Any other form, including a time part, throws FormatException
-                // instead of adding a row error. They are parsed before the period check, so this
-                // applies even without a tax period.
-                DateTime invoicedate = DateTime.ParseExact(drow["Invoice Date"].ToString().Trim(), "M/d/yyyy", CultureInfo.InvariantCulture);
-                DateTime Taxcreditdate = DateTime.ParseExact(drow["Date of Tax Credit / Tax Debit Note"].ToString().Trim(), "M/d/yyyy", CultureInfo.InvariantCulture);
+                // four-digit year. Any other form, including a time part, is reported and the
+                // row's date and amount checks are skipped. They are parsed before the period
+                // check, so this applies even without a tax period.
+                DateTime invoicedate, Taxcreditdate;
+                if (!DateTime.TryParseExact(drow["Invoice Date"].ToString().Trim(), "M/d/yyyy", CultureInfo.InvariantCulture, DateTimeStyles.None, out invoicedate)
+                    || !DateTime.TryParseExact(drow["Date of Tax Credit / Tax Debit Note"].ToString().Trim(), "M/d/yyyy", CultureInfo.InvariantCulture, DateTimeStyles.None, out Taxcreditdate))
+                {
+                    duplicateList.errMessage.Add(new ErrorMessage { serialNumber = drow["Serial No"].ToString(), errorMessage = "Date format is not correct in Invoice Date or Date of Tax Credit / Tax Debit Note" });
+                    continue;
+                }
 
                 // An empty taxperiodcode skips every period check, including the six-month rule.
                 // The check that the note is not earlier than the invoice still runs. The invoice
@@ -335,9 +340,12 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
 
                         DateTime periodStartDate = DateTime.ParseExact(returnPeriodCode.ReturnPeriodModel.PeriodBeginDate, "yyyy-MM-dd", CultureInfo.InvariantCulture);
                         DateTime periodEndDate = DateTime.ParseExact(returnPeriodCode.ReturnPeriodModel.PeriodEndDate, "yyyy-MM-dd", CultureInfo.InvariantCulture);
-                        DateTime cusdecdate = DateTime.ParseExact(drow["Cusdec Date"].ToString().Trim(), "M/d/yyyy", CultureInfo.InvariantCulture);
-
-                        if (cusdecdate > periodEndDate)
+                        DateTime cusdecdate;
+                        if (!DateTime.TryParseExact(drow["Cusdec Date"].ToString().Trim(), "M/d/yyyy", CultureInfo.InvariantCulture, DateTimeStyles.None, out cusdecdate))
+                        {
+                            duplicateList.errMessage.Add(new ErrorMessage { serialNumber = drow["Serial No"].ToString(), errorMessage = "Date format is not correct in Cusdec Date" });
+                        }
+                        else if (cusdecdate > periodEndDate)
                         {
                             duplicateList.errMessage.Add(new ErrorMessage { serialNumber = drow["Serial No"].ToString(), errorMessage = "Cusdec date should not be after the end of the taxable period." });
                         }
@@ -432,7 +440,8 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
                     duplicateList.errMessage.Add(new ErrorMessage { serialNumber = drow[Constants.VATSchedule05ColumnName.SerialNoColumn].ToString(), errorMessage = "The invoice number contains invalid character(s)." });
                 }
 
-                if (Convert.ToInt32(drow[Constants.VATSchedule05ColumnName.SerialNoColumn]) <= 0)
+                int serialNo;
+                if (!int.TryParse(drow[Constants.VATSchedule05ColumnName.SerialNoColumn].ToString(), out serialNo) || serialNo <= 0)
                 {
                     duplicateList.errMessage.Add(new ErrorMessage { serialNumber = drow[Constants.VATSchedule05ColumnName.SerialNoColumn].ToString(), errorMessage = "Serial number is invalid." });
                 }
@@ -450,7 +459,12 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
                     duplicateList.errMessage.Add(new ErrorMessage { serialNumber = drow[Constants.VATSchedule05ColumnName.SerialNoColumn].ToString(), errorMessage = "Invalid NIC number" });
                 }
 
-                DateTime invoiceDate = DateTime.ParseExact(drow[Constants.VATSchedule05ColumnName.InvoiceDateColumn].ToString().Trim(), "M/d/yyyy", CultureInfo.InvariantCulture);
+                DateTime invoiceDate;
+                if (!DateTime.TryParseExact(drow[Constants.VATSchedule05ColumnName.InvoiceDateColumn].ToString().Trim(), "M/d/yyyy", CultureInfo.InvariantCulture, DateTimeStyles.None, out invoiceDate))
+                {
+                    duplicateList.errMessage.Add(new ErrorMessage { serialNumber = drow[Constants.VATSchedule05ColumnName.SerialNoColumn].ToString(), errorMessage = "Date format is not correct in Invoice Date" });
+                    continue;
+                }
 
                 // Unlike schedule 04, the invoice date here must fall inside the period at both
                 // ends.
@@ -482,15 +496,14 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
 
                 object COSTofPurchasesmadeduringthetaxableperiodVATliable = drow[Constants.VATSchedule05ColumnName.CostofPurchasesmadeduringthetaxableperiodVATliable].ToString();
                 decimal costOfPurchasesVatLiable = 0M;
-                // If the list already holds the mandatory message for this serial, the liable cost
-                // is not parsed and stays 0. That 0 also feeds the check that both costs are
-                // missing.
-                if (COSTofPurchasesmadeduringthetaxableperiodVATliable != null && !string.IsNullOrEmpty(COSTofPurchasesmadeduringthetaxableperiodVATliable.ToString())
-                    && !duplicateList.errMessage.Any(x => x.serialNumber == drow[Constants.VATSchedule05ColumnName.SerialNoColumn].ToString() && x.errorMessage == "Deemed Input Credit column is mandatory."))
+                // The mandatory message is added once per serial, but the liable cost is parsed
+                // on every row that has one.
+                if (COSTofPurchasesmadeduringthetaxableperiodVATliable != null && !string.IsNullOrEmpty(COSTofPurchasesmadeduringthetaxableperiodVATliable.ToString()))
                 {
                     costOfPurchasesVatLiable = Convert.ToDecimal(drow[Constants.VATSchedule05ColumnName.CostofPurchasesmadeduringthetaxableperiodVATliable]);
                     // Only a blank cell triggers this; an explicit 0 passes.
-                    if (deemedInputCredit == 0M && string.IsNullOrEmpty(Convert.ToString(drow[Constants.VATSchedule05ColumnName.DeemedInputCredit])))
+                    if (deemedInputCredit == 0M && string.IsNullOrEmpty(Convert.ToString(drow[Constants.VATSchedule05ColumnName.DeemedInputCredit]))
+                        && !duplicateList.errMessage.Any(x => x.serialNumber == drow[Constants.VATSchedule05ColumnName.SerialNoColumn].ToString() && x.errorMessage == "Deemed Input Credit column is mandatory."))
                     {
                         duplicateList.errMessage.Add(new ErrorMessage { serialNumber = drow[Constants.VATSchedule05ColumnName.SerialNoColumn].ToString(), errorMessage = "Deemed Input Credit column is mandatory." });
                     }

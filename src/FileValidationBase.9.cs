@@ -39,13 +39,19 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
                 // characters. An empty account number matches, so the column may be left blank.
                 Regex alphanumericRegex = new Regex("^[a-zA-Z0-9_/ -]{0,40}$");
                 // Serial no
-                if (Convert.ToInt32(drow["Serial No"]) <= 0)
+                int serialNo;
+                if (!int.TryParse(drow["Serial No"].ToString(), out serialNo) || serialNo <= 0)
                 {
                     duplicateList.errMessage.Add(new ErrorMessage() { serialNumber = drow["Serial No"].ToString(), errorMessage = "Serial number is invalid."});
                 }
 
                 //Date of exportation
-                DateTime ExportationDate = DateTime.ParseExact(drow["Date of exportation"].ToString().Trim(), "M/d/yyyy", System.Globalization.CultureInfo.InvariantCulture);
+                DateTime ExportationDate;
+                if (!DateTime.TryParseExact(drow["Date of exportation"].ToString().Trim(), "M/d/yyyy", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out ExportationDate))
+                {
+                    duplicateList.errMessage.Add(new ErrorMessage { serialNumber = drow["Serial No"].ToString(), errorMessage = "Date format is not correct in Date of exportation" });
+                    continue;
+                }
 
                 // A null or empty period code skips the date-in-period check for every row.
                 if (!string.IsNullOrEmpty(taxperiodcode))
@@ -106,7 +112,11 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
                 {
                     duplicateList.errMessage.Add(new ErrorMessage() { serialNumber = drow["Serial No"].ToString(), errorMessage = "NRFC account number contains invalid character(s)." });
                 }             
-                DateTime PaymentDate = DateTime.ParseExact(drow["Payment Date (Received/Receivable)"].ToString().Trim(), "M/d/yyyy", System.Globalization.CultureInfo.InvariantCulture);
+                DateTime PaymentDate;
+                if (!DateTime.TryParseExact(drow["Payment Date (Received/Receivable)"].ToString().Trim(), "M/d/yyyy", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out PaymentDate))
+                {
+                    duplicateList.errMessage.Add(new ErrorMessage() { serialNumber = drow["Serial No"].ToString(), errorMessage = "Date format is not correct in Payment Date (Received/Receivable)" });
+                }
                 // Checked after each row, so a row with several errors can take the count past the
                 // cap. The count also includes errors already in duplicateList when it was passed
                 // in. The header text hard-codes 100, so it has to change together with
@@ -168,7 +178,8 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
                 Regex alphanumericRegex = new Regex("^[a-zA-Z0-9_/ -]{0,40}$");
 
                 // Serial no                
-                if (Convert.ToInt32(drow["Serial No"]) <= 0)
+                int serialNo;
+                if (!int.TryParse(drow["Serial No"].ToString(), out serialNo) || serialNo <= 0)
                 {
                     duplicateList.errMessage.Add(new ErrorMessage() { serialNumber = drow["Serial No"].ToString(), errorMessage = "Serial number is invalid." });
                 }
@@ -178,7 +189,12 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
                     duplicateList.errMessage.Add(new ErrorMessage() { serialNumber = drow["Serial No"].ToString(), errorMessage = "Invoice Number entered is invalid. Please remove spaces." });
                 }
                 //Invoice date
-                DateTime Invoice_date = DateTime.ParseExact(drow["Invoice date"].ToString().Trim(), "M/d/yyyy", System.Globalization.CultureInfo.InvariantCulture);
+                DateTime Invoice_date;
+                if (!DateTime.TryParseExact(drow["Invoice date"].ToString().Trim(), "M/d/yyyy", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out Invoice_date))
+                {
+                    duplicateList.errMessage.Add(new ErrorMessage { serialNumber = drow["Serial No"].ToString(), errorMessage = "Date format is not correct in Invoice date" });
+                    continue;
+                }
 
                 if (!string.IsNullOrEmpty(taxperiodcode))
                 {
@@ -224,7 +240,11 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
                 {
                     duplicateList.errMessage.Add(new ErrorMessage() { serialNumber = drow["Serial No"].ToString(), errorMessage = "NRFC account number contains invalid character(s)." });
                 }
-                DateTime PaymentDate = DateTime.ParseExact(drow["Payment Date (Received/Receivable)"].ToString().Trim(), "M/d/yyyy", System.Globalization.CultureInfo.InvariantCulture);
+                DateTime PaymentDate;
+                if (!DateTime.TryParseExact(drow["Payment Date (Received/Receivable)"].ToString().Trim(), "M/d/yyyy", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out PaymentDate))
+                {
+                    duplicateList.errMessage.Add(new ErrorMessage() { serialNumber = drow["Serial No"].ToString(), errorMessage = "Date format is not correct in Payment Date (Received/Receivable)" });
+                }
                 if (duplicateList.errMessage.Count >= NumberOfErrorsToStop)
                 {
                     duplicateList.errorHeader = "\r\nToo many errors to show. Maximum is 100";

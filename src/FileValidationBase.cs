@@ -630,6 +630,7 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
             if (validateBase.ErrorDetailList.Count >= NumberOfErrorsToStop)
             {
                 errorMessages.AppendLine("\r\nToo many errors to show. Maximum is " + NumberOfErrorsToStop.ToString());
+                errorMessageDetail.errorHeader = "\r\nToo many errors to show. Maximum is " + NumberOfErrorsToStop.ToString();
             }
 
             errorMessage = errorMessageDetail;
@@ -666,9 +667,9 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
         {
             Hashtable checkTable = new Hashtable();
             ErrorMessageDetail errorMessageDetail = new ErrorMessageDetail();
-            // numErrors starts at 1 and is raised once per distinct duplicate, so with
-            // NumberOfErrorsToStop at 100 the method stops at the 99th distinct duplicate.
-            int numErrors = 1;
+            // numErrors is raised once per distinct duplicate, so with NumberOfErrorsToStop at
+            // 100 the method stops at the 100th distinct duplicate.
+            int numErrors = 0;
             foreach (DataRow row in dt.Rows)
             {
                 // The Exists check keeps one message per duplicated serial. The first row seeds
@@ -724,7 +725,7 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
             {
                 // As in DoSpecialValidation, only the second occurrence of a sheet number adds a
                 // message. The first occurrence seeds the table.
-                if (checkTable.Contains(row[PAYEConstants.Schedule02ColumnName.SheetNumberColName]) && !errorMessageDetail.errMessage.Exists(x => x.serialNumber == row[PAYEConstants.Schedule02ColumnName.SheetNumberColName].ToString()))
+                if (checkTable.Contains(row[PAYEConstants.Schedule02ColumnName.SheetNumberColName]) && !errorMessageDetail.errMessage.Exists(x => x.serialNumber == row[PAYEConstants.Schedule02ColumnName.SheetNumberColName].ToString() && x.errorMessage == "Serial No. of Pay Sheet has been duplicated in the Schedule. Please correct it."))
                 {
                     errorMessageDetail.errMessage.Add( new ErrorMessage()
                     {

@@ -16,6 +16,10 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
         /// window.
         /// </summary>
         private Boolean flag = false;
+        /// <summary>
+        /// Where the mouse took hold of the form, so that a drag keeps that point under it.
+        /// </summary>
+        private Point dragOffset;
         private string fileName;
         public FileVerifierMainWHT()
         {
@@ -25,12 +29,13 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
         private void FileVerifierMainWHT_MouseDown(object sender, MouseEventArgs e)
         {
             flag = true;
+            dragOffset = e.Location;
         }
 
         private void FileVerifierMainWHT_MouseMove(object sender, MouseEventArgs e)
         {
-            // This places the form's top-left corner at the screen cursor position.
-            if (flag == true) { Location = Cursor.Position; }
+            // This keeps the point the mouse took hold of under the screen cursor.
+            if (flag == true) { Location = new Point(Cursor.Position.X - dragOffset.X, Cursor.Position.Y - dragOffset.Y); }
         }
 
         private void FileVerifierMainWHT_MouseUp(object sender, MouseEventArgs e)
@@ -78,9 +83,9 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
                     Directory.CreateDirectory(pathDir);
                 }
 
-                // The template is read from a Templates folder under the process's current
-                // directory. The copy below overwrites any file already at the chosen path.
-                string apppath = Directory.GetCurrentDirectory()+ @"\Templates\" + fileName;
+                // The template is read from the Templates folder beside the program. The copy below
+                // overwrites any file already at the chosen path.
+                string apppath = AppDomain.CurrentDomain.BaseDirectory + @"\Templates\" + fileName;
 
                 try
                 {
@@ -103,8 +108,8 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
                 // fileShow keeps the full path for reading the file, and fileName keeps only the
                 // name for the name checks.
                 this.fileShow.Text = dlg.FileName;
+                fileName = dlg.SafeFileName;
             }
-            fileName = dlg.SafeFileName;
         }
 
         private void btn_Verify_WHT_Schedule_Click(object sender, EventArgs e)
@@ -161,15 +166,15 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
                     case 22169:
                     case 22170:
                     case 22171:
-                        if (returnPeriodData.IsValid && string.IsNullOrEmpty(periodCode))
+                        if (returnPeriodData.IsValid && !string.IsNullOrEmpty(periodCode))
                         {
                             short StartMonth = Convert.ToInt16(periodCode.Substring(0, 2));
                             short EndMonth = Convert.ToInt16(periodCode.Substring(2, 2));
                             if (EndMonth - StartMonth != 1)
                             {
                                 MessageBox.Show("Please provide a valid period code.");
+                                return;
                             }
-                            return;
 
                         }
                         break;
@@ -266,10 +271,9 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
             if (Regex.IsMatch(textBox_PeriodCode.Text, "[^0-9]"))
             {
                 MessageBox.Show("Please enter only numbers.");
-                // Setting Text raises TextChanged again. The handler therefore re-runs and trims
-                // the last character, with a message each time, until no non-digit is left. An
-                // empty box never matches, so Remove is never called on it.
-                textBox_PeriodCode.Text = textBox_PeriodCode.Text.Remove(textBox_PeriodCode.Text.Length - 1);
+                // Setting Text raises TextChanged again. The second pass finds only digits, so it
+                // stops there. Typing "20a1" leaves "201".
+                textBox_PeriodCode.Text = Regex.Replace(textBox_PeriodCode.Text, "[^0-9]", string.Empty);
             }
         }
 

@@ -16,6 +16,10 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
         /// stands in for a title bar on this borderless window.
         /// </summary>
         private Boolean flag = false;
+        /// <summary>
+        /// Where the mouse took hold of the form, so that a drag keeps that point under it.
+        /// </summary>
+        private Point dragOffset;
         private String fileName;
         private IContainer components;
         private DataGridView message;
@@ -46,12 +50,13 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
         private void FileVerifierMainWithholdingTax_MouseDown(object sender, MouseEventArgs e)
         {
             this.flag = true;
+            this.dragOffset = e.Location;
         }
 
         private void FileVerifierMainWithholdingTax_MouseMove(object sender, MouseEventArgs e)
         {
             if (this.flag)
-                this.Location = System.Windows.Forms.Cursor.Position;
+                this.Location = new Point(System.Windows.Forms.Cursor.Position.X - this.dragOffset.X, System.Windows.Forms.Cursor.Position.Y - this.dragOffset.Y);
         }
 
         private void FileVerifierMainWithholdingTax_MouseUp(object sender, MouseEventArgs e)
@@ -116,7 +121,7 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
                         .ComputeTaxPeriodDate(3, taxPeriodCode, null).IsValid;
 
                 // An empty period code passes this check; only a non-empty, invalid code is
-                // rejected here.
+                // rejected here. An empty code is verified as period 0.
                 if (!isValidPeriod && !string.IsNullOrEmpty(taxPeriodCode))
                 {
                     MessageBox.Show("Please provide a valid period code.");
@@ -128,7 +133,7 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
 
                 DataTable fileContent = Utility.GetFile(this.fileShow.Text);
 
-                int periodCode = Convert.ToInt32(taxPeriodCode);
+                int periodCode = string.IsNullOrEmpty(taxPeriodCode) ? 0 : Convert.ToInt32(taxPeriodCode);
 
                 ErrorMessageDetail validationResult = Utility.DoValidation(fileTypeCode, fileContent, periodCode);
 
@@ -198,9 +203,8 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
             if (DialogResult.OK == dialog.ShowDialog())
             {
                 this.fileShow.Text = dialog.FileName;
+                this.fileName = dialog.SafeFileName;
             }
-
-            this.fileName = dialog.SafeFileName;
         }
 
         // Download Template
@@ -258,10 +262,10 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
                     Directory.CreateDirectory(path);
                 }
 
-                // The template is found relative to the current working directory, and
-                // RestoreDirectory above keeps the dialog from changing it. The template must be
-                // stored under the same name as the suggested save name.
-                String curPath = Directory.GetCurrentDirectory() + "\\Templates\\" + defaultFileName;
+                // The template is found in the Templates folder beside the program, whatever the
+                // current directory. It must be stored under the same name as the suggested save
+                // name.
+                String curPath = AppDomain.CurrentDomain.BaseDirectory + "\\Templates\\" + defaultFileName;
                 try
                 {
                     // Overwrites any existing file at the chosen path.

@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Windows.Forms;
 using VELREZA.Common.BusinessEntity.Constants;
 
@@ -17,6 +18,10 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
         /// window.
         /// </summary>
         private Boolean flag = false;
+        /// <summary>
+        /// Where the mouse took hold of the form, so that a drag keeps that point under it.
+        /// </summary>
+        private Point dragOffset;
 
         public ScheduleVerifierToolMain()
         {
@@ -27,11 +32,12 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
         private void ScheduleVerifierToolMain_MouseDown(object sender, MouseEventArgs e)
         {
             flag = true;
+            dragOffset = e.Location;
         }
 
         private void ScheduleVerifierToolMain_MouseMove(object sender, MouseEventArgs e)
         {
-            if (flag == true) { Location = Cursor.Position; }
+            if (flag == true) { Location = new Point(Cursor.Position.X - dragOffset.X, Cursor.Position.Y - dragOffset.Y); }
         }
 
         private void ScheduleVerifierToolMain_MouseUp(object sender, MouseEventArgs e)

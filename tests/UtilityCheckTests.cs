@@ -108,6 +108,20 @@ namespace ScheduleFileVerifier.Tests
         }
 
         [Fact]
+        public void EmployeesWithoutATINAreNotTakenForDuplicates()
+        {
+            // The TIN is the last column, left off each line.
+            const string paye01 = "Serial No. of Pay Sheet,Name of Employee,Designation,Employment From Date,Employment To Date,Cash Payment,Non-cash Benefits,Total Remuneration,Total Tax Exempt / Excluded Income,Tax Deducted under Primary Employment,Tax Deducted under Secondary Employment,Total Tax Deducted,NIC No.,Passport No.,TIN";
+            Assert.Null(Utility.DoSpecialValidationPAYE(Read("paye01.csv", paye01, "1,A Perera,Clerk,4/1/2019,3/31/2020,100000,20000,120000,0,5000,1000,6000,987654321V,", "2,B Silva,Driver,4/1/2019,3/31/2020,50000,0,50000,0,1000,0,1000,887654321V,"), "1920", FileType.PAYE01_CSV, "123456789"));
+
+            const string paye02 = "Serial No. of Pay Sheet,Name of Employee,NIC No.,Passport No.,Employment From Date,Employment To Date,Once and for all Cash Payment,Once and for all Non-cash Benefits,Total Once and for all Payment,Tax Retained,Direction No.,Tax Deducted,Date of Payment,Date of Direction,TIN";
+            Assert.Null(Utility.DoSpecialValidationPAYE(Read("paye02.csv", paye02, "1,A Perera,987654321V,,4/1/2025,3/31/2026,1000,0,1000,,,100,5/1/2025,", "2,B Silva,887654321V,,4/1/2025,3/31/2026,1000,0,1000,,,100,5/1/2025,"), "2526", FileType.PAYE02_CSV, "123456789"));
+
+            const string apit03 = "Serial No. of Pay Sheet,Name of Employee,Designation,Employment From Date,Employment To Date,Cash Payment,Non-cash Benefits,Total Remuneration,Total Tax Exempt / Excluded Income,Primary / Secondary Employment,Address of Employee,NIC No.,Passport No.,TIN";
+            Assert.Null(Utility.DoSpecialValidationPAYE(Read("apit03.csv", apit03, "1,A Perera,Clerk,4/1/2024,3/31/2025,100000,20000,120000,0,Primary Employment,Colombo,987654321V,", "2,B Silva,Driver,4/1/2024,3/31/2025,50000,0,50000,0,Secondary Employment,Kandy,887654321V,"), "2425", FileType.APIT03_CSV, "123456789"));
+        }
+
+        [Fact]
         public void APITSchedule03PassesAndReportsAnUnknownEmploymentKind()
         {
             const string header = "Serial No. of Pay Sheet,Name of Employee,Designation,Employment From Date,Employment To Date,Cash Payment,Non-cash Benefits,Total Remuneration,Total Tax Exempt / Excluded Income,Primary / Secondary Employment,Address of Employee,NIC No.,Passport No.,TIN";
@@ -139,6 +153,32 @@ namespace ScheduleFileVerifier.Tests
             ErrorMessage error = Assert.Single(result.errMessage);
             Assert.Equal("2", error.serialNumber);
             Assert.Equal("Credit voucher number should start with CRV prefix.", error.errorMessage);
+        }
+        [Fact]
+        public void VATSchedule04ReportsABadDateOrSerialInItsRow()
+        {
+            const string header = "Serial No,TIN No,Invoice Date,Invoice No,Tax Credit / Tax Debit Note,Date of Tax Credit / Tax Debit Note,Tax Credit No. / Tax Debit Note No.,Value of Tax Credit Note / Tax Debit Note,VAT Amount,Issued By Me";
+
+            ErrorMessageDetail result = Utility.DoSpecialValidation(Read("vat04.csv", header, "1,987654321,1/15/2025 10:30,INV1,Credit,1/20/2025,CN1,1000,180,N", "A,987654321,1/15/2025,INV2,Debit,1/20/2025,DN1,1000,180,N"), "", FileType.VAT04_EXCEL);
+
+            Assert.Contains(result.errMessage, e => e.serialNumber == "1" && e.errorMessage.StartsWith("Date format is not correct in Invoice Date"));
+            Assert.Contains(result.errMessage, e => e.serialNumber == "A" && e.errorMessage == "Serial number is invalid.");
+        }
+
+        [Fact]
+        public void SVATSchedule05And05BReportAnEmptySerialOrSVATNumber()
+        {
+            const string svat05 = "Serial No.,RIP TIN No.,RIP SVAT No.,Credit Voucher No.,Normal/NFE,Invoice Date,Suspended Tax Invoice No.,Value of Supply,Suspended VAT Amount";
+            ErrorMessageDetail result = Utility.DoSpecialValidationSvat(Read("101_2_SVAT05.csv", svat05, "1,987654321,123456,CRV1,Normal,15/1/2025,INV1,1000,180", ",987654321,,CRV2,Normal,15/1/2025,INV2,1000,180"), FileType.SVAT_05_CSV);
+
+            Assert.Contains(result.errMessage, e => e.errorMessage == "Serial number with data '' failed on validation due to invalid data type.");
+            Assert.Contains(result.errMessage, e => e.errorMessage.StartsWith("SVAT number is invalid"));
+
+            const string svat05B = "Serial No.,RIP TIN No.,RIP SVAT No.,Invoice Date,Invoice No.,Normal/NFE,Relevant Credit Voucher No.,Date of Credit Note,Credit Note No.,Credit Voucher No.,Value of SVAT Credit Note,Suspended VAT Amount";
+            result = Utility.DoSpecialValidationSvat(Read("101_2_SVAT05B.csv", svat05B, "1,987654321,123456,15/1/2025,INV1,Normal,CRV1,20/1/2025,CN1,CRV2,1000,180", ",987654321,,15/1/2025,INV2,Normal,CRV3,20/1/2025,CN2,CRV4,1000,180"), FileType.SVAT_05B_CSV);
+
+            Assert.Contains(result.errMessage, e => e.errorMessage == "Serial number with data '' failed on validation due to invalid data type.");
+            Assert.Contains(result.errMessage, e => e.errorMessage == "SVAT number is invalid.");
         }
     }
 }

@@ -79,5 +79,24 @@ namespace ScheduleFileVerifier.Tests
 
             Assert.Equal("Same TIN (indicated in schedule name) cannot be included as part of schedule record", Assert.Single(result.errMessage).errorMessage);
         }
+        [Fact]
+        public void CITCreditRatesFollowThePeriodOfEachFile()
+        {
+            Assert.Null(Verify(Csv.Write("123456789_CIT_WHTSCHEDULE_2223_20230101_ORIGINAL_V1.csv", CITHeader, "1,RENT,ABC Ltd,987654321,2223,10000,15,1500,0,1500,C1"), FileType.CIT_OriginalCreditSchedule_CSV, "2223"));
+
+            ErrorMessageDetail result = Verify(Csv.Write("123456789_CIT_WHTSCHEDULE_1920_20200101_ORIGINAL_V1.csv", CITHeader, "1,RENT,ABC Ltd,987654321,1920,10000,15,1500,0,1500,C1"), FileType.CIT_OriginalCreditSchedule_CSV, "1920");
+
+            Assert.Equal("Rate Of WHT does not match with values provided in dropdown", Assert.Single(result.errMessage).errorMessage);
+        }
+
+        [Fact]
+        public void ABlankCITDeductedAmountIsReportedInItsRow()
+        {
+            DataTable dt = Utility.GetFile(Csv.Write("123456789_CIT_WHTSCHEDULE_1920_20200101_ORIGINAL_V1.csv", CITHeader, "1,RENT,ABC Ltd,987654321,1920,10000,10,,600,400,C1"));
+
+            ErrorMessageDetail result = Utility.DoSpecialValidationWHTCredit(dt, "1920", FileType.CIT_OriginalCreditSchedule_CSV);
+
+            Assert.Contains(result.errMessage, e => e.errorMessage == "Claimed during the Period (Rs.) (B) should be limited to WHT Deducted (Rs.) (A)");
+        }
     }
 }

@@ -94,6 +94,7 @@ namespace ScheduleFileVerifier.Tests
         [InlineData("123456789_WHT_SCHEDULE02_2425_20250101_ORIGINAL_V1.csv", "Name of the file is incorrect.")]
         [InlineData("123456789_WHT_SCHEDULE01_2425_2025010_ORIGINAL_V1.csv", "Name of the file is incorrect.")]
         [InlineData("12345678_WHT_SCHEDULE01_2425_20250101_ORIGINAL_V1.csv", "TIN number enter in name is invalid.")]
+        [InlineData("123456789_WHT_SCHEDULE01.csv", "Name of the file is incorrect.")]
         public void AFileNameThatDoesNotFitItsScheduleIsRefused(string fileName, string header)
         {
             Assert.Equal(header, Utility.VerifyFileName(fileName, FileType.WHT01_CSV).errorHeader);
