@@ -96,8 +96,14 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
                 // 20 Employment from date must be earlier than 'Employment to date'
                 // 21 Employment to date must be later than Employment from date
                 // 22 Please make sure employment from and to date is within the year of assessment.
-                DateTime empFromDate = Convert.ToDateTime(drow[VELREZA.Assessment.BusinessEntity.Constants.PAYEConstants.Schedule01ColumnName.EmploymentFromDateColName], new CultureInfo("en-US"));
-                DateTime empToDate = Convert.ToDateTime(drow[VELREZA.Assessment.BusinessEntity.Constants.PAYEConstants.Schedule01ColumnName.EmploymentEndDateColName], new CultureInfo("en-US"));
+                // A date that does not convert is reported, and the rest of the row is skipped.
+                DateTime empFromDate, empToDate;
+                if (!DateTime.TryParse(drow[VELREZA.Assessment.BusinessEntity.Constants.PAYEConstants.Schedule01ColumnName.EmploymentFromDateColName].ToString(), new CultureInfo("en-US"), DateTimeStyles.None, out empFromDate)
+                    || !DateTime.TryParse(drow[VELREZA.Assessment.BusinessEntity.Constants.PAYEConstants.Schedule01ColumnName.EmploymentEndDateColName].ToString(), new CultureInfo("en-US"), DateTimeStyles.None, out empToDate))
+                {
+                    duplicateList.errMessage.Add(new ErrorMessage { serialNumber = drow[VELREZA.Assessment.BusinessEntity.Constants.PAYEConstants.Schedule01ColumnName.SheetNumberColName].ToString(), errorMessage = "Employment From Date or Employment To Date format is incorrect .Please make sure to enter date in MM/DD/YYYY format." });
+                    continue;
+                }
                 string tmpTIN = drow[VELREZA.Assessment.BusinessEntity.Constants.PAYEConstants.Schedule01ColumnName.TINColName].ToString();
                 // The income tax file number column exists only before 1819. It stays empty from
                 // 1819 on, so the check below cannot fire then.

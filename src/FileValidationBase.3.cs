@@ -111,11 +111,15 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
                 }
 
                 var provider = new CultureInfo("en-US");
-                // The employment dates are converted with en-US rules before any row error is
-                // recorded. A value that cannot be converted throws out of this method rather than
-                // being added as a row error.
-                DateTime employeeFromDate = Convert.ToDateTime(drow[PAYEConstants.Schedule02ColumnName.EmploymentFromDateColName], provider);
-                DateTime employeeEndDate = Convert.ToDateTime(drow[PAYEConstants.Schedule02ColumnName.EmploymentEndDateColName], provider);
+                // The employment dates are converted with en-US rules. A value that cannot be
+                // converted is added as a row error, and the rest of the row is skipped.
+                DateTime employeeFromDate, employeeEndDate;
+                if (!DateTime.TryParse(drow[PAYEConstants.Schedule02ColumnName.EmploymentFromDateColName].ToString(), provider, DateTimeStyles.None, out employeeFromDate)
+                    || !DateTime.TryParse(drow[PAYEConstants.Schedule02ColumnName.EmploymentEndDateColName].ToString(), provider, DateTimeStyles.None, out employeeEndDate))
+                {
+                    duplicateList.errMessage.Add(new ErrorMessage() { serialNumber = drow[PAYEConstants.Schedule02ColumnName.SheetNumberColName].ToString(), errorMessage = "Employment From Date or Employment To Date format is incorrect .Please make sure to enter date in MM/DD/YYYY format." });
+                    continue;
+                }
 
                 // Before period 1819 the remittance date is format-checked, and from 1819 the
                 // payment date. A blank date passes.

@@ -44,10 +44,15 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
             foreach (DataRow drow in dt.Rows)
             {
                 // Text dates are parsed with en-US rules, so they are read month first: 03/04 is
-                // the third month, fourth day. A cell that cannot be read as a date throws here
-                // rather than adding a row error.
-                DateTime dateFrom = Convert.ToDateTime(drow[PAYEConstants.Schedule03ColumnName.EmploymentFromDateColName], new System.Globalization.CultureInfo("en-US"));
-                DateTime dateTo = Convert.ToDateTime(drow[PAYEConstants.Schedule03ColumnName.EmploymentEndDateColName], new System.Globalization.CultureInfo("en-US"));
+                // the third month, fourth day. A cell that cannot be read as a date is added as a
+                // row error, and the rest of the row is skipped.
+                DateTime dateFrom, dateTo;
+                if (!DateTime.TryParse(drow[PAYEConstants.Schedule03ColumnName.EmploymentFromDateColName].ToString(), new System.Globalization.CultureInfo("en-US"), System.Globalization.DateTimeStyles.None, out dateFrom)
+                    || !DateTime.TryParse(drow[PAYEConstants.Schedule03ColumnName.EmploymentEndDateColName].ToString(), new System.Globalization.CultureInfo("en-US"), System.Globalization.DateTimeStyles.None, out dateTo))
+                {
+                    duplicateList.errMessage.Add(new ErrorMessage() { serialNumber = drow[PAYEConstants.Schedule03ColumnName.SheetNumberColName].ToString(), errorMessage = "Employment From Date or Employment To Date format is incorrect .Please make sure to enter date in MM/DD/YYYY format." });
+                    continue;
+                }
 
                 // Equal from and to dates are allowed. Only a start after the end is reported.
                 if (dateFrom > dateTo)

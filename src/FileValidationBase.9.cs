@@ -13,7 +13,7 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
         /// <summary>
         /// Checks an export VAT schedule (plain or amended). Errors are added to duplicateList and
         /// the same object is returned. Cells are read by fixed column names, so a table without
-        /// one of them throws ArgumentException. Dates that do not parse also throw.
+        /// one of them throws ArgumentException. Dates that do not parse are reported.
         /// </summary>
         private static ErrorMessageDetail DoSpecialValidationVATSchedule06(DataTable dt, int count, ErrorMessageDetail duplicateList, string taxperiodcode, int fileType)
         {
