@@ -338,10 +338,19 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
 
             Hashtable serialNoCheckHT = new Hashtable();
             Hashtable ClientGroupwithWithholdingCategoryHT = new Hashtable();
-            // The rates of this file: the base list, and the ones the period adds below.
-            List<int> rateOfWHTList = new List<int>(Constants.WHT_Schedule_CodeTable_Values.Rate_Of_WHT);
+            // The rates of this file: the base list, with 6 and 24 from 2021 and 15 from 2223.
             // An empty taxperiodcode takes the rates before 2021.
+            List<int> rateOfWHTList = new List<int>(Constants.WHT_Schedule_CodeTable_Values.Rate_Of_WHT);
             int periodYear = string.IsNullOrEmpty(taxperiodcode) ? 0 : Convert.ToInt32(taxperiodcode);
+            if (periodYear >= 2021)
+            {
+                rateOfWHTList.Add(6);
+                rateOfWHTList.Add(24);
+            }
+            if (periodYear >= 2223)
+            {
+                rateOfWHTList.Add(15);
+            }
             foreach (DataRow drow in dt.Rows)
             {
                 #region SerialNo Duplication  
@@ -417,27 +426,6 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
                 if (Constants.WHT_Schedule_CodeTable_Values.Type_of_Payment_WHTCredit.Any(i => i == TypeofPayment) == false)
                 {
                     duplicateList.errMessage.Add(new ErrorMessage { serialNumber = drow["Serial No"].ToString(), errorMessage = "Type of Payment does match with values provided in dropdown" });
-                }
-
-
-                // rateOfWHTList belongs to this file, so what this block adds stays for the later
-                // rows of the file only. Its Count shows which set is loaded: 5 base values, 7
-                // once 6 and 24 are appended from 2021, and 8 once 15 follows from 2223.
-                if (periodYear >= 2021 && rateOfWHTList.Count == 5)
-                {
-                    rateOfWHTList.Add(6);
-                    rateOfWHTList.Add(24);
-                }
-                else if (periodYear < 2021 && rateOfWHTList.Count == 7)
-                {
-                    // This drops the entries at indexes 5 and 6. They are 6 and 24 when the first
-                    // branch added them, so the list returns to its 5 base values for a period
-                    // before 2021.
-                    rateOfWHTList.RemoveRange(5, 2);
-                }
-                if (periodYear >= 2223 && rateOfWHTList.Count == 7)
-                {
-                    rateOfWHTList.Add(15);
                 }
 
 
