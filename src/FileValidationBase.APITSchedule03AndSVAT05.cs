@@ -22,7 +22,7 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
         {
             // Only file types 22007 and 22008 have their column count checked. Any other fileType
             // goes straight to the row checks.
-            if (dt.Columns.Count != Constants.ColumnCount.APITschedule03 && fileType == 22007)
+            if (dt.Columns.Count != Constants.ColumnCount.APITschedule03 && fileType == FileType.APIT03_CSV)
             {
                 // On a column-count mismatch no row is examined. The single message uses "NA"
                 // because it belongs to no row.
@@ -30,7 +30,7 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
                 duplicateList.errMessage.Add(new ErrorMessage() { serialNumber = "NA" , errorMessage = "Invalid Column Count" });
                 return duplicateList;
             }
-            else if (dt.Columns.Count != Constants.ColumnCount.APITAmendedschedule03 && fileType == 22008)
+            else if (dt.Columns.Count != Constants.ColumnCount.APITAmendedschedule03 && fileType == FileType.APIT03AMD_CSV)
             {
                 duplicateList.errorHeader = "Validation failed";
                 duplicateList.errMessage.Add(new ErrorMessage() { serialNumber = "NA", errorMessage = "Invalid Column Count" });

@@ -24,7 +24,7 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
             // tests are skipped and row validation starts at once. A mismatch stops here before
             // any row is read, sets the header to "Validation failed" and records serial "NA",
             // since no single row is at fault.
-            if (dt.Columns.Count != Constants.ColumnCount.newwhtschedule02B && fileType == 22096) //22096 = New WHT Schedule 02B
+            if (dt.Columns.Count != Constants.ColumnCount.newwhtschedule02B && fileType == FileType.WHT02B_1819_CSV)
             {
                 duplicateList.errorHeader = "Validation failed";
                 duplicateList.errMessage.Add(new ErrorMessage
@@ -34,7 +34,7 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
                 });
                 return duplicateList;
             }
-            if (dt.Columns.Count != Constants.ColumnCount.newwhtAmendedschedule02B && fileType == 22100)
+            if (dt.Columns.Count != Constants.ColumnCount.newwhtAmendedschedule02B && fileType == FileType.WHT02B_1819_AMD_CSV)
             {
                 duplicateList.errorHeader = "Validation failed";
                 duplicateList.errMessage.Add(new ErrorMessage
@@ -141,7 +141,7 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
         {
             // Column count is the only file-level check. A mismatch returns before any row is
             // examined.
-            if (dt.Columns.Count != Constants.ColumnCount.newwhtschedule03 && fileType == 22097) //22097 = New WHT Schedule 03
+            if (dt.Columns.Count != Constants.ColumnCount.newwhtschedule03 && fileType == FileType.WHT03_1819_CSV)
             {
                 duplicateList.errorHeader = "Validation failed";
                 duplicateList.errMessage.Add(new ErrorMessage
@@ -151,7 +151,7 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
                 });
                 return duplicateList;
             }
-            if (dt.Columns.Count != Constants.ColumnCount.newwhtAmendedschedule03 && fileType == 22101)
+            if (dt.Columns.Count != Constants.ColumnCount.newwhtAmendedschedule03 && fileType == FileType.WHT03_1819_AMD_CSV)
             {
                 duplicateList.errorHeader = "Validation failed";
                 duplicateList.errMessage.Add(new ErrorMessage
@@ -221,7 +221,7 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
         {
             // As in the other schedules, the new and the amended layouts each have their own
             // expected column count, selected by fileType.
-            if (dt.Columns.Count != Constants.ColumnCount.WHT2Schedule01 && fileType == 22166) //22166 = 2%WHT Schedule 01
+            if (dt.Columns.Count != Constants.ColumnCount.WHT2Schedule01 && fileType == FileType.WHT01_XXXX_CSV)
             {
                 duplicateList.errorHeader = "Validation failed";
                 duplicateList.errMessage.Add(new ErrorMessage
@@ -231,7 +231,7 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
                 });
                 return duplicateList;
             }
-            if (dt.Columns.Count != Constants.ColumnCount.WHT2AmendedSchedule01 && fileType == 22169) //22169 = 2%Amended WHT Schedule 01
+            if (dt.Columns.Count != Constants.ColumnCount.WHT2AmendedSchedule01 && fileType == FileType.WHT01_XXXX_AMD_CSV)
             {
                 duplicateList.errorHeader = "Validation failed";
                 duplicateList.errMessage.Add(new ErrorMessage
@@ -350,7 +350,7 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
         /// <returns></returns>
         private static ErrorMessageDetail DoSpecialValidationWHT2Schedule02A(DataTable dt, int count, ErrorMessageDetail duplicateList, string taxperiodcode, int fileType)
         {
-            if (dt.Columns.Count != Constants.ColumnCount.WHT2Schedule02A && fileType == 22167) //22167 = 2%WHT Schedule 02A
+            if (dt.Columns.Count != Constants.ColumnCount.WHT2Schedule02A && fileType == FileType.WHT02A_XXXX_CSV)
             {
                 duplicateList.errorHeader = "Validation failed";
                 duplicateList.errMessage.Add(new ErrorMessage
@@ -360,7 +360,7 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
                 });
                 return duplicateList;
             }
-            if (dt.Columns.Count != Constants.ColumnCount.WHT2AmendedSchedule02A && fileType == 22170) //22170 = 2%Ameded WHT Schedule 02A
+            if (dt.Columns.Count != Constants.ColumnCount.WHT2AmendedSchedule02A && fileType == FileType.WHT02A_XXXX_AMD_CSV)
             {
                 duplicateList.errorHeader = "Validation failed";
                 duplicateList.errMessage.Add(new ErrorMessage
@@ -476,7 +476,7 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
         /// <returns></returns>
         private static ErrorMessageDetail DoSpecialValidationWHT2Schedule02B(DataTable dt, int count, ErrorMessageDetail duplicateList, string taxperiodcode, int fileType)
         {
-            if (dt.Columns.Count != Constants.ColumnCount.WHT22Schedule02B && fileType == 22168) //22168-- 2%WHT schedule 2B
+            if (dt.Columns.Count != Constants.ColumnCount.WHT22Schedule02B && fileType == FileType.WHT02B_XXXX_CSV)
             {
                 duplicateList.errorHeader = "Validation failed";
                 duplicateList.errMessage.Add(new ErrorMessage
@@ -486,7 +486,7 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
                 });
                 return duplicateList;
             }
-            if (dt.Columns.Count != Constants.ColumnCount.WHT2AmendedSchedule02B && fileType == 22171) //22171-- 2%WHT amended schedule 2B
+            if (dt.Columns.Count != Constants.ColumnCount.WHT2AmendedSchedule02B && fileType == FileType.WHT02B_XXXX_AMD_CSV)
             {
                 duplicateList.errorHeader = "Validation failed";
                 duplicateList.errMessage.Add(new ErrorMessage
@@ -600,7 +600,7 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
         /// <returns></returns>
         private static ErrorMessageDetail DoSpecialValidationWHT2Schedule04(DataTable dt, int count, ErrorMessageDetail duplicateList, string taxperiodcode, int fileType)
         {
-            if (dt.Columns.Count != Constants.ColumnCount.WHT2Schedule04 && fileType == 22173) //22173 = 2%WHT Schedule 04
+            if (dt.Columns.Count != Constants.ColumnCount.WHT2Schedule04 && fileType == FileType.APPENDIX04_SCHEDULE_04)
             {
                 duplicateList.errorHeader = "Validation failed";
                 duplicateList.errMessage.Add(new ErrorMessage
@@ -610,7 +610,7 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
                 });
                 return duplicateList;
             }
-            if (dt.Columns.Count != Constants.ColumnCount.WHT2AmendedSchedule04 && fileType == 22174) //22174 = 2%WHT amended schedule 04
+            if (dt.Columns.Count != Constants.ColumnCount.WHT2AmendedSchedule04 && fileType == FileType.APPENDIX04_SCHEDULE_04_AMD)
             {
                 duplicateList.errorHeader = "Validation failed";
                 duplicateList.errMessage.Add(new ErrorMessage

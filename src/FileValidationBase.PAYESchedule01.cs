@@ -31,13 +31,13 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
                 // The expected column count depends on both era and file type. Only types 22001
                 // and 22003 are checked here. Any other type goes on to the row checks whatever
                 // its width.
-                if (dt.Columns.Count != Constants.ColumnCount.PAYEschedule01 && fileType == 22001)
+                if (dt.Columns.Count != Constants.ColumnCount.PAYEschedule01 && fileType == FileType.PAYE01_CSV)
                 {
                     duplicateList.errorHeader = "Validation failed";
                     duplicateList.errMessage.Add(new ErrorMessage { serialNumber = "NA", errorMessage = "Invalid Column Count" });
                     return duplicateList;
                 }
-                if (dt.Columns.Count != Constants.ColumnCount.PAYEAmendedschedule01 && fileType == 22003)
+                if (dt.Columns.Count != Constants.ColumnCount.PAYEAmendedschedule01 && fileType == FileType.PAYEAMD01_CSV)
                 {
                     duplicateList.errorHeader = "Validation failed";
                     duplicateList.errMessage.Add(new ErrorMessage { serialNumber = "NA", errorMessage = "Invalid Column Count" });
@@ -46,13 +46,13 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
             }
             else
             {
-                if (dt.Columns.Count != Constants.ColumnCount.PAYEschedule01Wef1819 && fileType == 22001)
+                if (dt.Columns.Count != Constants.ColumnCount.PAYEschedule01Wef1819 && fileType == FileType.PAYE01_CSV)
                 {
                     duplicateList.errorHeader = "Validation failed";
                     duplicateList.errMessage.Add(new ErrorMessage { serialNumber = "NA", errorMessage = "Invalid Column Count" });
                     return duplicateList;
                 }
-                if (dt.Columns.Count != Constants.ColumnCount.PAYEAmendedschedule01Wef1819 && fileType == 22003)
+                if (dt.Columns.Count != Constants.ColumnCount.PAYEAmendedschedule01Wef1819 && fileType == FileType.PAYEAMD01_CSV)
                 {
                     duplicateList.errorHeader = "Validation failed";
                     duplicateList.errMessage.Add(new ErrorMessage { serialNumber = "NA", errorMessage = "Invalid Column Count" });

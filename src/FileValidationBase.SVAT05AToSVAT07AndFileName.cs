@@ -518,7 +518,7 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
                 tempErrorMessage.errorHeader = "File extension should be .csv";
             }
             ScheduleFileValidationModel scheduleInfo;
-            if ((scheduleType == "APIT" || scheduleType == "PAYE") && year >= 2021 && (fileType == 22001 || fileType == 22002 || fileType == 22003 || fileType == 22004))
+            if ((scheduleType == "APIT" || scheduleType == "PAYE") && year >= 2021 && (fileType == FileType.PAYE01_CSV || fileType == FileType.PAYE02_CSV || fileType == FileType.PAYEAMD01_CSV || fileType == FileType.PAYEAMD02_CSV))
             {
                 // For APIT and PAYE files with a year of 2021 or later and codes 22001 to 22004,
                 // the second entry for the code is used instead of the first. The list must hold

@@ -20,125 +20,124 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
 
             #region WHT Schedule
 
-            ScheduleFileValidationModel whtSchedule1 = new ScheduleFileValidationModel((short)220, (short)CommonConstants.ValidatedFileFormat.WHTSchedule01, null, CommonConstants.ValidatedFileFormat.WHTSchedule01);
-            ScheduleFileValidationModel whtSchedule2 = new ScheduleFileValidationModel((short)220, (short)CommonConstants.ValidatedFileFormat.WHTSchedule02, null, CommonConstants.ValidatedFileFormat.WHTSchedule02);
-            ScheduleFileValidationModel whtSchedule3 = new ScheduleFileValidationModel((short)220, (short)CommonConstants.ValidatedFileFormat.WHTSchedule03, null, CommonConstants.ValidatedFileFormat.WHTSchedule03);
-            ScheduleFileValidationModel whtSchedule4 = new ScheduleFileValidationModel((short)220, (short)CommonConstants.ValidatedFileFormat.WHTSchedule04, null, CommonConstants.ValidatedFileFormat.WHTSchedule04);
+            ScheduleFileValidationModel whtSchedule1 = new ScheduleFileValidationModel(220, (short)CommonConstants.ValidatedFileFormat.WHTSchedule01, null, CommonConstants.ValidatedFileFormat.WHTSchedule01);
+            ScheduleFileValidationModel whtSchedule2 = new ScheduleFileValidationModel(220, (short)CommonConstants.ValidatedFileFormat.WHTSchedule02, null, CommonConstants.ValidatedFileFormat.WHTSchedule02);
+            ScheduleFileValidationModel whtSchedule3 = new ScheduleFileValidationModel(220, (short)CommonConstants.ValidatedFileFormat.WHTSchedule03, null, CommonConstants.ValidatedFileFormat.WHTSchedule03);
+            ScheduleFileValidationModel whtSchedule4 = new ScheduleFileValidationModel(220, (short)CommonConstants.ValidatedFileFormat.WHTSchedule04, null, CommonConstants.ValidatedFileFormat.WHTSchedule04);
 
             // Amendment
-            ScheduleFileValidationModel whtSchedule01Amendment = new ScheduleFileValidationModel((short)220, (short)CommonConstants.ValidatedFileFormat.WHTSchedule01Amendment, (short)CommonConstants.ValidatedFileFormat.WHTSchedule01, CommonConstants.ValidatedFileFormat.WHTSchedule01Amendment);
-            ScheduleFileValidationModel whtSchedule02Amendment = new ScheduleFileValidationModel((short)220, (short)CommonConstants.ValidatedFileFormat.WHTSchedule02Amendment, (short)CommonConstants.ValidatedFileFormat.WHTSchedule02, CommonConstants.ValidatedFileFormat.WHTSchedule02Amendment);
-            ScheduleFileValidationModel whtSchedule03Amendment = new ScheduleFileValidationModel((short)220, (short)CommonConstants.ValidatedFileFormat.WHTSchedule03Amendment, (short)CommonConstants.ValidatedFileFormat.WHTSchedule03, CommonConstants.ValidatedFileFormat.WHTSchedule03Amendment);
-            ScheduleFileValidationModel whtSchedule04Amendment = new ScheduleFileValidationModel((short)220, (short)CommonConstants.ValidatedFileFormat.WHTSchedule04Amendment, (short)CommonConstants.ValidatedFileFormat.WHTSchedule04, CommonConstants.ValidatedFileFormat.WHTSchedule04Amendment);
+            ScheduleFileValidationModel whtSchedule01Amendment = new ScheduleFileValidationModel(220, (short)CommonConstants.ValidatedFileFormat.WHTSchedule01Amendment, (short)CommonConstants.ValidatedFileFormat.WHTSchedule01, CommonConstants.ValidatedFileFormat.WHTSchedule01Amendment);
+            ScheduleFileValidationModel whtSchedule02Amendment = new ScheduleFileValidationModel(220, (short)CommonConstants.ValidatedFileFormat.WHTSchedule02Amendment, (short)CommonConstants.ValidatedFileFormat.WHTSchedule02, CommonConstants.ValidatedFileFormat.WHTSchedule02Amendment);
+            ScheduleFileValidationModel whtSchedule03Amendment = new ScheduleFileValidationModel(220, (short)CommonConstants.ValidatedFileFormat.WHTSchedule03Amendment, (short)CommonConstants.ValidatedFileFormat.WHTSchedule03, CommonConstants.ValidatedFileFormat.WHTSchedule03Amendment);
+            ScheduleFileValidationModel whtSchedule04Amendment = new ScheduleFileValidationModel(220, (short)CommonConstants.ValidatedFileFormat.WHTSchedule04Amendment, (short)CommonConstants.ValidatedFileFormat.WHTSchedule04, CommonConstants.ValidatedFileFormat.WHTSchedule04Amendment);
             #endregion
 
             #region WHT Schedule Wef 01/01/2021
             // NEW
 
-            ScheduleFileValidationModel newWhtSchedule01 = new ScheduleFileValidationModel((short)220, (short)CommonConstants.ValidatedFileFormat.NewWHTSchedule01, null, CommonConstants.ValidatedFileFormat.NewWHTSchedule01);
+            ScheduleFileValidationModel newWhtSchedule01 = new ScheduleFileValidationModel(220, (short)CommonConstants.ValidatedFileFormat.NewWHTSchedule01, null, CommonConstants.ValidatedFileFormat.NewWHTSchedule01);
             // This entry holds schedule 02A despite the variable name. Schedule 02B has its own
             // entry on the next line, and the 02A amendment below names NewWHTSchedule02A as its
             // original.
-            ScheduleFileValidationModel newWhtSchedule02 = new ScheduleFileValidationModel((short)220, (short)CommonConstants.ValidatedFileFormat.NewWHTSchedule02A, null, CommonConstants.ValidatedFileFormat.NewWHTSchedule02A);
-            ScheduleFileValidationModel newWhtSchedule02B = new ScheduleFileValidationModel((short)220, (short)CommonConstants.ValidatedFileFormat.NewWHTSchedule02B, null, CommonConstants.ValidatedFileFormat.NewWHTSchedule02B);
-            ScheduleFileValidationModel newWhtSchedule03 = new ScheduleFileValidationModel((short)220, (short)CommonConstants.ValidatedFileFormat.NewWHTSchedule03, null, CommonConstants.ValidatedFileFormat.NewWHTSchedule03);
+            ScheduleFileValidationModel newWhtSchedule02 = new ScheduleFileValidationModel(220, (short)CommonConstants.ValidatedFileFormat.NewWHTSchedule02A, null, CommonConstants.ValidatedFileFormat.NewWHTSchedule02A);
+            ScheduleFileValidationModel newWhtSchedule02B = new ScheduleFileValidationModel(220, (short)CommonConstants.ValidatedFileFormat.NewWHTSchedule02B, null, CommonConstants.ValidatedFileFormat.NewWHTSchedule02B);
+            ScheduleFileValidationModel newWhtSchedule03 = new ScheduleFileValidationModel(220, (short)CommonConstants.ValidatedFileFormat.NewWHTSchedule03, null, CommonConstants.ValidatedFileFormat.NewWHTSchedule03);
 
             // Amendment
-            ScheduleFileValidationModel newWhtSchedule01Amendment = new ScheduleFileValidationModel((short)220, (short)CommonConstants.ValidatedFileFormat.NewWHTSchedule01Amendment, (short)CommonConstants.ValidatedFileFormat.NewWHTSchedule01, CommonConstants.ValidatedFileFormat.NewWHTSchedule01Amendment);
-            ScheduleFileValidationModel newWhtSchedule02AAmendment = new ScheduleFileValidationModel((short)220, (short)CommonConstants.ValidatedFileFormat.NewWHTSchedule02AAmendment, (short)CommonConstants.ValidatedFileFormat.NewWHTSchedule02A, CommonConstants.ValidatedFileFormat.NewWHTSchedule02AAmendment);
-            ScheduleFileValidationModel newWhtSchedule02BAmendment = new ScheduleFileValidationModel((short)220, (short)CommonConstants.ValidatedFileFormat.NewWHTSchedule02BAmendment, (short)CommonConstants.ValidatedFileFormat.NewWHTSchedule02B, CommonConstants.ValidatedFileFormat.NewWHTSchedule02BAmendment);
-            ScheduleFileValidationModel newWhtSchedule03Amendment = new ScheduleFileValidationModel((short)220, (short)CommonConstants.ValidatedFileFormat.NewWHTSchedule03Amendment, (short)CommonConstants.ValidatedFileFormat.NewWHTSchedule03, CommonConstants.ValidatedFileFormat.NewWHTSchedule03Amendment);
+            ScheduleFileValidationModel newWhtSchedule01Amendment = new ScheduleFileValidationModel(220, (short)CommonConstants.ValidatedFileFormat.NewWHTSchedule01Amendment, (short)CommonConstants.ValidatedFileFormat.NewWHTSchedule01, CommonConstants.ValidatedFileFormat.NewWHTSchedule01Amendment);
+            ScheduleFileValidationModel newWhtSchedule02AAmendment = new ScheduleFileValidationModel(220, (short)CommonConstants.ValidatedFileFormat.NewWHTSchedule02AAmendment, (short)CommonConstants.ValidatedFileFormat.NewWHTSchedule02A, CommonConstants.ValidatedFileFormat.NewWHTSchedule02AAmendment);
+            ScheduleFileValidationModel newWhtSchedule02BAmendment = new ScheduleFileValidationModel(220, (short)CommonConstants.ValidatedFileFormat.NewWHTSchedule02BAmendment, (short)CommonConstants.ValidatedFileFormat.NewWHTSchedule02B, CommonConstants.ValidatedFileFormat.NewWHTSchedule02BAmendment);
+            ScheduleFileValidationModel newWhtSchedule03Amendment = new ScheduleFileValidationModel(220, (short)CommonConstants.ValidatedFileFormat.NewWHTSchedule03Amendment, (short)CommonConstants.ValidatedFileFormat.NewWHTSchedule03, CommonConstants.ValidatedFileFormat.NewWHTSchedule03Amendment);
             #endregion
 
             #region WHTC Schedule added 11/01/2021
 
-            ScheduleFileValidationModel wht2Schedule1 = new ScheduleFileValidationModel((short)220, (short)CommonConstants.ValidatedFileFormat.WHT2Schedule01, null, CommonConstants.ValidatedFileFormat.WHT2Schedule01);
-            ScheduleFileValidationModel wht2Schedule02A = new ScheduleFileValidationModel((short)220, (short)CommonConstants.ValidatedFileFormat.WHT2Schedule02A, null, CommonConstants.ValidatedFileFormat.WHT2Schedule02A);
-            ScheduleFileValidationModel wht2Schedule02B = new ScheduleFileValidationModel((short)220, (short)CommonConstants.ValidatedFileFormat.WHT2Schedule02B, null, CommonConstants.ValidatedFileFormat.WHT2Schedule02B);
+            ScheduleFileValidationModel wht2Schedule1 = new ScheduleFileValidationModel(220, (short)CommonConstants.ValidatedFileFormat.WHT2Schedule01, null, CommonConstants.ValidatedFileFormat.WHT2Schedule01);
+            ScheduleFileValidationModel wht2Schedule02A = new ScheduleFileValidationModel(220, (short)CommonConstants.ValidatedFileFormat.WHT2Schedule02A, null, CommonConstants.ValidatedFileFormat.WHT2Schedule02A);
+            ScheduleFileValidationModel wht2Schedule02B = new ScheduleFileValidationModel(220, (short)CommonConstants.ValidatedFileFormat.WHT2Schedule02B, null, CommonConstants.ValidatedFileFormat.WHT2Schedule02B);
             // Amendment
-            ScheduleFileValidationModel wht2Schedule01Amendment = new ScheduleFileValidationModel((short)220, (short)CommonConstants.ValidatedFileFormat.WHT2Schedule01Amendment, (short)CommonConstants.ValidatedFileFormat.WHT2Schedule01, CommonConstants.ValidatedFileFormat.WHT2Schedule01Amendment);
-            ScheduleFileValidationModel wht2Schedule02AAmendment = new ScheduleFileValidationModel((short)220, (short)CommonConstants.ValidatedFileFormat.WHT2Schedule02AAmendment, (short)CommonConstants.ValidatedFileFormat.WHT2Schedule02A, CommonConstants.ValidatedFileFormat.WHT2Schedule02AAmendment);
-            ScheduleFileValidationModel wht2Schedule02BAmendment = new ScheduleFileValidationModel((short)220, (short)CommonConstants.ValidatedFileFormat.WHT2Schedule02BAmendment, (short)CommonConstants.ValidatedFileFormat.WHT2Schedule02B, CommonConstants.ValidatedFileFormat.WHT2Schedule02BAmendment);
+            ScheduleFileValidationModel wht2Schedule01Amendment = new ScheduleFileValidationModel(220, (short)CommonConstants.ValidatedFileFormat.WHT2Schedule01Amendment, (short)CommonConstants.ValidatedFileFormat.WHT2Schedule01, CommonConstants.ValidatedFileFormat.WHT2Schedule01Amendment);
+            ScheduleFileValidationModel wht2Schedule02AAmendment = new ScheduleFileValidationModel(220, (short)CommonConstants.ValidatedFileFormat.WHT2Schedule02AAmendment, (short)CommonConstants.ValidatedFileFormat.WHT2Schedule02A, CommonConstants.ValidatedFileFormat.WHT2Schedule02AAmendment);
+            ScheduleFileValidationModel wht2Schedule02BAmendment = new ScheduleFileValidationModel(220, (short)CommonConstants.ValidatedFileFormat.WHT2Schedule02BAmendment, (short)CommonConstants.ValidatedFileFormat.WHT2Schedule02B, CommonConstants.ValidatedFileFormat.WHT2Schedule02BAmendment);
 
             // wef 15/01/2024
-            ScheduleFileValidationModel wht2Schedule04 = new ScheduleFileValidationModel((short)220, (short)CommonConstants.ValidatedFileFormat.WHT2Schedule04, null, CommonConstants.ValidatedFileFormat.WHT2Schedule04);
+            ScheduleFileValidationModel wht2Schedule04 = new ScheduleFileValidationModel(220, (short)CommonConstants.ValidatedFileFormat.WHT2Schedule04, null, CommonConstants.ValidatedFileFormat.WHT2Schedule04);
             // The schedule 04 amendment names WHT2Schedule04 as its original. This pair is the
             // last one added to the list.
-            ScheduleFileValidationModel wht2Schedule04Amendment = new ScheduleFileValidationModel((short)220, (short)CommonConstants.ValidatedFileFormat.WHT2Schedule04Amendment, (short)CommonConstants.ValidatedFileFormat.WHT2Schedule04, CommonConstants.ValidatedFileFormat.WHT2Schedule04Amendment);
+            ScheduleFileValidationModel wht2Schedule04Amendment = new ScheduleFileValidationModel(220, (short)CommonConstants.ValidatedFileFormat.WHT2Schedule04Amendment, (short)CommonConstants.ValidatedFileFormat.WHT2Schedule04, CommonConstants.ValidatedFileFormat.WHT2Schedule04Amendment);
 
 
             #endregion
 
             #region PAYE schedule
 
-            ScheduleFileValidationModel schedule01PayeFile = new ScheduleFileValidationModel((short)220, (short)CommonConstants.ValidatedFileFormat.PAYESchedule01, null, CommonConstants.ValidatedFileFormat.PAYESchedule01);
+            ScheduleFileValidationModel schedule01PayeFile = new ScheduleFileValidationModel(220, (short)CommonConstants.ValidatedFileFormat.PAYESchedule01, null, CommonConstants.ValidatedFileFormat.PAYESchedule01);
             // This entry carries the PAYESchedule01 id and has no original. Only its last
             // argument, APITSchedule01, tells it apart from the PAYE entry above it, so anything
             // keyed on the id alone treats a PAYE schedule 01 file and an APIT schedule 01 file
             // alike.
-            ScheduleFileValidationModel schedule01APITFile = new ScheduleFileValidationModel((short)220, (short)CommonConstants.ValidatedFileFormat.PAYESchedule01, null, CommonConstants.ValidatedFileFormat.APITSchedule01);
-            ScheduleFileValidationModel schedule02PayeFile = new ScheduleFileValidationModel((short)220, (short)CommonConstants.ValidatedFileFormat.PAYESchedule02, null, CommonConstants.ValidatedFileFormat.PAYESchedule02);
+            ScheduleFileValidationModel schedule01APITFile = new ScheduleFileValidationModel(220, (short)CommonConstants.ValidatedFileFormat.PAYESchedule01, null, CommonConstants.ValidatedFileFormat.APITSchedule01);
+            ScheduleFileValidationModel schedule02PayeFile = new ScheduleFileValidationModel(220, (short)CommonConstants.ValidatedFileFormat.PAYESchedule02, null, CommonConstants.ValidatedFileFormat.PAYESchedule02);
             // This uses the same pairing as schedule 01. It carries the PAYESchedule02 id, and
             // APITSchedule02 is given only as the last argument.
-            ScheduleFileValidationModel schedule02APITFile = new ScheduleFileValidationModel((short)220, (short)CommonConstants.ValidatedFileFormat.PAYESchedule02, null, CommonConstants.ValidatedFileFormat.APITSchedule02);
-            ScheduleFileValidationModel schedule03APITFile = new ScheduleFileValidationModel((short)220, (short)CommonConstants.ValidatedFileFormat.APITSchedule03, null, CommonConstants.ValidatedFileFormat.APITSchedule03);
+            ScheduleFileValidationModel schedule02APITFile = new ScheduleFileValidationModel(220, (short)CommonConstants.ValidatedFileFormat.PAYESchedule02, null, CommonConstants.ValidatedFileFormat.APITSchedule02);
+            ScheduleFileValidationModel schedule03APITFile = new ScheduleFileValidationModel(220, (short)CommonConstants.ValidatedFileFormat.APITSchedule03, null, CommonConstants.ValidatedFileFormat.APITSchedule03);
 
             // Amendment
-            ScheduleFileValidationModel schedule01PayeAmendmentFile = new ScheduleFileValidationModel((short)220, (short)CommonConstants.ValidatedFileFormat.PAYESchedule01Amendment, (short)CommonConstants.ValidatedFileFormat.PAYESchedule01, CommonConstants.ValidatedFileFormat.PAYESchedule01Amendment);
+            ScheduleFileValidationModel schedule01PayeAmendmentFile = new ScheduleFileValidationModel(220, (short)CommonConstants.ValidatedFileFormat.PAYESchedule01Amendment, (short)CommonConstants.ValidatedFileFormat.PAYESchedule01, CommonConstants.ValidatedFileFormat.PAYESchedule01Amendment);
             // The APIT amendment reuses the PAYE amendment id and names PAYESchedule01 as its
             // original. An APIT schedule 01 amendment is therefore tied to the same original as a
             // PAYE one, not to an APIT id.
-            ScheduleFileValidationModel schedule01APITAmendmentFile = new ScheduleFileValidationModel((short)220, (short)CommonConstants.ValidatedFileFormat.PAYESchedule01Amendment, (short)CommonConstants.ValidatedFileFormat.PAYESchedule01, CommonConstants.ValidatedFileFormat.APITSchedule01Amendment);
-            ScheduleFileValidationModel schedule02PayeAmendmentFile = new ScheduleFileValidationModel((short)220, (short)CommonConstants.ValidatedFileFormat.PAYESchedule02Amendment, (short)CommonConstants.ValidatedFileFormat.PAYESchedule02, CommonConstants.ValidatedFileFormat.PAYESchedule02Amendment);
+            ScheduleFileValidationModel schedule01APITAmendmentFile = new ScheduleFileValidationModel(220, (short)CommonConstants.ValidatedFileFormat.PAYESchedule01Amendment, (short)CommonConstants.ValidatedFileFormat.PAYESchedule01, CommonConstants.ValidatedFileFormat.APITSchedule01Amendment);
+            ScheduleFileValidationModel schedule02PayeAmendmentFile = new ScheduleFileValidationModel(220, (short)CommonConstants.ValidatedFileFormat.PAYESchedule02Amendment, (short)CommonConstants.ValidatedFileFormat.PAYESchedule02, CommonConstants.ValidatedFileFormat.PAYESchedule02Amendment);
             // This follows the pattern above for schedule 02: it uses the PAYE amendment id and
             // the PAYESchedule02 original, with the APIT value only in the last argument.
-            ScheduleFileValidationModel schedule02APITAmendmentFile = new ScheduleFileValidationModel((short)220, (short)CommonConstants.ValidatedFileFormat.PAYESchedule02Amendment, (short)CommonConstants.ValidatedFileFormat.PAYESchedule02, CommonConstants.ValidatedFileFormat.APITSchedule02Amendment);
-            ScheduleFileValidationModel schedule03APITAmendmentFile = new ScheduleFileValidationModel((short)220, (short)CommonConstants.ValidatedFileFormat.APITSchedule03Amendment, (short)CommonConstants.ValidatedFileFormat.APITSchedule03, CommonConstants.ValidatedFileFormat.APITSchedule03Amendment);
+            ScheduleFileValidationModel schedule02APITAmendmentFile = new ScheduleFileValidationModel(220, (short)CommonConstants.ValidatedFileFormat.PAYESchedule02Amendment, (short)CommonConstants.ValidatedFileFormat.PAYESchedule02, CommonConstants.ValidatedFileFormat.APITSchedule02Amendment);
+            ScheduleFileValidationModel schedule03APITAmendmentFile = new ScheduleFileValidationModel(220, (short)CommonConstants.ValidatedFileFormat.APITSchedule03Amendment, (short)CommonConstants.ValidatedFileFormat.APITSchedule03, CommonConstants.ValidatedFileFormat.APITSchedule03Amendment);
 
             #endregion
 
             #region VAT schedule
 
-            ScheduleFileValidationModel schedule01VATFile = new ScheduleFileValidationModel((short)220, (short)CommonConstants.ValidatedFileFormat.VATSchedule01, null, CommonConstants.ValidatedFileFormat.VATSchedule01);
-            ScheduleFileValidationModel schedule02VATFile = new ScheduleFileValidationModel((short)220, (short)CommonConstants.ValidatedFileFormat.VATSchedule02, null, CommonConstants.ValidatedFileFormat.VATSchedule02);
-            ScheduleFileValidationModel schedule03VATFile = new ScheduleFileValidationModel((short)220, (short)CommonConstants.ValidatedFileFormat.VATSchedule03, null, CommonConstants.ValidatedFileFormat.VATSchedule03);
-            ScheduleFileValidationModel schedule04VATFile = new ScheduleFileValidationModel((short)220, (short)CommonConstants.ValidatedFileFormat.VATSchedule04, null, CommonConstants.ValidatedFileFormat.VATSchedule04);
-            ScheduleFileValidationModel schedule05VATFile = new ScheduleFileValidationModel((short)220, (short)CommonConstants.ValidatedFileFormat.VATSchedule05, null, CommonConstants.ValidatedFileFormat.VATSchedule05);
-            ScheduleFileValidationModel schedule06VATFile = new ScheduleFileValidationModel((short)220, (short)CommonConstants.ValidatedFileFormat.VATSchedule06, null, CommonConstants.ValidatedFileFormat.VATSchedule06);
-            ScheduleFileValidationModel schedule07VATFile = new ScheduleFileValidationModel((short)220, (short)CommonConstants.ValidatedFileFormat.VATSchedule07, null, CommonConstants.ValidatedFileFormat.VATSchedule07);
+            ScheduleFileValidationModel schedule01VATFile = new ScheduleFileValidationModel(220, (short)CommonConstants.ValidatedFileFormat.VATSchedule01, null, CommonConstants.ValidatedFileFormat.VATSchedule01);
+            ScheduleFileValidationModel schedule02VATFile = new ScheduleFileValidationModel(220, (short)CommonConstants.ValidatedFileFormat.VATSchedule02, null, CommonConstants.ValidatedFileFormat.VATSchedule02);
+            ScheduleFileValidationModel schedule03VATFile = new ScheduleFileValidationModel(220, (short)CommonConstants.ValidatedFileFormat.VATSchedule03, null, CommonConstants.ValidatedFileFormat.VATSchedule03);
+            ScheduleFileValidationModel schedule04VATFile = new ScheduleFileValidationModel(220, (short)CommonConstants.ValidatedFileFormat.VATSchedule04, null, CommonConstants.ValidatedFileFormat.VATSchedule04);
+            ScheduleFileValidationModel schedule05VATFile = new ScheduleFileValidationModel(220, (short)CommonConstants.ValidatedFileFormat.VATSchedule05, null, CommonConstants.ValidatedFileFormat.VATSchedule05);
+            ScheduleFileValidationModel schedule06VATFile = new ScheduleFileValidationModel(220, (short)CommonConstants.ValidatedFileFormat.VATSchedule06, null, CommonConstants.ValidatedFileFormat.VATSchedule06);
+            ScheduleFileValidationModel schedule07VATFile = new ScheduleFileValidationModel(220, (short)CommonConstants.ValidatedFileFormat.VATSchedule07, null, CommonConstants.ValidatedFileFormat.VATSchedule07);
 
-            // The SVAT entries use literal ids and pass a file-name pattern instead of a format
-            // constant. Two digit runs joined by underscores come before the suffix, so a name
-            // such as 101_2_SVAT05.CSV fits the pattern. Each literal is a constant cast to short,
-            // so a new id above 32767 is rejected at compile time rather than wrapping.
-            ScheduleFileValidationModel schedule05VATFileSvat05 = new ScheduleFileValidationModel((short)220, (short)20301, null, "(\\d+)_(\\d+)_SVAT05.CSV");
-            ScheduleFileValidationModel schedule05AVATFileSvat05A = new ScheduleFileValidationModel((short)220, (short)20401, null, "(\\d+)_(\\d+)_SVAT05A.CSV");
-            ScheduleFileValidationModel schedule05BVATFileSvat05B = new ScheduleFileValidationModel((short)220, (short)20501, null, "(\\d+)_(\\d+)_SVAT05B.CSV");
-            ScheduleFileValidationModel schedule06VATFileSvat06 = new ScheduleFileValidationModel((short)220, (short)20101, null, "(\\d+)_(\\d+)_SVAT06.CSV");
-            ScheduleFileValidationModel schedule07VATFileSvat07 = new ScheduleFileValidationModel((short)220, (short)20201, null, "(\\d+)_(\\d+)_SVAT07.CSV");
+            // The SVAT entries pass a file-name pattern instead of a format constant. Two digit
+            // runs joined by underscores come before the suffix, so a name such as
+            // 101_2_SVAT05.CSV fits the pattern.
+            ScheduleFileValidationModel schedule05VATFileSvat05 = new ScheduleFileValidationModel(220, Constants.ASMTScheduleTypeSvat.SVAT_05, null, "(\\d+)_(\\d+)_SVAT05.CSV");
+            ScheduleFileValidationModel schedule05AVATFileSvat05A = new ScheduleFileValidationModel(220, Constants.ASMTScheduleTypeSvat.SVAT_05A, null, "(\\d+)_(\\d+)_SVAT05A.CSV");
+            ScheduleFileValidationModel schedule05BVATFileSvat05B = new ScheduleFileValidationModel(220, Constants.ASMTScheduleTypeSvat.SVAT_05B, null, "(\\d+)_(\\d+)_SVAT05B.CSV");
+            ScheduleFileValidationModel schedule06VATFileSvat06 = new ScheduleFileValidationModel(220, Constants.ASMTScheduleTypeSvat.SVAT_06, null, "(\\d+)_(\\d+)_SVAT06.CSV");
+            ScheduleFileValidationModel schedule07VATFileSvat07 = new ScheduleFileValidationModel(220, Constants.ASMTScheduleTypeSvat.SVAT_07, null, "(\\d+)_(\\d+)_SVAT07.CSV");
 
-            ScheduleFileValidationModel schedule01VATAmendmentFile = new ScheduleFileValidationModel((short)220, (short)CommonConstants.ValidatedFileFormat.VATSchedule01Amendment, (short)CommonConstants.ValidatedFileFormat.VATSchedule01, CommonConstants.ValidatedFileFormat.VATSchedule01Amendment);
-            ScheduleFileValidationModel schedule02VATAmendmentFile = new ScheduleFileValidationModel((short)220, (short)CommonConstants.ValidatedFileFormat.VATSchedule02Amendment, (short)CommonConstants.ValidatedFileFormat.VATSchedule02, CommonConstants.ValidatedFileFormat.VATSchedule02Amendment);
-            ScheduleFileValidationModel schedule03VATAmendmentFile = new ScheduleFileValidationModel((short)220, (short)CommonConstants.ValidatedFileFormat.VATSchedule03Amendment, (short)CommonConstants.ValidatedFileFormat.VATSchedule03, CommonConstants.ValidatedFileFormat.VATSchedule03Amendment);
-            ScheduleFileValidationModel schedule04VATAmendmentFile = new ScheduleFileValidationModel((short)220, (short)CommonConstants.ValidatedFileFormat.VATSchedule04Amendment, (short)CommonConstants.ValidatedFileFormat.VATSchedule04, CommonConstants.ValidatedFileFormat.VATSchedule04Amendment);
-            ScheduleFileValidationModel schedule05VATAmendmentFile = new ScheduleFileValidationModel((short)220, (short)CommonConstants.ValidatedFileFormat.VATSchedule05Amendment, (short)CommonConstants.ValidatedFileFormat.VATSchedule05, CommonConstants.ValidatedFileFormat.VATSchedule05Amendment);
-            ScheduleFileValidationModel schedule06VATAmendmentFile = new ScheduleFileValidationModel((short)220, (short)CommonConstants.ValidatedFileFormat.VATSchedule06Amendment, (short)CommonConstants.ValidatedFileFormat.VATSchedule06, CommonConstants.ValidatedFileFormat.VATSchedule06Amendment);
-            ScheduleFileValidationModel schedule07VATAmendmentFile = new ScheduleFileValidationModel((short)220, (short)CommonConstants.ValidatedFileFormat.VATSchedule07Amendment, (short)CommonConstants.ValidatedFileFormat.VATSchedule07, CommonConstants.ValidatedFileFormat.VATSchedule07Amendment);
+            ScheduleFileValidationModel schedule01VATAmendmentFile = new ScheduleFileValidationModel(220, (short)CommonConstants.ValidatedFileFormat.VATSchedule01Amendment, (short)CommonConstants.ValidatedFileFormat.VATSchedule01, CommonConstants.ValidatedFileFormat.VATSchedule01Amendment);
+            ScheduleFileValidationModel schedule02VATAmendmentFile = new ScheduleFileValidationModel(220, (short)CommonConstants.ValidatedFileFormat.VATSchedule02Amendment, (short)CommonConstants.ValidatedFileFormat.VATSchedule02, CommonConstants.ValidatedFileFormat.VATSchedule02Amendment);
+            ScheduleFileValidationModel schedule03VATAmendmentFile = new ScheduleFileValidationModel(220, (short)CommonConstants.ValidatedFileFormat.VATSchedule03Amendment, (short)CommonConstants.ValidatedFileFormat.VATSchedule03, CommonConstants.ValidatedFileFormat.VATSchedule03Amendment);
+            ScheduleFileValidationModel schedule04VATAmendmentFile = new ScheduleFileValidationModel(220, (short)CommonConstants.ValidatedFileFormat.VATSchedule04Amendment, (short)CommonConstants.ValidatedFileFormat.VATSchedule04, CommonConstants.ValidatedFileFormat.VATSchedule04Amendment);
+            ScheduleFileValidationModel schedule05VATAmendmentFile = new ScheduleFileValidationModel(220, (short)CommonConstants.ValidatedFileFormat.VATSchedule05Amendment, (short)CommonConstants.ValidatedFileFormat.VATSchedule05, CommonConstants.ValidatedFileFormat.VATSchedule05Amendment);
+            ScheduleFileValidationModel schedule06VATAmendmentFile = new ScheduleFileValidationModel(220, (short)CommonConstants.ValidatedFileFormat.VATSchedule06Amendment, (short)CommonConstants.ValidatedFileFormat.VATSchedule06, CommonConstants.ValidatedFileFormat.VATSchedule06Amendment);
+            ScheduleFileValidationModel schedule07VATAmendmentFile = new ScheduleFileValidationModel(220, (short)CommonConstants.ValidatedFileFormat.VATSchedule07Amendment, (short)CommonConstants.ValidatedFileFormat.VATSchedule07, CommonConstants.ValidatedFileFormat.VATSchedule07Amendment);
 
             #endregion
 
             #region WHT credit schedule
 
-            ScheduleFileValidationModel schedule01WHTCFile = new ScheduleFileValidationModel((short)220, (short)CommonConstants.ValidatedFileFormat.IITWHTCredit, null, CommonConstants.ValidatedFileFormat.IITWHTCredit);
-            ScheduleFileValidationModel schedule01pWHTCFile = new ScheduleFileValidationModel((short)220, (short)CommonConstants.ValidatedFileFormat.PITWHTCredit, null, CommonConstants.ValidatedFileFormat.PITWHTCredit);
-            ScheduleFileValidationModel schedule01cWHTCFile = new ScheduleFileValidationModel((short)220, (short)CommonConstants.ValidatedFileFormat.CITWHTCredit, null, CommonConstants.ValidatedFileFormat.CITWHTCredit);
+            ScheduleFileValidationModel schedule01WHTCFile = new ScheduleFileValidationModel(220, (short)CommonConstants.ValidatedFileFormat.IITWHTCredit, null, CommonConstants.ValidatedFileFormat.IITWHTCredit);
+            ScheduleFileValidationModel schedule01pWHTCFile = new ScheduleFileValidationModel(220, (short)CommonConstants.ValidatedFileFormat.PITWHTCredit, null, CommonConstants.ValidatedFileFormat.PITWHTCredit);
+            ScheduleFileValidationModel schedule01cWHTCFile = new ScheduleFileValidationModel(220, (short)CommonConstants.ValidatedFileFormat.CITWHTCredit, null, CommonConstants.ValidatedFileFormat.CITWHTCredit);
 
             // These amendment entries pass null as the original, the same as the base credit
             // schedules above them. Nothing in this table links a credit amendment to its base
             // credit file, unlike the other amendment entries.
-            ScheduleFileValidationModel schedule01WHTCFileAmed = new ScheduleFileValidationModel((short)220, (short)CommonConstants.ValidatedFileFormat.IITWHTCreditAmendment, null, CommonConstants.ValidatedFileFormat.IITWHTCreditAmendment);
-            ScheduleFileValidationModel schedule01pWHTCFileAmed = new ScheduleFileValidationModel((short)220, (short)CommonConstants.ValidatedFileFormat.PITWHTCreditAmendment, null, CommonConstants.ValidatedFileFormat.PITWHTCreditAmendment);
-            ScheduleFileValidationModel schedule01cWHTCFileAmed = new ScheduleFileValidationModel((short)220, (short)CommonConstants.ValidatedFileFormat.CITWHTCreditAmendment, null, CommonConstants.ValidatedFileFormat.CITWHTCreditAmendment);
+            ScheduleFileValidationModel schedule01WHTCFileAmed = new ScheduleFileValidationModel(220, (short)CommonConstants.ValidatedFileFormat.IITWHTCreditAmendment, null, CommonConstants.ValidatedFileFormat.IITWHTCreditAmendment);
+            ScheduleFileValidationModel schedule01pWHTCFileAmed = new ScheduleFileValidationModel(220, (short)CommonConstants.ValidatedFileFormat.PITWHTCreditAmendment, null, CommonConstants.ValidatedFileFormat.PITWHTCreditAmendment);
+            ScheduleFileValidationModel schedule01cWHTCFileAmed = new ScheduleFileValidationModel(220, (short)CommonConstants.ValidatedFileFormat.CITWHTCreditAmendment, null, CommonConstants.ValidatedFileFormat.CITWHTCreditAmendment);
 
             #endregion
 

@@ -22,14 +22,14 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
         private static ErrorMessageDetail DoSpecialValidationVATSchedule04(DataTable dt, int count,
             ErrorMessageDetail duplicateList, string taxperiodcode, int fileType)
         {
-            if (dt.Columns.Count != Constants.ColumnCount.vatschedule04 && 22034 == fileType)
+            if (dt.Columns.Count != Constants.ColumnCount.vatschedule04 && fileType == FileType.VAT04_EXCEL)
             {
                 duplicateList.errorHeader = "Validation failed";
                 duplicateList.errMessage.Add(new ErrorMessage { serialNumber = "NA", errorMessage = "Invalid Column Count" });
                 return duplicateList;
             }
 
-            if (dt.Columns.Count != Constants.ColumnCount.vatAmendedschedule04 && 22038 == fileType)
+            if (dt.Columns.Count != Constants.ColumnCount.vatAmendedschedule04 && fileType == FileType.VAT04AMD_EXCEL)
             {
                 duplicateList.errorHeader = "Validation failed";
                 duplicateList.errMessage.Add(new ErrorMessage { serialNumber = "NA", errorMessage = "Invalid Column Count" });
@@ -287,14 +287,14 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
         private static ErrorMessageDetail DoSpecialValidationVATSchedule03(DataTable dt, int count,
             ErrorMessageDetail duplicateList, string taxperiodcode, int fileType)
         {
-            if (dt.Columns.Count != Constants.ColumnCount.vatschedule03 && 22033 == fileType)
+            if (dt.Columns.Count != Constants.ColumnCount.vatschedule03 && fileType == FileType.VAT03_EXCEL)
             {
                 duplicateList.errorHeader = "Validation failed";
                 duplicateList.errMessage.Add(new ErrorMessage { serialNumber = "NA", errorMessage = "Invalid Column Count" });
                 return duplicateList;
             }
 
-            if (dt.Columns.Count != Constants.ColumnCount.vatAmendedschedule03 && 22037 == fileType)
+            if (dt.Columns.Count != Constants.ColumnCount.vatAmendedschedule03 && fileType == FileType.VAT03AMD_EXCEL)
             {
                 duplicateList.errorHeader = "Validation failed";
                 duplicateList.errMessage.Add(new ErrorMessage { serialNumber = "NA", errorMessage = "Invalid Column Count" });
@@ -393,14 +393,14 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
         private static ErrorMessageDetail DoSpecialValidationVATSchedule05(DataTable dt, int count,
            ErrorMessageDetail duplicateList, string taxperiodcode, int fileType)
         {
-            if (dt.Columns.Count != Constants.ColumnCount.vatschedule05 && 22061 == fileType)
+            if (dt.Columns.Count != Constants.ColumnCount.vatschedule05 && fileType == FileType.VAT05_EXCEL)
             {
                 duplicateList.errorHeader = "Validation failed";
                 duplicateList.errMessage.Add(new ErrorMessage { serialNumber = "NA", errorMessage = "Invalid Column Count" });
                 return duplicateList;
             }
 
-            if (dt.Columns.Count != Constants.ColumnCount.vatAmendedschedule05 && 22062 == fileType)
+            if (dt.Columns.Count != Constants.ColumnCount.vatAmendedschedule05 && fileType == FileType.VAT05AMD_EXCEL)
             {
                 duplicateList.errorHeader = "Validation failed";
                 duplicateList.errMessage.Add(new ErrorMessage { serialNumber = "NA", errorMessage = "Invalid Column Count" });

@@ -19,13 +19,13 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
         {
             // Column count is checked only for the two file types named here. Any other fileType
             // goes straight to the row checks. A count failure returns before any row is read.
-            if (dt.Columns.Count != Constants.ColumnCount.vatschedule06 && fileType == 22141)
+            if (dt.Columns.Count != Constants.ColumnCount.vatschedule06 && fileType == FileType.VAT06_SCHEDULE)
             {
                 duplicateList.errorHeader = "Validation failed";
                 duplicateList.errMessage.Add(new ErrorMessage() { serialNumber = "NA", errorMessage = "Invalid Column Count" });
                 return duplicateList;
             }
-            if (dt.Columns.Count != Constants.ColumnCount.vatAmendedschedule06 && fileType == 22143)
+            if (dt.Columns.Count != Constants.ColumnCount.vatAmendedschedule06 && fileType == FileType.VAT06AMD_SCHEDULE)
             {
                 duplicateList.errorHeader = "Validation failed";
                 duplicateList.errMessage.Add(new ErrorMessage() { serialNumber = "NA", errorMessage = "Invalid Column Count" });
@@ -142,14 +142,14 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
 
             // Only file types 22142 and 22144 get a column count check. Other types reach the row
             // loop unchecked.
-            if (dt.Columns.Count != Constants.ColumnCount.vatschedule07 && fileType == 22142)
+            if (dt.Columns.Count != Constants.ColumnCount.vatschedule07 && fileType == FileType.VAT07_SCHEDULE)
             {
                 duplicateList.errorHeader = "Validation failed";
                 duplicateList.errMessage.Add(new ErrorMessage() { serialNumber = "NA", errorMessage = "Invalid Column Count" });
                 return duplicateList;
             }
 
-            if (dt.Columns.Count != Constants.ColumnCount.vatAmendedschedule07 && fileType == 22144)
+            if (dt.Columns.Count != Constants.ColumnCount.vatAmendedschedule07 && fileType == FileType.VAT07AMD_SCHEDULE)
             {
                 duplicateList.errorHeader = "Validation failed";
                 duplicateList.errMessage.Add(new ErrorMessage() { serialNumber = "NA", errorMessage = "Invalid Column Count" });
@@ -262,14 +262,14 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
         /// </summary>
         private static ErrorMessageDetail DoSpecialValidationWHTSchedule01(DataTable dt, int count, ErrorMessageDetail duplicateList, string taxperiodcode, int fileType)
         {
-            if(dt.Columns.Count != Constants.ColumnCount.whtschedule01  && fileType == 22011)
+            if(dt.Columns.Count != Constants.ColumnCount.whtschedule01  && fileType == FileType.WHT01_CSV)
             {
                 duplicateList.errorHeader = "Validation failed";
                 duplicateList.errMessage.Add(new ErrorMessage() { serialNumber = "NA", errorMessage = "Invalid Column Count" });
                 return duplicateList;
             }
 
-            if (dt.Columns.Count != Constants.ColumnCount.whtAmendedschedule01 && fileType == 22015)
+            if (dt.Columns.Count != Constants.ColumnCount.whtAmendedschedule01 && fileType == FileType.WHT01AMD_CSV)
             {
                 duplicateList.errorHeader = "Validation failed";
                 duplicateList.errMessage.Add(new ErrorMessage() { serialNumber = "NA", errorMessage = "Invalid Column Count" });
@@ -326,13 +326,13 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
         private static ErrorMessageDetail DoSpecialValidationWHTSchedule02(DataTable dt, int count, ErrorMessageDetail duplicateList, string taxperiodcode, int fileType)
         {
 
-            if (dt.Columns.Count != Constants.ColumnCount.whtschedule02 && fileType == 22012)
+            if (dt.Columns.Count != Constants.ColumnCount.whtschedule02 && fileType == FileType.WHT02_CSV)
             {
                 duplicateList.errorHeader = "Validation failed";
                 duplicateList.errMessage.Add(new ErrorMessage() { serialNumber = "NA", errorMessage = "Invalid Column Count" });
                 return duplicateList;
             }
-            if (dt.Columns.Count != Constants.ColumnCount.whtAmendedschedule02 && fileType == 22016)
+            if (dt.Columns.Count != Constants.ColumnCount.whtAmendedschedule02 && fileType == FileType.WHT02AMD_CSV)
             {
                 duplicateList.errorHeader = "Validation failed";
                 duplicateList.errMessage.Add(new ErrorMessage() { serialNumber = "NA", errorMessage = "Invalid Column Count" });
@@ -397,13 +397,13 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
         /// </summary>
         private static ErrorMessageDetail DoSpecialValidationWHTSchedule03(DataTable dt, int count, ErrorMessageDetail duplicateList, string taxperiodcode, int fileType)
         {
-            if (dt.Columns.Count != Constants.ColumnCount.whtschedule03 && fileType == 22013)
+            if (dt.Columns.Count != Constants.ColumnCount.whtschedule03 && fileType == FileType.WHT03_CSV)
             {
                 duplicateList.errorHeader = "Validation failed";
                 duplicateList.errMessage.Add(new ErrorMessage() { serialNumber = "NA", errorMessage = "Invalid Column Count" });
                 return duplicateList;
             }
-            if (dt.Columns.Count != Constants.ColumnCount.whtAmendedschedule03 && fileType == 22017)
+            if (dt.Columns.Count != Constants.ColumnCount.whtAmendedschedule03 && fileType == FileType.WHT03AMD_CSV)
             {
                 duplicateList.errorHeader = "Validation failed";
                 duplicateList.errMessage.Add(new ErrorMessage() { serialNumber = "NA", errorMessage = "Invalid Column Count" });
@@ -474,13 +474,13 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
         /// </summary>
         private static ErrorMessageDetail DoSpecialValidationWHTSchedule04(DataTable dt, int count, ErrorMessageDetail duplicateList, int fileType)
         {
-            if (dt.Columns.Count != Constants.ColumnCount.whtschedule04 && fileType == 22014)
+            if (dt.Columns.Count != Constants.ColumnCount.whtschedule04 && fileType == FileType.WHT04_CSV)
             {
                 duplicateList.errorHeader = "Validation failed";
                 duplicateList.errMessage.Add(new ErrorMessage() { serialNumber = "NA", errorMessage = "Invalid Column Count" });
                 return duplicateList;
             }
-            if (dt.Columns.Count != Constants.ColumnCount.whtAmendedschedule04 && fileType == 22018)
+            if (dt.Columns.Count != Constants.ColumnCount.whtAmendedschedule04 && fileType == FileType.WHT04AMD_CSV)
             {
                 duplicateList.errorHeader = "Validation failed";
                 duplicateList.errMessage.Add(new ErrorMessage() { serialNumber = "NA", errorMessage = "Invalid Column Count" });
@@ -532,14 +532,14 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
         /// </summary>
         private static ErrorMessageDetail DoSpecialValidationNewWHTSchedule01(DataTable dt, int count, ErrorMessageDetail duplicateList, string taxperiodcode, int fileType)
         {
-            if (dt.Columns.Count != Constants.ColumnCount.newwhtschedule01 && fileType == 22094)
+            if (dt.Columns.Count != Constants.ColumnCount.newwhtschedule01 && fileType == FileType.WHT01_1819_CSV)
             {
                 duplicateList.errorHeader = "Validation failed";
                 duplicateList.errMessage.Add(new ErrorMessage() { serialNumber = "NA", errorMessage = "Invalid Column Count" });
                 return duplicateList;
             }
 
-            if (dt.Columns.Count != Constants.ColumnCount.newwhtAmendedschedule01 && fileType == 22098)
+            if (dt.Columns.Count != Constants.ColumnCount.newwhtAmendedschedule01 && fileType == FileType.WHT01_1819_AMD_CSV)
             {
                 duplicateList.errorHeader = "Validation failed";
                 duplicateList.errMessage.Add(new ErrorMessage() { serialNumber = "NA", errorMessage = "Invalid Column Count" });
@@ -613,14 +613,14 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
         /// </summary>
         private static ErrorMessageDetail DoSpecialValidationNewWHTSchedule02A(DataTable dt, int count, ErrorMessageDetail duplicateList, string taxperiodcode, int fileType)
         {
-            if (dt.Columns.Count != Constants.ColumnCount.newwhtschedule02A && fileType == 22095)
+            if (dt.Columns.Count != Constants.ColumnCount.newwhtschedule02A && fileType == FileType.WHT02A_1819_CSV)
             {
                 duplicateList.errorHeader = "Validation failed";
                 duplicateList.errMessage.Add(new ErrorMessage() { serialNumber = "NA", errorMessage = "Invalid Column Count" });
                 return duplicateList;
             }
 
-            if (dt.Columns.Count != Constants.ColumnCount.newwhtAmendedschedule02A && fileType == 22099)
+            if (dt.Columns.Count != Constants.ColumnCount.newwhtAmendedschedule02A && fileType == FileType.WHT02A_1819_AMD_CSV)
             {
                 duplicateList.errorHeader = "Validation failed";
                 duplicateList.errMessage.Add(new ErrorMessage() { serialNumber = "NA", errorMessage = "Invalid Column Count" });

@@ -32,26 +32,26 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
             // Only the listed file types get a column-count check; any other fileType goes
             // straight to the row checks. A mismatch returns before any row is read, with a single
             // "NA" message.
-            if (dt.Columns.Count != Constants.ColumnCount.WHTCredit_IIT_PIT && 22083 == fileType)
+            if (dt.Columns.Count != Constants.ColumnCount.WHTCredit_IIT_PIT && fileType == FileType.IIT_OriginalCreditSchedule_CSV)
             {
                 duplicateList.errorHeader = "Validation failed";
                 duplicateList.errMessage.Add(new ErrorMessage { serialNumber = "NA", errorMessage = "Invalid Column Count" });
                 return duplicateList;
             }
-            if (dt.Columns.Count != Constants.ColumnCount.WHTCreditAmendment_IIT_PIT && 22027 == fileType)
+            if (dt.Columns.Count != Constants.ColumnCount.WHTCreditAmendment_IIT_PIT && fileType == FileType.IIT_AmendedCreditSchedule_CSV)
             {
                 duplicateList.errorHeader = "Validation failed";
                 duplicateList.errMessage.Add(new ErrorMessage { serialNumber = "NA", errorMessage = "Invalid Column Count" });
                 return duplicateList;
             }
 
-            if (dt.Columns.Count != Constants.ColumnCount.WHTCredit_IIT_PIT && 22077 == fileType)
+            if (dt.Columns.Count != Constants.ColumnCount.WHTCredit_IIT_PIT && fileType == FileType.PIT_OriginalCreditSchedule_CSV)
             {
                 duplicateList.errorHeader = "Validation failed";
                 duplicateList.errMessage.Add(new ErrorMessage { serialNumber = "NA", errorMessage = "Invalid Column Count" });
                 return duplicateList;
             }
-            if (dt.Columns.Count != Constants.ColumnCount.WHTCreditAmendment_IIT_PIT && 22026 == fileType)
+            if (dt.Columns.Count != Constants.ColumnCount.WHTCreditAmendment_IIT_PIT && fileType == FileType.PIT_AmendedCreditSchedule_CSV)
             {
                 duplicateList.errorHeader = "Validation failed";
                 duplicateList.errMessage.Add(new ErrorMessage { serialNumber = "NA", errorMessage = "Invalid Column Count" });
@@ -175,26 +175,26 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
         /// </summary>
         private static ErrorMessageDetail DoSpecialValidationWHTCredit_IIT_PIT_2021(DataTable dt, int count, ErrorMessageDetail duplicateList, string taxperiodcode, int fileType)
         {
-            if (dt.Columns.Count != Constants.ColumnCount.WHTCredit_IIT_PIT && 22083 == fileType)
+            if (dt.Columns.Count != Constants.ColumnCount.WHTCredit_IIT_PIT && fileType == FileType.IIT_OriginalCreditSchedule_CSV)
             {
                 duplicateList.errorHeader = "Validation failed";
                 duplicateList.errMessage.Add(new ErrorMessage { serialNumber = "NA", errorMessage = "Invalid Column Count" });
                 return duplicateList;
             }
-            if (dt.Columns.Count != Constants.ColumnCount.WHTCreditAmendment_IIT_PIT && 22027 == fileType)
+            if (dt.Columns.Count != Constants.ColumnCount.WHTCreditAmendment_IIT_PIT && fileType == FileType.IIT_AmendedCreditSchedule_CSV)
             {
                 duplicateList.errorHeader = "Validation failed";
                 duplicateList.errMessage.Add(new ErrorMessage { serialNumber = "NA", errorMessage = "Invalid Column Count" });
                 return duplicateList;
             }
 
-            if (dt.Columns.Count != Constants.ColumnCount.WHTCredit_IIT_PIT && 22077 == fileType)
+            if (dt.Columns.Count != Constants.ColumnCount.WHTCredit_IIT_PIT && fileType == FileType.PIT_OriginalCreditSchedule_CSV)
             {
                 duplicateList.errorHeader = "Validation failed";
                 duplicateList.errMessage.Add(new ErrorMessage { serialNumber = "NA", errorMessage = "Invalid Column Count" });
                 return duplicateList;
             }
-            if (dt.Columns.Count != Constants.ColumnCount.WHTCreditAmendment_IIT_PIT && 22026 == fileType)
+            if (dt.Columns.Count != Constants.ColumnCount.WHTCreditAmendment_IIT_PIT && fileType == FileType.PIT_AmendedCreditSchedule_CSV)
             {
                 duplicateList.errorHeader = "Validation failed";
                 duplicateList.errMessage.Add(new ErrorMessage { serialNumber = "NA", errorMessage = "Invalid Column Count" });
@@ -295,39 +295,39 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
         /// </summary>
         private static ErrorMessageDetail DoSpecialValidationWHTCredit(DataTable dt, int count, ErrorMessageDetail duplicateList, string taxperiodcode, int fileType)
         {
-            if (dt.Columns.Count != Constants.ColumnCount.WHTCredit && 22083 == fileType)
+            if (dt.Columns.Count != Constants.ColumnCount.WHTCredit && fileType == FileType.IIT_OriginalCreditSchedule_CSV)
             {
                 duplicateList.errorHeader = "Validation failed";
                 duplicateList.errMessage.Add(new ErrorMessage { serialNumber = "NA", errorMessage = "Invalid Column Count" });
                 return duplicateList;
             }
-            if (dt.Columns.Count != Constants.ColumnCount.WHTCreditAmendment && 22027 == fileType)
-            {
-                duplicateList.errorHeader = "Validation failed";
-                duplicateList.errMessage.Add(new ErrorMessage { serialNumber = "NA", errorMessage = "Invalid Column Count" });
-                return duplicateList;
-            }
-
-            if (dt.Columns.Count != Constants.ColumnCount.WHTCredit && 22077 == fileType)
-            {
-                duplicateList.errorHeader = "Validation failed";
-                duplicateList.errMessage.Add(new ErrorMessage { serialNumber = "NA", errorMessage = "Invalid Column Count" });
-                return duplicateList;
-            }
-            if (dt.Columns.Count != Constants.ColumnCount.WHTCreditAmendment && 22026 == fileType)
+            if (dt.Columns.Count != Constants.ColumnCount.WHTCreditAmendment && fileType == FileType.IIT_AmendedCreditSchedule_CSV)
             {
                 duplicateList.errorHeader = "Validation failed";
                 duplicateList.errMessage.Add(new ErrorMessage { serialNumber = "NA", errorMessage = "Invalid Column Count" });
                 return duplicateList;
             }
 
-            if (dt.Columns.Count != Constants.ColumnCount.WHTCredit && 22135 == fileType)
+            if (dt.Columns.Count != Constants.ColumnCount.WHTCredit && fileType == FileType.PIT_OriginalCreditSchedule_CSV)
             {
                 duplicateList.errorHeader = "Validation failed";
                 duplicateList.errMessage.Add(new ErrorMessage { serialNumber = "NA", errorMessage = "Invalid Column Count" });
                 return duplicateList;
             }
-            if (dt.Columns.Count != Constants.ColumnCount.WHTCreditAmendment && 22028 == fileType)
+            if (dt.Columns.Count != Constants.ColumnCount.WHTCreditAmendment && fileType == FileType.PIT_AmendedCreditSchedule_CSV)
+            {
+                duplicateList.errorHeader = "Validation failed";
+                duplicateList.errMessage.Add(new ErrorMessage { serialNumber = "NA", errorMessage = "Invalid Column Count" });
+                return duplicateList;
+            }
+
+            if (dt.Columns.Count != Constants.ColumnCount.WHTCredit && fileType == FileType.CIT_OriginalCreditSchedule_CSV)
+            {
+                duplicateList.errorHeader = "Validation failed";
+                duplicateList.errMessage.Add(new ErrorMessage { serialNumber = "NA", errorMessage = "Invalid Column Count" });
+                return duplicateList;
+            }
+            if (dt.Columns.Count != Constants.ColumnCount.WHTCreditAmendment && fileType == FileType.CIT_AmendedCreditSchedule_CSV)
             {
                 duplicateList.errorHeader = "Validation failed";
                 duplicateList.errMessage.Add(new ErrorMessage { serialNumber = "NA", errorMessage = "Invalid Column Count" });

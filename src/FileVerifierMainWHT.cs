@@ -152,25 +152,25 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
                 }
                 switch (fileTypeCode)
                 {
-                    case 22094:
-                    case 22095:
-                    case 22096:
-                    case 22097:
-                    case 22098:
-                    case 22099:
-                    case 22100:
-                    case 22101:
-                    case 22166:
-                    case 22167:
-                    case 22168:
-                    case 22169:
-                    case 22170:
-                    case 22171:
+                    case FileType.WHT01_1819_CSV:
+                    case FileType.WHT02A_1819_CSV:
+                    case FileType.WHT02B_1819_CSV:
+                    case FileType.WHT03_1819_CSV:
+                    case FileType.WHT01_1819_AMD_CSV:
+                    case FileType.WHT02A_1819_AMD_CSV:
+                    case FileType.WHT02B_1819_AMD_CSV:
+                    case FileType.WHT03_1819_AMD_CSV:
+                    case FileType.WHT01_XXXX_CSV:
+                    case FileType.WHT02A_XXXX_CSV:
+                    case FileType.WHT02B_XXXX_CSV:
+                    case FileType.WHT01_XXXX_AMD_CSV:
+                    case FileType.WHT02A_XXXX_AMD_CSV:
+                    case FileType.WHT02B_XXXX_AMD_CSV:
                         if (returnPeriodData.IsValid && !string.IsNullOrEmpty(periodCode))
                         {
-                            short StartMonth = Convert.ToInt16(periodCode.Substring(0, 2));
-                            short EndMonth = Convert.ToInt16(periodCode.Substring(2, 2));
-                            if (EndMonth - StartMonth != 1)
+                            short startYear = Convert.ToInt16(periodCode.Substring(0, 2));
+                            short endYear = Convert.ToInt16(periodCode.Substring(2, 2));
+                            if (endYear - startYear != 1)
                             {
                                 MessageBox.Show("Please provide a valid period code.");
                                 return;
@@ -178,8 +178,8 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
 
                         }
                         break;
-                    case 22173:
-                    case 22174:
+                    case FileType.APPENDIX04_SCHEDULE_04:
+                    case FileType.APPENDIX04_SCHEDULE_04_AMD:
                         // For these two types, a valid period below 2526 is rejected. For example,
                         // "2525" fails and "2526" passes. Text longer than five digits overflows
                         // Int16 and lands in the catch below.
