@@ -15,7 +15,7 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
         /// The form has no border or title bar, so this flag tracks a mouse drag that moves the
         /// window.
         /// </summary>
-        private Boolean flag = false;
+        private Boolean dragging = false;
         /// <summary>
         /// Where the mouse took hold of the form, so that a drag keeps that point under it.
         /// </summary>
@@ -28,19 +28,19 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
 
         private void FileVerifierMainWHT_MouseDown(object sender, MouseEventArgs e)
         {
-            flag = true;
+            dragging = true;
             dragOffset = e.Location;
         }
 
         private void FileVerifierMainWHT_MouseMove(object sender, MouseEventArgs e)
         {
             // This keeps the point the mouse took hold of under the screen cursor.
-            if (flag == true) { Location = new Point(Cursor.Position.X - dragOffset.X, Cursor.Position.Y - dragOffset.Y); }
+            if (dragging) { Location = new Point(Cursor.Position.X - dragOffset.X, Cursor.Position.Y - dragOffset.Y); }
         }
 
         private void FileVerifierMainWHT_MouseUp(object sender, MouseEventArgs e)
         {
-            flag = false;
+            dragging = false;
         }
 
         private void initFileType()
@@ -144,7 +144,7 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
                     MessageBox.Show("Please provide tax period code.");
                     return;
                 }
-                ReturnPeriodCodeModel returnPeriodData = FileValidationBase.ComputeTaxPeriodDate((short)42, periodCode, null);
+                ReturnPeriodCodeModel returnPeriodData = FileValidationBase.ComputeTaxPeriodDate(42, periodCode, null);
                 if (!returnPeriodData.IsValid && !string.IsNullOrEmpty(periodCode))
                 {
                     MessageBox.Show("Please provide a valid period code.");
@@ -199,7 +199,6 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
                     MessageBox.Show("Please provide a valid period code.");
                     return;
                 }
-                int fileTypeCode2 = int.Parse(this.fileType.SelectedValue.ToString());
                 DataTable dt = Utility.GetFile(this.fileShow.Text);
 
                 // This runs before validation so that empty or whitespace-only cells reach the
@@ -208,8 +207,8 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
 
                 // periodCode holds digits only, so this parse can fail only by overflow, which
                 // also lands in the catch below.
-                int periodCodd = Convert.ToInt32(periodCode);
-                ErrorMessageDetail result = Utility.DoValidation(fileTypeCode, dt, periodCodd);
+                int periodCodeNumber = Convert.ToInt32(periodCode);
+                ErrorMessageDetail result = Utility.DoValidation(fileTypeCode, dt, periodCodeNumber);
 
                 if (result == null)
                 {

@@ -15,7 +15,7 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
         /// Set between MouseDown and MouseUp. While it is set, MouseMove moves the form, which
         /// stands in for a title bar on this borderless window.
         /// </summary>
-        private Boolean flag = false;
+        private Boolean dragging = false;
         /// <summary>
         /// Where the mouse took hold of the form, so that a drag keeps that point under it.
         /// </summary>
@@ -41,7 +41,7 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
             this.InitializeComponent();
         }
 
-        private void Form1_Load(object sender, EventArgs e)
+        private void FileVerifierMainWithholdingTax_Load(object sender, EventArgs e)
         {
             this.initFileType();
         }
@@ -49,19 +49,19 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
         // Window Method
         private void FileVerifierMainWithholdingTax_MouseDown(object sender, MouseEventArgs e)
         {
-            this.flag = true;
+            this.dragging = true;
             this.dragOffset = e.Location;
         }
 
         private void FileVerifierMainWithholdingTax_MouseMove(object sender, MouseEventArgs e)
         {
-            if (this.flag)
+            if (this.dragging)
                 this.Location = new Point(System.Windows.Forms.Cursor.Position.X - this.dragOffset.X, System.Windows.Forms.Cursor.Position.Y - this.dragOffset.Y);
         }
 
         private void FileVerifierMainWithholdingTax_MouseUp(object sender, MouseEventArgs e)
         {
-            this.flag = false;
+            this.dragging = false;
         }
 
         // properties
@@ -128,8 +128,6 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
                     return;
                 }
 
-
-                int finFileTypeCode = int.Parse(this.fileType.SelectedValue.ToString());
 
                 DataTable fileContent = Utility.GetFile(this.fileShow.Text);
 
@@ -298,7 +296,7 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
             ScheduleVerifierToolMain.FormMainInstance.WindowState = FormWindowState.Normal;
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void button_minimize_Click(object sender, EventArgs e)
         {
             this.WindowState = FormWindowState.Minimized;
         }
@@ -307,8 +305,7 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
         {
             // Reassigning Text below raises TextChanged again. The second pass finds only digits,
             // so it stops there. Typing "20a1" leaves "201".
-            bool format = Regex.IsMatch(this.textBox_PeriodCode.Text, @"[^0-9]");
-            if (format)
+            if (Regex.IsMatch(this.textBox_PeriodCode.Text, @"[^0-9]"))
             {
 
                 MessageBox.Show("Please enter only numbers.");
@@ -449,7 +446,7 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
             this.button_minimize.Size = new System.Drawing.Size(35, 31);
             this.button_minimize.TabIndex = 24;
             this.button_minimize.UseVisualStyleBackColor = false;
-            this.button_minimize.Click += new System.EventHandler(this.button1_Click);
+            this.button_minimize.Click += new System.EventHandler(this.button_minimize_Click);
 
 
             // 
@@ -508,7 +505,7 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
             this.MaximizeBox = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Assessment Schedule File Verifier";
-            this.Load += new System.EventHandler(this.Form1_Load);
+            this.Load += new System.EventHandler(this.FileVerifierMainWithholdingTax_Load);
             this.MouseDown += new MouseEventHandler(this.FileVerifierMainWithholdingTax_MouseDown);
             this.MouseMove += new MouseEventHandler(this.FileVerifierMainWithholdingTax_MouseMove);
             this.MouseUp += new MouseEventHandler(this.FileVerifierMainWithholdingTax_MouseUp);

@@ -17,7 +17,7 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
         /// The form has no border or title bar, so this flag tracks a mouse drag that moves the
         /// window.
         /// </summary>
-        private Boolean flag = false;
+        private Boolean dragging = false;
         /// <summary>
         /// Where the mouse took hold of the form, so that a drag keeps that point under it.
         /// </summary>
@@ -31,18 +31,18 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
 
         private void ScheduleVerifierToolMain_MouseDown(object sender, MouseEventArgs e)
         {
-            flag = true;
+            dragging = true;
             dragOffset = e.Location;
         }
 
         private void ScheduleVerifierToolMain_MouseMove(object sender, MouseEventArgs e)
         {
-            if (flag == true) { Location = new Point(Cursor.Position.X - dragOffset.X, Cursor.Position.Y - dragOffset.Y); }
+            if (dragging) { Location = new Point(Cursor.Position.X - dragOffset.X, Cursor.Position.Y - dragOffset.Y); }
         }
 
         private void ScheduleVerifierToolMain_MouseUp(object sender, MouseEventArgs e)
         {
-            flag = false;
+            dragging = false;
         }
 
         private void button_close_Click(object sender, EventArgs e)
