@@ -323,8 +323,8 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
         /// </summary>
         public static class FileType
         {
-            public const int PAYEScheduleO2 = 22002;
-            public const int PAYEAmendedScheduleO2 = 22004;
+            public const int PAYESchedule02 = 22002;
+            public const int PAYEAmendedSchedule02 = 22004;
         }
 
         public static class ASMTScheduleTypeSvat

@@ -32,13 +32,13 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
             {
                 // Only the check matching fileType can fail, because each one also tests the file
                 // type.
-                if (dt.Columns.Count != Constants.ColumnCount.PAYEschedule02Wef2526 && (int)Constants.FileType.PAYEScheduleO2 == fileType)
+                if (dt.Columns.Count != Constants.ColumnCount.PAYEschedule02Wef2526 && Constants.FileType.PAYESchedule02 == fileType)
                 {
                     duplicateList.errorHeader = "Validation failed";
                     duplicateList.errMessage.Add(new ErrorMessage() { serialNumber = "NA", errorMessage = "Invalid Column Count" });
                     return duplicateList;
                 }
-                if (dt.Columns.Count != Constants.ColumnCount.PAYEAmendedschedule02Wef2526 && (int)Constants.FileType.PAYEAmendedScheduleO2 == fileType)
+                if (dt.Columns.Count != Constants.ColumnCount.PAYEAmendedschedule02Wef2526 && Constants.FileType.PAYEAmendedSchedule02 == fileType)
                 {
                     duplicateList.errorHeader = "Validation failed";
                     duplicateList.errMessage.Add(new ErrorMessage() { serialNumber = "NA", errorMessage = "Invalid Column Count" });
@@ -49,13 +49,13 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
             {
                 
 
-                if (dt.Columns.Count != Constants.ColumnCount.PAYEschedule02 && (int)Constants.FileType.PAYEScheduleO2 == fileType)
+                if (dt.Columns.Count != Constants.ColumnCount.PAYEschedule02 && Constants.FileType.PAYESchedule02 == fileType)
                 {
                     duplicateList.errorHeader = "Validation failed";
                     duplicateList.errMessage.Add(new ErrorMessage() { serialNumber = "NA", errorMessage = "Invalid Column Count" });
                     return duplicateList;
                 }
-                if (dt.Columns.Count != Constants.ColumnCount.PAYEAmendedschedule02 && (int)Constants.FileType.PAYEAmendedScheduleO2 == fileType)
+                if (dt.Columns.Count != Constants.ColumnCount.PAYEAmendedschedule02 && Constants.FileType.PAYEAmendedSchedule02 == fileType)
                 {
                     duplicateList.errorHeader = "Validation failed";
                     duplicateList.errMessage.Add(new ErrorMessage() { serialNumber = "NA", errorMessage = "Invalid Column Count" });

@@ -24,13 +24,13 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
         {
             return new List<FileType>
             {
-                new FileType((int)FileType.Unspecify, "--Please select a value--"),
-                new FileType((int)FileType.PAYE01_CSV, "PAYE/APIT Schedule01"),
-                new FileType((int)FileType.PAYE02_CSV, "PAYE/APIT Schedule02"),
-                new FileType((int)FileType.APIT03_CSV, "APIT Schedule03"),
-                new FileType((int)FileType.PAYEAMD01_CSV, "PAYE/APIT Schedule01 Amendment"),
-                new FileType((int)FileType.PAYEAMD02_CSV, "PAYE/APIT Schedule02 Amendment"),
-                new FileType((int)FileType.APIT03AMD_CSV, "APIT Schedule03 Amendment")
+                new FileType(FileType.Unspecify, "--Please select a value--"),
+                new FileType(FileType.PAYE01_CSV, "PAYE/APIT Schedule01"),
+                new FileType(FileType.PAYE02_CSV, "PAYE/APIT Schedule02"),
+                new FileType(FileType.APIT03_CSV, "APIT Schedule03"),
+                new FileType(FileType.PAYEAMD01_CSV, "PAYE/APIT Schedule01 Amendment"),
+                new FileType(FileType.PAYEAMD02_CSV, "PAYE/APIT Schedule02 Amendment"),
+                new FileType(FileType.APIT03AMD_CSV, "APIT Schedule03 Amendment")
             };
         }
         public static List<FileType> GetBatchjobItemsVAT()
@@ -50,14 +50,14 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
 
             var fileTypes = new List<FileType>
     {
-        new FileType((int)FileType.Unspecify, "--Please select a value--"),
+        new FileType(FileType.Unspecify, "--Please select a value--"),
 
         // Common schedules
-        new FileType((int)FileType.VAT01_EXCEL, "VAT Schedule01"),
-        new FileType((int)FileType.VAT02_EXCEL, "VAT Schedule02"),
-        new FileType((int)FileType.VAT03_EXCEL, "VAT Schedule03"),
-        new FileType((int)FileType.VAT04_EXCEL, "VAT Schedule04"),
-        new FileType((int)FileType.VAT05_EXCEL, "VAT Schedule05"),
+        new FileType(FileType.VAT01_EXCEL, "VAT Schedule01"),
+        new FileType(FileType.VAT02_EXCEL, "VAT Schedule02"),
+        new FileType(FileType.VAT03_EXCEL, "VAT Schedule03"),
+        new FileType(FileType.VAT04_EXCEL, "VAT Schedule04"),
+        new FileType(FileType.VAT05_EXCEL, "VAT Schedule05"),
     };
 
             // Conditionally add VAT06/07 from the export schedule effective date
@@ -65,23 +65,23 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
             {
                 // Added after VAT05 and before the amendments, so every original stays above every
                 // amendment in the list.
-                fileTypes.Add(new FileType((int)FileType.VAT06_SCHEDULE, "VAT Schedule06"));
-                fileTypes.Add(new FileType((int)FileType.VAT07_SCHEDULE, "VAT Schedule07"));
+                fileTypes.Add(new FileType(FileType.VAT06_SCHEDULE, "VAT Schedule06"));
+                fileTypes.Add(new FileType(FileType.VAT07_SCHEDULE, "VAT Schedule07"));
             }
 
             // Amendment versions
-            fileTypes.Add(new FileType((int)FileType.VAT01AMD_EXCEL, "VAT Schedule01 Amendment"));
-            fileTypes.Add(new FileType((int)FileType.VAT02AMD_EXCEL, "VAT Schedule02 Amendment"));
-            fileTypes.Add(new FileType((int)FileType.VAT03AMD_EXCEL, "VAT Schedule03 Amendment"));
-            fileTypes.Add(new FileType((int)FileType.VAT04AMD_EXCEL, "VAT Schedule04 Amendment"));
-            fileTypes.Add(new FileType((int)FileType.VAT05AMD_EXCEL, "VAT Schedule05 Amendment"));
+            fileTypes.Add(new FileType(FileType.VAT01AMD_EXCEL, "VAT Schedule01 Amendment"));
+            fileTypes.Add(new FileType(FileType.VAT02AMD_EXCEL, "VAT Schedule02 Amendment"));
+            fileTypes.Add(new FileType(FileType.VAT03AMD_EXCEL, "VAT Schedule03 Amendment"));
+            fileTypes.Add(new FileType(FileType.VAT04AMD_EXCEL, "VAT Schedule04 Amendment"));
+            fileTypes.Add(new FileType(FileType.VAT05AMD_EXCEL, "VAT Schedule05 Amendment"));
 
             // Conditionally add VAT06/07 amendments from the export schedule effective date
             if (currentDate >= exportEffectiveDate)
             {
                 // Same gate as the originals. The amendment entries are appended last.
-                fileTypes.Add(new FileType((int)FileType.VAT06AMD_SCHEDULE, "VAT Schedule06 Amendment"));
-                fileTypes.Add(new FileType((int)FileType.VAT07AMD_SCHEDULE, "VAT Schedule07 Amendment"));
+                fileTypes.Add(new FileType(FileType.VAT06AMD_SCHEDULE, "VAT Schedule06 Amendment"));
+                fileTypes.Add(new FileType(FileType.VAT07AMD_SCHEDULE, "VAT Schedule07 Amendment"));
             }
 
             return fileTypes;
@@ -92,48 +92,48 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
         {
             return new List<FileType>
             {
-                new FileType((int)FileType.Unspecify, "--Please select a value--"),
-                new FileType((int)FileType.WHT01_CSV, "WHT Schedule01"),
-                new FileType((int)FileType.WHT02_CSV, "WHT Schedule02"),
-                new FileType((int)FileType.WHT03_CSV, "WHT Schedule03"),
-                new FileType((int)FileType.WHT04_CSV, "WHT Schedule04"),
-                new FileType((int)FileType.WHT01AMD_CSV, "WHT Schedule01 Amendment"),
-                new FileType((int)FileType.WHT02AMD_CSV, "WHT Schedule02 Amendment"),
-                new FileType((int)FileType.WHT03AMD_CSV, "WHT Schedule03 Amendment"),
-                new FileType((int)FileType.WHT04AMD_CSV, "WHT Schedule04 Amendment"),
+                new FileType(FileType.Unspecify, "--Please select a value--"),
+                new FileType(FileType.WHT01_CSV, "WHT Schedule01"),
+                new FileType(FileType.WHT02_CSV, "WHT Schedule02"),
+                new FileType(FileType.WHT03_CSV, "WHT Schedule03"),
+                new FileType(FileType.WHT04_CSV, "WHT Schedule04"),
+                new FileType(FileType.WHT01AMD_CSV, "WHT Schedule01 Amendment"),
+                new FileType(FileType.WHT02AMD_CSV, "WHT Schedule02 Amendment"),
+                new FileType(FileType.WHT03AMD_CSV, "WHT Schedule03 Amendment"),
+                new FileType(FileType.WHT04AMD_CSV, "WHT Schedule04 Amendment"),
                 // WHT format change wef 1819
-                new FileType((int)FileType.WHT01_1819_CSV, "WHT Schedule01 wef 1819"),
-                new FileType((int)FileType.WHT02A_1819_CSV, "WHT Schedule02A wef 1819"),
-                new FileType((int)FileType.WHT02B_1819_CSV, "WHT Schedule02B wef 1819"),
-                new FileType((int)FileType.WHT03_1819_CSV, "WHT Schedule03 wef 1819"),
-                new FileType((int)FileType.WHT01_1819_AMD_CSV, "WHT Schedule01 Amendment wef 1819"),
-                new FileType((int)FileType.WHT02A_1819_AMD_CSV, "WHT Schedule02A Amendment wef 1819"),
-                new FileType((int)FileType.WHT02B_1819_AMD_CSV, "WHT Schedule02B Amendment wef 1819"),
-                new FileType((int)FileType.WHT03_1819_AMD_CSV, "WHT Schedule03 Amendment wef 1819"),
+                new FileType(FileType.WHT01_1819_CSV, "WHT Schedule01 wef 1819"),
+                new FileType(FileType.WHT02A_1819_CSV, "WHT Schedule02A wef 1819"),
+                new FileType(FileType.WHT02B_1819_CSV, "WHT Schedule02B wef 1819"),
+                new FileType(FileType.WHT03_1819_CSV, "WHT Schedule03 wef 1819"),
+                new FileType(FileType.WHT01_1819_AMD_CSV, "WHT Schedule01 Amendment wef 1819"),
+                new FileType(FileType.WHT02A_1819_AMD_CSV, "WHT Schedule02A Amendment wef 1819"),
+                new FileType(FileType.WHT02B_1819_AMD_CSV, "WHT Schedule02B Amendment wef 1819"),
+                new FileType(FileType.WHT03_1819_AMD_CSV, "WHT Schedule03 Amendment wef 1819"),
 
                 //WHT schedule replace wef for tax year 21/22 (1 Jan 2021)
-               new FileType((int)FileType.WHT01_XXXX_CSV, "WHT Schedule01 wef 2021"),
-               new FileType((int)FileType.WHT02A_XXXX_CSV, "WHT Schedule02A wef 2021"),
-               new FileType((int)FileType.WHT02B_XXXX_CSV, "WHT Schedule02B wef 2021"),
-               new FileType((int)FileType.WHT01_XXXX_AMD_CSV, "WHT Schedule01 Amendment wef 2021"),
-               new FileType((int)FileType.WHT02A_XXXX_AMD_CSV, "WHT Schedule02A Amendment wef 2021"),
-               new FileType((int)FileType.WHT02B_XXXX_AMD_CSV, "WHT Schedule02B Amendment wef 2021"),
+               new FileType(FileType.WHT01_XXXX_CSV, "WHT Schedule01 wef 2021"),
+               new FileType(FileType.WHT02A_XXXX_CSV, "WHT Schedule02A wef 2021"),
+               new FileType(FileType.WHT02B_XXXX_CSV, "WHT Schedule02B wef 2021"),
+               new FileType(FileType.WHT01_XXXX_AMD_CSV, "WHT Schedule01 Amendment wef 2021"),
+               new FileType(FileType.WHT02A_XXXX_AMD_CSV, "WHT Schedule02A Amendment wef 2021"),
+               new FileType(FileType.WHT02B_XXXX_AMD_CSV, "WHT Schedule02B Amendment wef 2021"),
 
                 //WHT format 2526 - Appendix 04 Schedule 04
-               new FileType((int)FileType.APPENDIX04_SCHEDULE_04, "WHT Schedule04 wef 2526"),
-               new FileType((int)FileType.APPENDIX04_SCHEDULE_04_AMD, "WHT Schedule04 Amendment wef 2526"),
+               new FileType(FileType.APPENDIX04_SCHEDULE_04, "WHT Schedule04 wef 2526"),
+               new FileType(FileType.APPENDIX04_SCHEDULE_04_AMD, "WHT Schedule04 Amendment wef 2526"),
             };
         }
 
         /// <summary>
-        /// SVAT ids are DmsConstants.DocSubTypeCode values rather than FileType enum casts, so the
+        /// SVAT ids are DmsConstants.DocSubTypeCode values rather than FileType constants, so the
         /// selected id is that doc sub-type code.
         /// </summary>
         public static List<FileType> GetBatchjobItemsSVAT()
         {
             return new List<FileType>
             {
-                new FileType((int)FileType.Unspecify, "--Please select a value--"),
+                new FileType(FileType.Unspecify, "--Please select a value--"),
                 new FileType(DmsConstants.DocSubTypeCode.SVAT_05A, "SVAT05A"),
                 new FileType(DmsConstants.DocSubTypeCode.SVAT_05B, "SVAT05B"),
                 new FileType(DmsConstants.DocSubTypeCode.SVAT_05, "SVAT05"),
@@ -150,21 +150,21 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
         public static List<FileType> GetBatchjobItemsWHTCredit(int taxType)
         {
             var fileTypes = new List<FileType>();
-            fileTypes.Add(new FileType((int)FileType.Unspecify, "--Please select a value--"));
+            fileTypes.Add(new FileType(FileType.Unspecify, "--Please select a value--"));
             if (taxType == (int)TaxTypeCode.PIT)
             {
-                fileTypes.Add(new FileType((int)FileType.PIT_OriginalCreditSchedule_CSV, "PIT - WHT Credit wef 1819 – Original"));
-                fileTypes.Add(new FileType((int)FileType.PIT_AmendedCreditSchedule_CSV, "PIT - WHT Credit wef 1819 - Ammended"));
+                fileTypes.Add(new FileType(FileType.PIT_OriginalCreditSchedule_CSV, "PIT - WHT Credit wef 1819 – Original"));
+                fileTypes.Add(new FileType(FileType.PIT_AmendedCreditSchedule_CSV, "PIT - WHT Credit wef 1819 - Ammended"));
             }
             else if (taxType == (int)TaxTypeCode.IIT)
             {
-                fileTypes.Add(new FileType((int)FileType.IIT_OriginalCreditSchedule_CSV, "IIT - WHT Credit wef 1819 – Original"));
-                fileTypes.Add(new FileType((int)FileType.IIT_AmendedCreditSchedule_CSV, "IIT - WHT Credit wef 1819 - Ammended"));
+                fileTypes.Add(new FileType(FileType.IIT_OriginalCreditSchedule_CSV, "IIT - WHT Credit wef 1819 – Original"));
+                fileTypes.Add(new FileType(FileType.IIT_AmendedCreditSchedule_CSV, "IIT - WHT Credit wef 1819 - Ammended"));
             }
             else if (taxType == (int)TaxTypeCode.CIT)
             {
-                fileTypes.Add(new FileType((int)FileType.CIT_OriginalCreditSchedule_CSV, "CIT - WHT Credit wef 1819 – Original"));
-                fileTypes.Add(new FileType((int)FileType.CIT_AmendedCreditSchedule_CSV, "CIT - WHT Credit wef 1819 - Ammended"));
+                fileTypes.Add(new FileType(FileType.CIT_OriginalCreditSchedule_CSV, "CIT - WHT Credit wef 1819 – Original"));
+                fileTypes.Add(new FileType(FileType.CIT_AmendedCreditSchedule_CSV, "CIT - WHT Credit wef 1819 - Ammended"));
             }
 
             return fileTypes;
@@ -242,23 +242,22 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
         public static ErrorMessageDetail DoSpecialValidationWHTCredit(System.Data.DataTable data, string taxperiodcode, int fileType)
         {
             ErrorMessageDetail e;
-            // Both branches assign it, so this initial false is never the value tested.
-            bool Isresult = false;
+            bool isValid;
 
             // Period codes of 2021 and later take the 2021 credit rules: "2122" gives 2122 ≥ 2021,
             // while "1920" takes the older rules. Null or empty also falls to the older rules. A
             // non-numeric code throws FormatException from Convert.ToInt32.
             if (!string.IsNullOrEmpty(taxperiodcode) && Convert.ToInt32(taxperiodcode) >= 2021)
             {
-                Isresult = FileValidationBase.DoSpecialValidationWHTCredit_2021(data, taxperiodcode, fileType, out e);
+                isValid = FileValidationBase.DoSpecialValidationWHTCredit_2021(data, taxperiodcode, fileType, out e);
             }
             else
             {
-                Isresult = FileValidationBase.DoSpecialValidationWHTCredit(data, taxperiodcode, fileType, out e);
+                isValid = FileValidationBase.DoSpecialValidationWHTCredit(data, taxperiodcode, fileType, out e);
             }
 
 
-            if (!Isresult)
+            if (!isValid)
             {
                 return e;
             }
@@ -371,82 +370,82 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
             string fileName = string.Empty;
             switch (fileType)
             {
-                case (int)FileType.VAT01_EXCEL:
+                case FileType.VAT01_EXCEL:
                     fileName = "TIN_PERIODCODE_VAT_SCHEDULE01 v1 7.xlsm";
                     break;
-                case (int)FileType.VAT01AMD_EXCEL:
+                case FileType.VAT01AMD_EXCEL:
                     fileName = "TIN_PERIODCODE_VAT_SCHEDULE01_AMENDMENT v1 7.xlsm";
                     break;
-                case (int)FileType.VAT02_EXCEL:
+                case FileType.VAT02_EXCEL:
                     fileName = "TIN_PERIODCODE_VAT_SCHEDULE02 v1 7.xlsm";
                     break;
-                case (int)FileType.VAT02AMD_EXCEL:
+                case FileType.VAT02AMD_EXCEL:
                     fileName = "TIN_PERIODCODE_VAT_SCHEDULE02_AMENDMENT v1 7.xlsm";
                     break;
-                case (int)FileType.VAT03_EXCEL:
+                case FileType.VAT03_EXCEL:
                     fileName = "TIN_PERIODCODE_VAT_SCHEDULE03 v1 7.xlsm";
                     break;
-                case (int)FileType.VAT03AMD_EXCEL:
+                case FileType.VAT03AMD_EXCEL:
                     fileName = "TIN_PERIODCODE_VAT_SCHEDULE03_AMENDMENT v1 7.xlsm";
                     break;
-                case (int)FileType.VAT04_EXCEL:
+                case FileType.VAT04_EXCEL:
                     fileName = "TIN_PERIODCODE_VAT_SCHEDULE04 v1 7.xlsm";
                     break;
-                case (int)FileType.VAT04AMD_EXCEL:
+                case FileType.VAT04AMD_EXCEL:
                     fileName = "TIN_PERIODCODE_VAT_SCHEDULE04_AMENDMENT v1 7.xlsm";
                     break;
-                case (int)FileType.VAT05_EXCEL:
+                case FileType.VAT05_EXCEL:
                     // These two spell the version v1.7 with a dot, unlike the v1 7 in the other
                     // VAT templates. The strings are returned exactly as written.
                     fileName = "TIN_PERIODCODE_VAT_SCHEDULE05 v1.7.xlsm";
                     break;
-                case (int)FileType.VAT05AMD_EXCEL:
+                case FileType.VAT05AMD_EXCEL:
                     fileName = "TIN_PERIODCODE_VAT_SCHEDULE05_AMENDMENT v1.7.xlsm";
                     break;
                     
                 // The VAT06/07 templates carry v1 8. These are the schedules that
                 // GetBatchjobItemsVAT lists only from the export effective date.
-                case (int)FileType.VAT06_SCHEDULE:
+                case FileType.VAT06_SCHEDULE:
                     fileName = "TIN_PERIODCODE_VAT_SCHEDULE06 v1 8.xlsm";
                     break;
-                case (int)FileType.VAT06AMD_SCHEDULE:
+                case FileType.VAT06AMD_SCHEDULE:
                     fileName = "TIN_PERIODCODE_VAT_SCHEDULE06_AMENDMENT v1 8.xlsm";
                     break;
-                case (int)FileType.VAT07_SCHEDULE:
+                case FileType.VAT07_SCHEDULE:
                     fileName = "TIN_PERIODCODE_VAT_SCHEDULE07 v1 8.xlsm";
                     break;
-                case (int)FileType.VAT07AMD_SCHEDULE:
+                case FileType.VAT07AMD_SCHEDULE:
                     fileName = "TIN_PERIODCODE_VAT_SCHEDULE07_AMENDMENT v1 8.xlsm";
                     break;
                 #region WHT non-credit
-                case (int)FileType.WHT01_CSV:
+                case FileType.WHT01_CSV:
                     fileName = "TIN_WHT_SCHEDULE01_PERIOCODE_YYYYMMDD_ORIGINAL_V1.csv";
                     break;
-                case (int)FileType.WHT02_CSV:
+                case FileType.WHT02_CSV:
                     fileName = "TIN_WHT_SCHEDULE02_PERIOCODE_YYYYMMDD_ORIGINAL_V1.csv";
                     break;
-                case (int)FileType.WHT03_CSV:
+                case FileType.WHT03_CSV:
                     fileName = "TIN_WHT_SCHEDULE03_PERIOCODE_YYYYMMDD_ORIGINAL_V1.csv";
                     break;
-                case (int)FileType.WHT04_CSV:
+                case FileType.WHT04_CSV:
                     fileName = "TIN_WHT_SCHEDULE04_PERIOCODE_YYYYMMDD_ORIGINAL_V1.csv";
                     break;
-                case (int)FileType.WHT01AMD_CSV:
+                case FileType.WHT01AMD_CSV:
                     fileName = "TIN_WHT_SCHEDULE01_PERIOCODE_YYYYMMDD_AMENDMENT_V1.csv";
                     break;
-                case (int)FileType.WHT02AMD_CSV:
+                case FileType.WHT02AMD_CSV:
                     fileName = "TIN_WHT_SCHEDULE02_PERIOCODE_YYYYMMDD_AMENDMENT_V1.csv";
                     break;
-                case (int)FileType.WHT03AMD_CSV:
+                case FileType.WHT03AMD_CSV:
                     fileName = "TIN_WHT_SCHEDULE03_PERIOCODE_YYYYMMDD_AMENDMENT_V1.csv";
                     break;
-                case (int)FileType.WHT04AMD_CSV:
+                case FileType.WHT04AMD_CSV:
                     fileName = "TIN_WHT_SCHEDULE04_PERIOCODE_YYYYMMDD_AMENDMENT_V1.csv";
                     break;
                 #endregion
 
                 #region PAYE non-credit
-                case (int)FileType.PAYE01_CSV:
+                case FileType.PAYE01_CSV:
                     // Ranges: below 1819 gives PAYE V1, 1819 to 2020 gives PAYE V2, and 2021 and
                     // up gives APIT V1; for example, 1920 gives the PAYE V2 name. Convert.ToInt16
                     // turns the default null into 0, so a missing period code picks V1.
@@ -465,7 +464,7 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
                         fileName = "TIN_APIT_SCHEDULE01_PERIOCODE_YYYYMMDD_ORIGINAL_V1.csv";
                     }
                     break;
-                case (int)FileType.PAYEAMD01_CSV:
+                case FileType.PAYEAMD01_CSV:
                     // Same period ranges as PAYE01, with AMENDMENT names.
                     if (Convert.ToInt16(periodCode) < 1819)
                     {
@@ -480,7 +479,7 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
                         fileName = "TIN_APIT_SCHEDULE01_PERIOCODE_YYYYMMDD_AMENDMENT_V1.csv";
                     }
                     break;
-                case (int)FileType.PAYE02_CSV:
+                case FileType.PAYE02_CSV:
                     // Same three ranges as Schedule01, with SCHEDULE02 names.
                     if (Convert.ToInt16(periodCode) < 1819)
                     {
@@ -495,11 +494,11 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
                         fileName = "TIN_APIT_SCHEDULE02_PERIOCODE_YYYYMMDD_ORIGINAL_V1.csv";
                     }
                     break;
-                case (int)FileType.APIT03_CSV:
+                case FileType.APIT03_CSV:
                    // APIT03 exists only under the APIT name, so the period code is not consulted.
                    fileName = "TIN_APIT_SCHEDULE03_PERIOCODE_YYYYMMDD_ORIGINAL_V1.csv";
                     break;
-                case (int)FileType.PAYEAMD02_CSV:
+                case FileType.PAYEAMD02_CSV:
                     if (Convert.ToInt16(periodCode) < 1819)
                     {
                         fileName = "TIN_PAYE_SCHEDULE02_PERIOCODE_YYYYMMDD_AMENDMENT_V1.csv";
@@ -513,77 +512,77 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
                         fileName = "TIN_APIT_SCHEDULE02_PERIOCODE_YYYYMMDD_AMENDMENT_V1.csv";
                     }
                     break;
-                case (int)FileType.APIT03AMD_CSV:
+                case FileType.APIT03AMD_CSV:
                     fileName = "TIN_APIT_SCHEDULE03_PERIOCODE_YYYYMMDD_AMENDMENT_V1.csv";
                     break;
                 #endregion
                 #region SVAT
                 // Keyed on FileType SVAT_*_CSV values. SVAT templates use an SVAT number and a
                 // YYYYMM period in place of TIN and period code.
-                case (int)FileType.SVAT_05A_CSV:
+                case FileType.SVAT_05A_CSV:
                     fileName = "RISSVATNO_SVAT05A_YYYYMM_YYYYMMDD.csv";
                     break;
-                case (int)FileType.SVAT_05_CSV:
+                case FileType.SVAT_05_CSV:
                     fileName = "RISSVATNO_SVAT05_YYYYMM_YYYYMMDD.csv";
                     break;
-                case (int)FileType.SVAT_05B_CSV:
+                case FileType.SVAT_05B_CSV:
                     fileName = "RISSVATNO_SVAT05B_YYYYMM_YYYYMMDD.csv";
                     break;
-                case (int)FileType.SVAT_06_CSV:
+                case FileType.SVAT_06_CSV:
                     fileName = "RIPSVATNO_SVAT06_YYYYMM_YYYYMMDD.csv";
                     break;
-                case (int)FileType.SVAT_07_CSV:
+                case FileType.SVAT_07_CSV:
                     fileName = "RISSVATNO_SVAT07_YYYYMM_YYYYMMDD.csv";
                     break;
                 #endregion
                 #region WHT Credit Schedule
                 // Each credit tax type has one pattern, and ORIGINAL or AMENDMENT is the only
                 // difference.
-                case (int)FileType.PIT_OriginalCreditSchedule_CSV:
+                case FileType.PIT_OriginalCreditSchedule_CSV:
                     fileName = "TIN_PIT_WHTSCHEDULE_PERIOCODE_YYYYMMDD_ORIGINAL_V1.csv";
                     break;
-                case (int)FileType.PIT_AmendedCreditSchedule_CSV:
+                case FileType.PIT_AmendedCreditSchedule_CSV:
                     fileName = "TIN_PIT_WHTSCHEDULE_PERIOCODE_YYYYMMDD_AMENDMENT_V1.csv";
                     break;
-                case (int)FileType.IIT_OriginalCreditSchedule_CSV:
+                case FileType.IIT_OriginalCreditSchedule_CSV:
                     fileName = "TIN_IIT_WHTSCHEDULE_PERIOCODE_YYYYMMDD_ORIGINAL_V1.csv";
                     break;
-                case (int)FileType.IIT_AmendedCreditSchedule_CSV:
+                case FileType.IIT_AmendedCreditSchedule_CSV:
                     fileName = "TIN_IIT_WHTSCHEDULE_PERIOCODE_YYYYMMDD_AMENDMENT_V1.csv";
                     break;
-                case (int)FileType.CIT_OriginalCreditSchedule_CSV:
+                case FileType.CIT_OriginalCreditSchedule_CSV:
                     fileName = "TIN_CIT_WHTSCHEDULE_PERIOCODE_YYYYMMDD_ORIGINAL_V1.csv";
                     break;
-                case (int)FileType.CIT_AmendedCreditSchedule_CSV:
+                case FileType.CIT_AmendedCreditSchedule_CSV:
                     fileName = "TIN_CIT_WHTSCHEDULE_PERIOCODE_YYYYMMDD_AMENDMENT_V1.csv";
                     break;
                 #endregion
                 // WHT format change wef 1819
                 #region WHT_1819 Schedule
-                case (int)FileType.WHT01_1819_CSV:
+                case FileType.WHT01_1819_CSV:
                     // The 1819 format keeps the WHT naming but moves to V2 and splits Schedule02
                     // into 02A and 02B.
                     fileName = "TIN_WHT_SCHEDULE01_PERIOCODE_YYYYMMDD_ORIGINAL_V2.csv";
                     break;
-                case (int)FileType.WHT02A_1819_CSV:
+                case FileType.WHT02A_1819_CSV:
                     fileName = "TIN_WHT_SCHEDULE02A_PERIOCODE_YYYYMMDD_ORIGINAL_V2.csv";
                     break;
-                case (int)FileType.WHT02B_1819_CSV:
+                case FileType.WHT02B_1819_CSV:
                     fileName = "TIN_WHT_SCHEDULE02B_PERIOCODE_YYYYMMDD_ORIGINAL_V2.csv";
                     break;
-                case (int)FileType.WHT03_1819_CSV:
+                case FileType.WHT03_1819_CSV:
                     fileName = "TIN_WHT_SCHEDULE03_PERIOCODE_YYYYMMDD_ORIGINAL_V2.csv";
                     break;
-                case (int)FileType.WHT01_1819_AMD_CSV:
+                case FileType.WHT01_1819_AMD_CSV:
                     fileName = "TIN_WHT_SCHEDULE01_PERIOCODE_YYYYMMDD_AMENDMENT_V2.csv";
                     break;
-                case (int)FileType.WHT02A_1819_AMD_CSV:
+                case FileType.WHT02A_1819_AMD_CSV:
                     fileName = "TIN_WHT_SCHEDULE02A_PERIOCODE_YYYYMMDD_AMENDMENT_V2.csv";
                     break;
-                case (int)FileType.WHT02B_1819_AMD_CSV:
+                case FileType.WHT02B_1819_AMD_CSV:
                     fileName = "TIN_WHT_SCHEDULE02B_PERIOCODE_YYYYMMDD_AMENDMENT_V2.csv";
                     break;
-                case (int)FileType.WHT03_1819_AMD_CSV:
+                case FileType.WHT03_1819_AMD_CSV:
                     fileName = "TIN_WHT_SCHEDULE03_PERIOCODE_YYYYMMDD_AMENDMENT_V2.csv";
                     break;
                 #endregion
@@ -591,32 +590,32 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
                 // WHT format change wef 21/22(1 JAN -2021)
 
                 #region WHT_2021 Schedule
-                case (int)FileType.WHT01_XXXX_CSV:
+                case FileType.WHT01_XXXX_CSV:
                     // From the 2021 format the period slot is the literal XXXX, and the version
                     // returns to V1.
                     fileName = "TIN_WHT_SCHEDULE01_XXXX_YYYYMMDD_ORIGINAL_V1.csv";
                     break;
-                case (int)FileType.WHT02A_XXXX_CSV:
+                case FileType.WHT02A_XXXX_CSV:
                     fileName = "TIN_WHT_SCHEDULE02A_XXXX_YYYYMMDD_ORIGINAL_V1.csv";
                     break;
-                case (int)FileType.WHT02B_XXXX_CSV:
+                case FileType.WHT02B_XXXX_CSV:
                     fileName = "TIN_WHT_SCHEDULE02B_XXXX_YYYYMMDD_ORIGINAL_V1.csv";
                     break;
-                case (int)FileType.WHT01_XXXX_AMD_CSV:
+                case FileType.WHT01_XXXX_AMD_CSV:
                     fileName = "TIN_WHT_SCHEDULE01_XXXX_YYYYMMDD_AMENDMENT_V1.csv";
                     break;
-                case (int)FileType.WHT02A_XXXX_AMD_CSV:
+                case FileType.WHT02A_XXXX_AMD_CSV:
                     fileName = "TIN_WHT_SCHEDULE02A_XXXX_YYYYMMDD_AMENDMENT_V1.csv";
                     break;
-                case (int)FileType.WHT02B_XXXX_AMD_CSV:
+                case FileType.WHT02B_XXXX_AMD_CSV:
                     fileName = "TIN_WHT_SCHEDULE02B_XXXX_YYYYMMDD_AMENDMENT_V1.csv";
                     break;
 
-                case (int)FileType.APPENDIX04_SCHEDULE_04:
+                case FileType.APPENDIX04_SCHEDULE_04:
                     // Appendix 04 Schedule 04 reuses the 2021 pattern under the SCHEDULE04 name.
                     fileName = "TIN_WHT_SCHEDULE04_XXXX_YYYYMMDD_ORIGINAL_V1.csv";
                     break;
-                case (int)FileType.APPENDIX04_SCHEDULE_04_AMD:
+                case FileType.APPENDIX04_SCHEDULE_04_AMD:
                     fileName = "TIN_WHT_SCHEDULE04_XXXX_YYYYMMDD_AMENDMENT_V1.csv";
                     break;
                     #endregion
