@@ -71,7 +71,7 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
                     // The period depends only on taxperiodcode, so every row gets the same bounds.
                     // When taxperiodcode is null or empty, the year-of-assessment check is skipped
                     // entirely.
-                    ReturnPeriodCodeModel returnPeriodCodeModel = ComputeTaxPeriodDate((short)3, taxperiodcode, null);
+                    ReturnPeriodCodeModel returnPeriodCodeModel = ComputeTaxPeriodDate(3, taxperiodcode, null);
                     // PeriodBeginDate and PeriodEndDate must be in yyyy-MM-dd form, or ParseExact
                     // throws.
                     DateTime startPeriod = DateTime.ParseExact(returnPeriodCodeModel.ReturnPeriodModel.PeriodBeginDate, "yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture);
@@ -320,21 +320,21 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
             }
             foreach (DataRow drow in dt.Rows)
             {
-                string chk = drow[Constants.SVAT_05ColumnName.SheetNumberColName].ToString();
+                string serialNo = drow[Constants.SVAT_05ColumnName.SheetNumberColName].ToString();
                 // An empty serial does not match, so it is reported here and never converted.
                 Regex regex = new Regex(@"^[0-9]+$");
-                if (!regex.IsMatch(chk))
+                if (!regex.IsMatch(serialNo))
                 {
-                    errormessageList.errMessage.Add(new ErrorMessage() { serialNumber= drow[Constants.SVAT_05ColumnName.SheetNumberColName].ToString(), errorMessage = "Serial number with data '"+ chk+"' failed on validation due to invalid data type." });
+                    errormessageList.errMessage.Add(new ErrorMessage() { serialNumber= drow[Constants.SVAT_05ColumnName.SheetNumberColName].ToString(), errorMessage = "Serial number with data '"+ serialNo+"' failed on validation due to invalid data type." });
                 }
-                if (regex.IsMatch(chk))
+                if (regex.IsMatch(serialNo))
                 {
                     // Only digit-only text reaches this test. Leading zeros are accepted if the
                     // value is not zero, so "007" passes and "000" fails. A value above 2147483647
                     // (Int32.MaxValue) makes the conversion throw OverflowException.
                     if (Convert.ToInt32(drow[Constants.SVAT_05ColumnName.SheetNumberColName])==0)
                     {
-                        errormessageList.errMessage.Add(new ErrorMessage() { serialNumber = drow[Constants.SVAT_05ColumnName.SheetNumberColName].ToString(), errorMessage = "Serial number with data '" + chk + "' failed on validation due to invalid data type." });
+                        errormessageList.errMessage.Add(new ErrorMessage() { serialNumber = drow[Constants.SVAT_05ColumnName.SheetNumberColName].ToString(), errorMessage = "Serial number with data '" + serialNo + "' failed on validation due to invalid data type." });
                     }
                 }
 
@@ -435,17 +435,17 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
 
             foreach (DataRow drow in dt.Rows)
             {
-                string chk = drow[Constants.SVAT_05bColumnName.SheetNumberColName].ToString();
+                string serialNo = drow[Constants.SVAT_05bColumnName.SheetNumberColName].ToString();
                 Regex regex = new Regex(@"^[0-9]+$");
-                if (!regex.IsMatch(chk))
+                if (!regex.IsMatch(serialNo))
                 {
-                    errormessageList.errMessage.Add(new ErrorMessage() { serialNumber = drow[Constants.SVAT_05bColumnName.SheetNumberColName].ToString(), errorMessage = "Serial number with data '" + chk + "' failed on validation due to invalid data type." });
+                    errormessageList.errMessage.Add(new ErrorMessage() { serialNumber = drow[Constants.SVAT_05bColumnName.SheetNumberColName].ToString(), errorMessage = "Serial number with data '" + serialNo + "' failed on validation due to invalid data type." });
                 }
-                if (regex.IsMatch(chk))
+                if (regex.IsMatch(serialNo))
                 {
                     if (Convert.ToInt32(drow[Constants.SVAT_05bColumnName.SheetNumberColName])==0)
                     {
-                        errormessageList.errMessage.Add(new ErrorMessage() { serialNumber = drow[Constants.SVAT_05bColumnName.SheetNumberColName].ToString(), errorMessage = "Serial number with data '" + chk + "' failed on validation due to invalid data type." });
+                        errormessageList.errMessage.Add(new ErrorMessage() { serialNumber = drow[Constants.SVAT_05bColumnName.SheetNumberColName].ToString(), errorMessage = "Serial number with data '" + serialNo + "' failed on validation due to invalid data type." });
                     }
                     
                 }

@@ -134,13 +134,13 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
                     // row. Both employment dates must fall inside them, with the bounds themselves
                     // allowed. For example, a period of 2019-04-01 to 2020-03-31 rejects a from
                     // date of 2019-03-31.
-                    var rpc = ComputeTaxPeriodDate((short)TaxCategoryEnum.Individual, taxperiodcode);
+                    var returnPeriodCode = ComputeTaxPeriodDate((short)TaxCategoryEnum.Individual, taxperiodcode);
 
                     // Period dates are expected as yyyy-MM-dd. Any other form throws.
-                    DateTime tpefd = DateTime.ParseExact(rpc.ReturnPeriodModel.PeriodBeginDate, "yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture);
-                    DateTime tpetd = DateTime.ParseExact(rpc.ReturnPeriodModel.PeriodEndDate, "yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture);
+                    DateTime taxPeriodFromDate = DateTime.ParseExact(returnPeriodCode.ReturnPeriodModel.PeriodBeginDate, "yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture);
+                    DateTime taxPeriodToDate = DateTime.ParseExact(returnPeriodCode.ReturnPeriodModel.PeriodEndDate, "yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture);
 
-                    if (!(empFromDate >= tpefd && empToDate <= tpetd))
+                    if (!(empFromDate >= taxPeriodFromDate && empToDate <= taxPeriodToDate))
                     {
                         duplicateList.errMessage.Add(new ErrorMessage { serialNumber = drow[VELREZA.Assessment.BusinessEntity.Constants.PAYEConstants.Schedule01ColumnName.SheetNumberColName].ToString(), errorMessage = "Please make sure Employment from and to date is within the year of assessment." });
                     }

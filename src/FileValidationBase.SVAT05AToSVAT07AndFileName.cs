@@ -486,14 +486,14 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
                 return false;
             }
             string scheduleType = file[1];
-            string tab = file[3];
-            int tabparseresult;
+            string yearSegment = file[3];
+            int parsedYear;
             var year = 0;
             // A non-numeric year segment leaves year at 0, which selects the first schedule entry
             // below.
-            if (int.TryParse(tab, out tabparseresult))
+            if (int.TryParse(yearSegment, out parsedYear))
             {
-                year = tabparseresult;
+                year = parsedYear;
             }
 
 

@@ -322,7 +322,7 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
             Hashtable serialNoTable = new Hashtable();
             List<string> dupliWHTCertList = new List<string>();
             string dupliWHTCert;
-            ErrorMessageDetail errMassageResult = new ErrorMessageDetail();
+            ErrorMessageDetail errMessageResult = new ErrorMessageDetail();
             int counterForError = 1;
             foreach (DataRow drow in dt.Rows)
             {
@@ -331,14 +331,14 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
                 // once, however often it recurs, and the first occurrence is never flagged.
                 if (serialNoTable.Contains(drow["Serial No"]))
                 {
-                    if (!errMassageResult.errMessage.Exists(x => x.serialNumber == drow["Serial No"].ToString() && x.errorMessage == "Serial No. provided is duplicate"))
+                    if (!errMessageResult.errMessage.Exists(x => x.serialNumber == drow["Serial No"].ToString() && x.errorMessage == "Serial No. provided is duplicate"))
                     {
-                        errMassageResult.errMessage.Add(new ErrorMessage { serialNumber = drow["Serial No"].ToString(), errorMessage = "Serial No. provided is duplicate" });
+                        errMessageResult.errMessage.Add(new ErrorMessage { serialNumber = drow["Serial No"].ToString(), errorMessage = "Serial No. provided is duplicate" });
                         counterForError++;
                         if (counterForError >= NumberOfErrorsToStop)
                         {
-                            errMassageResult.errorHeader = "\r\nToo many errors to show. Maximum is 100";
-                            errorMessage = errMassageResult;
+                            errMessageResult.errorHeader = "\r\nToo many errors to show. Maximum is 100";
+                            errorMessage = errMessageResult;
                             return false;
                         }
                     }
@@ -360,7 +360,7 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
                     // allowed.
                     if (Convert.ToInt32(drow[WHTCreditConstants.ScheduleColumnName.YearOfAssessment].ToString()) > currentAssessmentYear)
                     {
-                        errMassageResult.errMessage.Add(new ErrorMessage { serialNumber = drow["Serial No"].ToString(), errorMessage = "Cannot enter Year of Assessment as future period" });
+                        errMessageResult.errMessage.Add(new ErrorMessage { serialNumber = drow["Serial No"].ToString(), errorMessage = "Cannot enter Year of Assessment as future period" });
                     }
                     #endregion Year Of Assessment validation
 
@@ -369,7 +369,7 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
                     // Rows with a blank TIN are never flagged here.
                     if (!string.IsNullOrEmpty(TIN) && TIN == FileValidationBase.tin)
                     {
-                        errMassageResult.errMessage.Add(new ErrorMessage { serialNumber = drow["Serial No"].ToString(), errorMessage = "Same TIN (indicated in schedule name) cannot be included as part of schedule record" });
+                        errMessageResult.errMessage.Add(new ErrorMessage { serialNumber = drow["Serial No"].ToString(), errorMessage = "Same TIN (indicated in schedule name) cannot be included as part of schedule record" });
                     }
                     #endregion TIN Name validation
 
@@ -381,7 +381,7 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
 
                     if (dupliWHTCertList.Contains(dupliWHTCert))
                     {
-                        errMassageResult.errMessage.Add(new ErrorMessage { serialNumber = drow[WHTCreditConstants.ScheduleColumnName.SerialNo].ToString(), errorMessage = "Duplicated WHT Certificate No. for same TIN and Year of Assesment." });
+                        errMessageResult.errMessage.Add(new ErrorMessage { serialNumber = drow[WHTCreditConstants.ScheduleColumnName.SerialNo].ToString(), errorMessage = "Duplicated WHT Certificate No. for same TIN and Year of Assesment." });
                     }
                     else
                     {
@@ -397,7 +397,7 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
                     string TIN = drow[WHTCreditConstants_IIT_PIT.ScheduleColumnName.WithholdingAgentsTIN].ToString().Trim();
                     if (!string.IsNullOrEmpty(TIN) && TIN == FileValidationBase.tin)
                     {
-                        errMassageResult.errMessage.Add(new ErrorMessage { serialNumber = drow["Serial No"].ToString(), errorMessage = "Same TIN (indicated in schedule name) cannot be included as part of schedule record" });
+                        errMessageResult.errMessage.Add(new ErrorMessage { serialNumber = drow["Serial No"].ToString(), errorMessage = "Same TIN (indicated in schedule name) cannot be included as part of schedule record" });
                     }
                     #endregion TIN Name validation
 
@@ -407,7 +407,7 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
                     dupliWHTCert = drow[WHTCreditConstants_IIT_PIT.ScheduleColumnName.WithholdingAgentsTIN].ToString().ToUpper().Trim() + drow[WHTCreditConstants_IIT_PIT.ScheduleColumnName.WHTCertificateNo].ToString().ToUpper().Trim();
                     if (dupliWHTCertList.Contains(dupliWHTCert))
                     {
-                        errMassageResult.errMessage.Add(new ErrorMessage { serialNumber = drow[WHTCreditConstants.ScheduleColumnName.SerialNo].ToString(), errorMessage = "Duplicated WHT Certificate No. for same TIN." });
+                        errMessageResult.errMessage.Add(new ErrorMessage { serialNumber = drow[WHTCreditConstants.ScheduleColumnName.SerialNo].ToString(), errorMessage = "Duplicated WHT Certificate No. for same TIN." });
                     }
                     else
                     {
@@ -419,15 +419,15 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
 
             // The error counter and the errors found so far are passed on, so further checks
             // continue from them.
-            errMassageResult = DoSpecialValidation(fileType, dt, counterForError, errMassageResult, taxperiodcode);
-            if (errMassageResult.errMessage.Count > 0)
+            errMessageResult = DoSpecialValidation(fileType, dt, counterForError, errMessageResult, taxperiodcode);
+            if (errMessageResult.errMessage.Count > 0)
             {
-                errorMessage = errMassageResult;
+                errorMessage = errMessageResult;
                 return false;
             }
             else
             {
-                errorMessage = errMassageResult;
+                errorMessage = errMessageResult;
                 return true;
             }
         }
@@ -441,23 +441,23 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
             Hashtable serialNoTable = new Hashtable();
             List<string> dupliWHTCertList = new List<string>();
             string dupliWHTCert;
-            ErrorMessageDetail errMassageResult = new ErrorMessageDetail();
+            ErrorMessageDetail errMessageResult = new ErrorMessageDetail();
             int counterForError = 1;
             foreach (DataRow drow in dt.Rows)
             {
                 #region Serial No
                 if (serialNoTable.Contains(drow["Serial No"]))
                 {
-                    if (!errMassageResult.errMessage.Exists(x => x.serialNumber == drow["Serial No"].ToString() && x.errorMessage == "Serial No. provided is duplicate"))
+                    if (!errMessageResult.errMessage.Exists(x => x.serialNumber == drow["Serial No"].ToString() && x.errorMessage == "Serial No. provided is duplicate"))
                     {
-                        errMassageResult.errMessage.Add(new ErrorMessage { serialNumber = drow["Serial No"].ToString(), errorMessage = "Serial No. provided is duplicate" });
+                        errMessageResult.errMessage.Add(new ErrorMessage { serialNumber = drow["Serial No"].ToString(), errorMessage = "Serial No. provided is duplicate" });
                         counterForError++;
                         // counterForError starts at 1, so processing stops at the 99th distinct
                         // duplicated serial number.
                         if (counterForError >= NumberOfErrorsToStop)
                         {
-                            errMassageResult.errorHeader = "\r\nToo many errors to show. Maximum is 100";
-                            errorMessage = errMassageResult;
+                            errMessageResult.errorHeader = "\r\nToo many errors to show. Maximum is 100";
+                            errorMessage = errMessageResult;
                             return false;
                         }
                     }
@@ -476,7 +476,7 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
                     // throws on non-numeric text.
                     if (Convert.ToInt32(drow[WHTCreditConstants.ScheduleColumnName.YearOfAssessment].ToString()) > currentAssessmentYear)
                     {
-                        errMassageResult.errMessage.Add(new ErrorMessage { serialNumber = drow["Serial No"].ToString(), errorMessage = "Cannot enter Year of Assessment as future period" });
+                        errMessageResult.errMessage.Add(new ErrorMessage { serialNumber = drow["Serial No"].ToString(), errorMessage = "Cannot enter Year of Assessment as future period" });
                     }
                     #endregion Year Of Assessment validation
 
@@ -484,7 +484,7 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
                     string TIN = drow[WHTCreditConstants.ScheduleColumnName.WithholdersTIN].ToString().Trim();
                     if (!string.IsNullOrEmpty(TIN) && TIN == FileValidationBase.tin)
                     {
-                        errMassageResult.errMessage.Add(new ErrorMessage { serialNumber = drow["Serial No"].ToString(), errorMessage = "Same TIN (indicated in schedule name) cannot be included as part of schedule record" });
+                        errMessageResult.errMessage.Add(new ErrorMessage { serialNumber = drow["Serial No"].ToString(), errorMessage = "Same TIN (indicated in schedule name) cannot be included as part of schedule record" });
                     }
                     #endregion TIN Name validation
 
@@ -495,7 +495,7 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
 
                     if (dupliWHTCertList.Contains(dupliWHTCert))
                     {
-                        errMassageResult.errMessage.Add(new ErrorMessage { serialNumber = drow[WHTCreditConstants.ScheduleColumnName.SerialNo].ToString(), errorMessage = "Duplicated WHT Certificate No. for same TIN and Year of Assesment." });
+                        errMessageResult.errMessage.Add(new ErrorMessage { serialNumber = drow[WHTCreditConstants.ScheduleColumnName.SerialNo].ToString(), errorMessage = "Duplicated WHT Certificate No. for same TIN and Year of Assesment." });
                     }
                     else
                     {
@@ -509,7 +509,7 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
                     string TIN = drow[WHTCreditConstants_IIT_PIT.ScheduleColumnName.WithholdingAgentsTIN].ToString().Trim();
                     if (!string.IsNullOrEmpty(TIN) && TIN == FileValidationBase.tin)
                     {
-                        errMassageResult.errMessage.Add(new ErrorMessage { serialNumber = drow["Serial No"].ToString(), errorMessage = "Same TIN (indicated in schedule name) cannot be included as part of schedule record" });
+                        errMessageResult.errMessage.Add(new ErrorMessage { serialNumber = drow["Serial No"].ToString(), errorMessage = "Same TIN (indicated in schedule name) cannot be included as part of schedule record" });
                     }
                     #endregion TIN Name validation
 
@@ -519,7 +519,7 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
                     dupliWHTCert = drow[WHTCreditConstants_IIT_PIT.ScheduleColumnName.WithholdingAgentsTIN].ToString().ToUpper().Trim() + drow[WHTCreditConstants_IIT_PIT.ScheduleColumnName.AITWHTCertificateNo].ToString().ToUpper().Trim();
                     if (dupliWHTCertList.Contains(dupliWHTCert))
                     {
-                        errMassageResult.errMessage.Add(new ErrorMessage { serialNumber = drow[WHTCreditConstants.ScheduleColumnName.SerialNo].ToString(), errorMessage = "Duplicated WHT Certificate No. for same TIN." });
+                        errMessageResult.errMessage.Add(new ErrorMessage { serialNumber = drow[WHTCreditConstants.ScheduleColumnName.SerialNo].ToString(), errorMessage = "Duplicated WHT Certificate No. for same TIN." });
                     }
                     else
                     {
@@ -529,15 +529,15 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
                 }
             }
 
-            errMassageResult = DoSpecialValidation(fileType, dt, counterForError, errMassageResult, taxperiodcode);
-            if (errMassageResult.errMessage.Count > 0)
+            errMessageResult = DoSpecialValidation(fileType, dt, counterForError, errMessageResult, taxperiodcode);
+            if (errMessageResult.errMessage.Count > 0)
             {
-                errorMessage = errMassageResult;
+                errorMessage = errMessageResult;
                 return false;
             }
             else
             {
-                errorMessage = errMassageResult;
+                errorMessage = errMessageResult;
                 return true;
             }
         }

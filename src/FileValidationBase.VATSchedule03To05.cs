@@ -50,9 +50,9 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
                     duplicateList.errMessage.Add(new ErrorMessage { serialNumber = drow["Serial No"].ToString(), errorMessage = "Serial number is invalid." });
                 }
 
-                string invocieNo = drow["Invoice No"].ToString();
+                string invoiceNo = drow["Invoice No"].ToString();
 
-                if (invocieNo.Contains(" "))
+                if (invoiceNo.Contains(" "))
                 {
                     duplicateList.errMessage.Add(new ErrorMessage { serialNumber = drow["Serial No"].ToString(), errorMessage = "Invoice No entered is invalid. Please remove spaces." });
                 }
@@ -61,7 +61,7 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
                 // containing a space also fails this pattern, so it gets both messages.
                 Regex r = new Regex("^[a-zA-Z0-9_/-]{0,40}$");
 
-                if (!r.IsMatch(invocieNo))
+                if (!r.IsMatch(invoiceNo))
                 {
                     duplicateList.errMessage.Add(new ErrorMessage { serialNumber = drow["Serial No"].ToString(), errorMessage = "The invoice number contains invalid character(s)." });
                 }
@@ -426,16 +426,16 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
                     incomeTaxSeqNo.Add(key);
                 }
 
-                string invocieNo = drow[Constants.VATSchedule05ColumnName.TaxInvoiceNoColumn].ToString();
+                string invoiceNo = drow[Constants.VATSchedule05ColumnName.TaxInvoiceNoColumn].ToString();
 
-                if (invocieNo.Contains(" "))
+                if (invoiceNo.Contains(" "))
                 {
                     duplicateList.errMessage.Add(new ErrorMessage { serialNumber = drow[Constants.VATSchedule05ColumnName.SerialNoColumn].ToString(), errorMessage = "Tax Invoice No entered is invalid. Please remove spaces." });
                 }
 
                 Regex r = new Regex("^[a-zA-Z0-9_/-]{0,40}$");
 
-                if (!r.IsMatch(invocieNo))
+                if (!r.IsMatch(invoiceNo))
                 {
                     duplicateList.errMessage.Add(new ErrorMessage { serialNumber = drow[Constants.VATSchedule05ColumnName.SerialNoColumn].ToString(), errorMessage = "The invoice number contains invalid character(s)." });
                 }

@@ -69,9 +69,9 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
                         // the first argument here and 42 for the WHT schedules. Both bounds parse
                         // to midnight and the test below is inclusive, so a date equal to the
                         // begin or end date passes.
-                        var retrunPeriod = ComputeTaxPeriodDate(70, taxperiodcode, null);
-                        DateTime taxStartDate = DateTime.ParseExact(retrunPeriod.ReturnPeriodModel.PeriodBeginDate, "yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture);
-                        DateTime taxToDate = DateTime.ParseExact(retrunPeriod.ReturnPeriodModel.PeriodEndDate, "yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture);
+                        var returnPeriod = ComputeTaxPeriodDate(70, taxperiodcode, null);
+                        DateTime taxStartDate = DateTime.ParseExact(returnPeriod.ReturnPeriodModel.PeriodBeginDate, "yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture);
+                        DateTime taxToDate = DateTime.ParseExact(returnPeriod.ReturnPeriodModel.PeriodEndDate, "yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture);
 
                         if (ExportationDate < taxStartDate || ExportationDate > taxToDate)
                         {
@@ -198,9 +198,9 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
 
                 if (!string.IsNullOrEmpty(taxperiodcode))
                 {
-                    var retrunPeriod = ComputeTaxPeriodDate(70, taxperiodcode, null);
-                    DateTime taxStartDate = DateTime.ParseExact(retrunPeriod.ReturnPeriodModel.PeriodBeginDate, "yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture);
-                    DateTime taxToDate = DateTime.ParseExact(retrunPeriod.ReturnPeriodModel.PeriodEndDate, "yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture);
+                    var returnPeriod = ComputeTaxPeriodDate(70, taxperiodcode, null);
+                    DateTime taxStartDate = DateTime.ParseExact(returnPeriod.ReturnPeriodModel.PeriodBeginDate, "yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture);
+                    DateTime taxToDate = DateTime.ParseExact(returnPeriod.ReturnPeriodModel.PeriodEndDate, "yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture);
                     // Only the end of the period is checked, so an invoice dated before the period
                     // start passes. There is no once-per-serial guard here, so every row with a
                     // late date adds its own error.
@@ -293,9 +293,9 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
 
                     } else
                     {
-                        var retrunPeriod = ComputeTaxPeriodDate(42, taxperiodcode, null);
-                        DateTime taxStartDate = DateTime.ParseExact(retrunPeriod.ReturnPeriodModel.PeriodBeginDate, "yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture);
-                        DateTime taxToDate = DateTime.ParseExact(retrunPeriod.ReturnPeriodModel.PeriodEndDate, "yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture);
+                        var returnPeriod = ComputeTaxPeriodDate(42, taxperiodcode, null);
+                        DateTime taxStartDate = DateTime.ParseExact(returnPeriod.ReturnPeriodModel.PeriodBeginDate, "yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture);
+                        DateTime taxToDate = DateTime.ParseExact(returnPeriod.ReturnPeriodModel.PeriodEndDate, "yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture);
                         // Convert.ToDateTime returns a DateTime cell unchanged and parses a string
                         // with the current culture, not with the YYYY-MM-DD pattern in the column
                         // name. taxToDate is midnight of the last day, so a value that carries a
@@ -353,8 +353,8 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
                 // are inclusive, so 0 and 100 pass.
                 if (!string.IsNullOrEmpty(drow[VELREZA.Assessment.BusinessEntity.Constants.WHTConstants.Schedule02ColumnName.InterestRate].ToString()))
                 {
-                    var intrestRateSchedule02 = Convert.ToDecimal(drow[VELREZA.Assessment.BusinessEntity.Constants.WHTConstants.Schedule02ColumnName.InterestRate]);
-                    if (intrestRateSchedule02 < 0 || intrestRateSchedule02 > 100)
+                    var interestRateSchedule02 = Convert.ToDecimal(drow[VELREZA.Assessment.BusinessEntity.Constants.WHTConstants.Schedule02ColumnName.InterestRate]);
+                    if (interestRateSchedule02 < 0 || interestRateSchedule02 > 100)
                     {
                         duplicateList.errMessage.Add(new ErrorMessage() { serialNumber = drow["Serial No"].ToString(), errorMessage = "Interest Rate (%) should be more than 0 and less than 100" });
                     }
@@ -443,9 +443,9 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
 
                     } else
                     {
-                        var retrunPeriod = ComputeTaxPeriodDate(42, taxperiodcode, null);
-                        DateTime taxStartDate = DateTime.ParseExact(retrunPeriod.ReturnPeriodModel.PeriodBeginDate, "yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture);
-                        DateTime taxToDate = DateTime.ParseExact(retrunPeriod.ReturnPeriodModel.PeriodEndDate, "yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture);
+                        var returnPeriod = ComputeTaxPeriodDate(42, taxperiodcode, null);
+                        DateTime taxStartDate = DateTime.ParseExact(returnPeriod.ReturnPeriodModel.PeriodBeginDate, "yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture);
+                        DateTime taxToDate = DateTime.ParseExact(returnPeriod.ReturnPeriodModel.PeriodEndDate, "yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture);
                         // Same conversion as the schedule 01 deducted date. A value with a time on
                         // the last day of the period is treated as after it.
                         DateTime DateofPayment = Convert.ToDateTime(drow[VELREZA.Assessment.BusinessEntity.Constants.WHTConstants.Schedule03ColumnName.DateofpaymentEventAuction]);

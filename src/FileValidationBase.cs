@@ -18,7 +18,6 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
         public static bool DoBasicValidation(int fileType, DataTable data, int periodcode, out ErrorMessageDetail errorMessage)
         {
             errorMessage = null;
-            var uti = new Utility();
             ScheduleValidateBase validateBase;
             ErrorMessageDetail errorMessageDetail = new ErrorMessageDetail();
             bool dateFormatValidationResult = true;

@@ -15,8 +15,8 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
     {
         public WHT2Schedule02BAmendmentValidation(DataTable dataTable) : base(dataTable)
         {
-            ValidationRuleDto regnNoDto = SetBasicRulueForEachColumn(WHTConstants.WHT2Schedule02BColumnName.AmendmentIndicator, "System.String", 1, true);
-            ScheduleBasicRule.Add(regnNoDto);
+            ValidationRuleDto amendmentIndicatorDto = SetBasicRulueForEachColumn(WHTConstants.WHT2Schedule02BColumnName.AmendmentIndicator, "System.String", 1, true);
+            ScheduleBasicRule.Add(amendmentIndicatorDto);
             this._isAmendment = true;
             this._amendmentIndicatorColumnName = WHTConstants.WHT2Schedule02BColumnName.AmendmentIndicator;
         }
@@ -29,8 +29,8 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
     {
         public WHT2Schedule02AAmendmentValidation(DataTable dataTable) : base(dataTable)
         {
-            ValidationRuleDto regnNoDto = SetBasicRulueForEachColumn(WHTConstants.WHT2Schedule02AColumnName.AmendmentIndicator, "System.String", 1, true);
-            ScheduleBasicRule.Add(regnNoDto);
+            ValidationRuleDto amendmentIndicatorDto = SetBasicRulueForEachColumn(WHTConstants.WHT2Schedule02AColumnName.AmendmentIndicator, "System.String", 1, true);
+            ScheduleBasicRule.Add(amendmentIndicatorDto);
             this._isAmendment = true;
             this._amendmentIndicatorColumnName = WHTConstants.WHT2Schedule02AColumnName.AmendmentIndicator;
         }

@@ -11,10 +11,10 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
     {
         public WHT2Schedule04AmendmentValidation(DataTable dataTable) : base(dataTable)
         {
-            ValidationRuleDto regnNoDto = SetBasicRulueForEachColumn(WHTConstants.WHT2Schedule04ColumnName.AmendmentIndicatorColName, "System.String", 1, true);
+            ValidationRuleDto amendmentIndicatorDto = SetBasicRulueForEachColumn(WHTConstants.WHT2Schedule04ColumnName.AmendmentIndicatorColName, "System.String", 1, true);
             // The base constructor has already filled the list, so the one-character mandatory
             // indicator is appended as the last rule.
-            ScheduleBasicRule.Add(regnNoDto);
+            ScheduleBasicRule.Add(amendmentIndicatorDto);
             this._isAmendment = true;
             this._amendmentIndicatorColumnName = WHTConstants.WHT2Schedule04ColumnName.AmendmentIndicatorColName;
         }

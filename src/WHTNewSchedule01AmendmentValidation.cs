@@ -9,10 +9,10 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
         public WHTNewSchedule01AmendmentValidation(DataTable dataTable) : base(dataTable)
         {
                  
-            ValidationRuleDto regnNoDto = SetBasicRulueForEachColumn(WHTConstants.NewSchedule01ColumnName.AmendmentIndicatorColName, "System.String", 1, true);
+            ValidationRuleDto amendmentIndicatorDto = SetBasicRulueForEachColumn(WHTConstants.NewSchedule01ColumnName.AmendmentIndicatorColName, "System.String", 1, true);
             // Appended after the eleven base rules, so the mandatory one-character indicator
             // becomes the twelfth.
-            this.ScheduleBasicRule.Add(regnNoDto);
+            this.ScheduleBasicRule.Add(amendmentIndicatorDto);
             this._isAmendment = true;
             // Same constant as the rule's column name.
             this._amendmentIndicatorColumnName = WHTConstants.NewSchedule01ColumnName.AmendmentIndicatorColName;

@@ -10,10 +10,10 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
 		public WHTNewSchedule02AAmendmentValidation(DataTable dataTable) : base(dataTable)
 		{
 			//---------------Add amendment indicator-------------------           
-			ValidationRuleDto regnNoDto = SetBasicRulueForEachColumn(WHTConstants.Schedule02AColumnName.AmendmentIndicatorColName, "System.String", 1, true);
+			ValidationRuleDto amendmentIndicatorDto = SetBasicRulueForEachColumn(WHTConstants.Schedule02AColumnName.AmendmentIndicatorColName, "System.String", 1, true);
 			// Appended after the base constructor's rules; the rule and the indicator name below
 			// share one constant.
-			this.ScheduleBasicRule.Add(regnNoDto);
+			this.ScheduleBasicRule.Add(amendmentIndicatorDto);
 			this._isAmendment = true;
 			this._amendmentIndicatorColumnName = WHTConstants.Schedule02AColumnName.AmendmentIndicatorColName;
 		}

@@ -10,10 +10,10 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
 		public WHTNewSchedule02BAmendmentValidation(DataTable dataTable) : base(dataTable)
 		{
 			//---------------Add amendment indicator-------------------           
-			ValidationRuleDto regnNoDto = SetBasicRulueForEachColumn(WHTConstants.Schedule02BColumnName.AmendmentIndicatorColName, "System.String", 1, true);
+			ValidationRuleDto amendmentIndicatorDto = SetBasicRulueForEachColumn(WHTConstants.Schedule02BColumnName.AmendmentIndicatorColName, "System.String", 1, true);
 			// Added once the base rules exist, as the last rule; the indicator name below uses the
 			// same constant.
-			this.ScheduleBasicRule.Add(regnNoDto);
+			this.ScheduleBasicRule.Add(amendmentIndicatorDto);
 			this._isAmendment = true;
 			this._amendmentIndicatorColumnName = WHTConstants.Schedule02BColumnName.AmendmentIndicatorColName;
 		}

@@ -12,10 +12,10 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
         public WHTSchedule01AmendmentValidation(DataTable dataTable) : base(dataTable)
         {
             //---------------Add amendment indicator-------------------           
-            ValidationRuleDto regnNoDto = SetBasicRulueForEachColumn(WHTConstants.Schedule01ColumnName.AmendmentIndicatorColName, "System.String", 1, true);
+            ValidationRuleDto amendmentIndicatorDto = SetBasicRulueForEachColumn(WHTConstants.Schedule01ColumnName.AmendmentIndicatorColName, "System.String", 1, true);
             // Runs after the base constructor built the five column rules, so the indicator
             // becomes the sixth and last rule.
-            this.ScheduleBasicRule.Add(regnNoDto);
+            this.ScheduleBasicRule.Add(amendmentIndicatorDto);
             this._isAmendment = true;
             // Same constant as the rule above.
             this._amendmentIndicatorColumnName = WHTConstants.Schedule01ColumnName.AmendmentIndicatorColName;

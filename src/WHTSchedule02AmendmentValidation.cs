@@ -10,10 +10,10 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
         public WHTSchedule02AmendmentValidation(DataTable dataTable) : base(dataTable)
         {
             //---------------Add amendment indicator-------------------           
-            ValidationRuleDto regnNoDto = SetBasicRulueForEachColumn(WHTConstants.Schedule02ColumnName.AmendmentIndicatorColName, "System.String", 1, true);
+            ValidationRuleDto amendmentIndicatorDto = SetBasicRulueForEachColumn(WHTConstants.Schedule02ColumnName.AmendmentIndicatorColName, "System.String", 1, true);
             // The base constructor has filled the rule list already, so the mandatory
             // one-character indicator is appended last.
-            this.ScheduleBasicRule.Add(regnNoDto);
+            this.ScheduleBasicRule.Add(amendmentIndicatorDto);
             this._isAmendment = true;
             // Same constant as the rule above.
             this._amendmentIndicatorColumnName = WHTConstants.Schedule02ColumnName.AmendmentIndicatorColName;

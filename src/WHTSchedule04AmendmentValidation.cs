@@ -9,8 +9,8 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
         public WHTSchedule04AmendmentValidation(DataTable dataTable) : base(dataTable)
         {
             //---------------Add amendment indicator-------------------           
-            ValidationRuleDto regnNoDto = SetBasicRulueForEachColumn(WHTConstants.Schedule04ColumnName.AmendmentIndicatorColName, "System.String", 1, true);
-            this.ScheduleBasicRule.Add(regnNoDto);
+            ValidationRuleDto amendmentIndicatorDto = SetBasicRulueForEachColumn(WHTConstants.Schedule04ColumnName.AmendmentIndicatorColName, "System.String", 1, true);
+            this.ScheduleBasicRule.Add(amendmentIndicatorDto);
             this._isAmendment = true;
             this._amendmentIndicatorColumnName = WHTConstants.Schedule04ColumnName.AmendmentIndicatorColName;
         }

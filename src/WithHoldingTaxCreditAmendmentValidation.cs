@@ -11,10 +11,10 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
     {
         public WithHoldingTaxCreditAmendmentValidation(DataTable dataTable) : base(dataTable)
         {
-            ValidationRuleDto regnNoDto = SetBasicRulueForEachColumn(WHTCreditConstants.ScheduleColumnName.AmendmentIndicatorColName, "System.String", 1, true);
+            ValidationRuleDto amendmentIndicatorDto = SetBasicRulueForEachColumn(WHTCreditConstants.ScheduleColumnName.AmendmentIndicatorColName, "System.String", 1, true);
             // Appended after the base rules: a mandatory one-character indicator; the flag and
             // column name below use the same constant.
-            this.ScheduleBasicRule.Add(regnNoDto);
+            this.ScheduleBasicRule.Add(amendmentIndicatorDto);
             this._isAmendment = true;
             this._amendmentIndicatorColumnName = WHTCreditConstants.ScheduleColumnName.AmendmentIndicatorColName;
         }
