@@ -178,7 +178,7 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
             public static readonly int WHT2AmendedSchedule01 = 14;
             public static readonly int WHT2Schedule02A = 11;
             public static readonly int WHT2AmendedSchedule02A = 12;
-            public static readonly int WHT22Schedule02B = 11;
+            public static readonly int WHT2Schedule02B = 11;
             public static readonly int WHT2AmendedSchedule02B = 12;
             public static readonly int WHT2Schedule04 = 11;
             public static readonly int WHT2AmendedSchedule04 = 12;

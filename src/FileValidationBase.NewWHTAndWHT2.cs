@@ -476,7 +476,7 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
         /// <returns></returns>
         private static ErrorMessageDetail DoSpecialValidationWHT2Schedule02B(DataTable dt, int count, ErrorMessageDetail duplicateList, string taxperiodcode, int fileType)
         {
-            if (dt.Columns.Count != Constants.ColumnCount.WHT22Schedule02B && fileType == FileType.WHT02B_XXXX_CSV)
+            if (dt.Columns.Count != Constants.ColumnCount.WHT2Schedule02B && fileType == FileType.WHT02B_XXXX_CSV)
             {
                 duplicateList.errorHeader = "Validation failed";
                 duplicateList.errMessage.Add(new ErrorMessage

@@ -76,7 +76,7 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
 
             if (saveFileDialog1.ShowDialog() == DialogResult.OK)
             {
-                string path = saveFileDialog1.FileName.ToString();
+                string path = saveFileDialog1.FileName;
                 string pathDir = Path.GetDirectoryName(path);
                 if (!Directory.Exists(pathDir))
                 {

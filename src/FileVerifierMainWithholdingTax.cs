@@ -251,7 +251,7 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
 
             if (DialogResult.OK == dialog.ShowDialog())
             {
-                string filePath = dialog.FileName.ToString();
+                string filePath = dialog.FileName;
                 // The folder of the chosen file, e.g. "C:\out\a.csv" gives "C:\out".
                 String path = Path.GetDirectoryName(filePath);
 
