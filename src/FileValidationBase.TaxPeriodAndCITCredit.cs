@@ -169,7 +169,7 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
         {
             var periodModel = new ReturnPeriodModel();
             int halfYearlyFrom;
-            var halfYearFromResult = int.TryParse(periodCode.Substring(0, 2), out halfYearlyFrom);
+            int.TryParse(periodCode.Substring(0, 2), out halfYearlyFrom);
             var year = periodCode.Substring(2, 2);
 
             periodModel.FilingFrequency = CodeConstants.FilingFrequencyCode.HALFYEARLY;

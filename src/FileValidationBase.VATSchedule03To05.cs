@@ -160,9 +160,6 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
                     // The six-month check below rejects an invoice dated exactly six months before
                     // the note. AddMonths clamps the day, so a note dated the 31st looks back to
                     // the last day of a shorter month.
-                    int m = invoicedate.Month;
-                    int y = invoicedate.Year;
-
                     //Check that Invoice Date is within 6 months
                     if (invoicedate <= Taxcreditdate.AddMonths(-6))
                     {
@@ -197,23 +194,18 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
                 //validation on VAT Amount
 
                 decimal vat1 = VatRateAsPerInvoiceDate * taxableImportValue;
-                var tempvalue = (CommonUtility.RoundDecimal(vatAmount, 2));
-                var roundvalue = CommonUtility.RoundDecimal(vat1, 2);
                 decimal vatamtupper1 = CommonUtility.RoundDecimal(vat1, 2) + 0.99M;
                 decimal vatamtLower1 = CommonUtility.RoundDecimal(vat1, 2) - 0.99M;
 
                 decimal vat2 = VatRateAsPerInvoiceDateUpper * taxableImportValue;
-                var roundvalue2 = CommonUtility.RoundDecimal(vat2, 2);
                 decimal vatamtupper2 = CommonUtility.RoundDecimal(vat2, 2) + 0.99M;
                 decimal vatamtLower2 = CommonUtility.RoundDecimal(vat2, 2) - 0.99M;
 
                 decimal vat3 = vatRateAsPerInvoiceDate * taxableImportValue;
-                var roundvalue3 = CommonUtility.RoundDecimal(vat3, 2);
                 decimal vatamtupper3 = CommonUtility.RoundDecimal(vat3, 2) + 0.99M;
                 decimal vatamtLower3 = CommonUtility.RoundDecimal(vat3, 2) - 0.99M;
 
                 decimal vat4 = VatRateAsPerInvoiceDateLower * taxableImportValue;
-                var roundvalue4 = CommonUtility.RoundDecimal(vat4, 2);
                 decimal vatamtupper4 = CommonUtility.RoundDecimal(vat4, 2) + 0.99M;
                 decimal vatamtLower4 = CommonUtility.RoundDecimal(vat4, 2) - 0.99M;
 

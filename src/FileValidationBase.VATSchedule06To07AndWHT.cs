@@ -32,7 +32,6 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
                 return duplicateList;
             }
 
-            List<string> lsteachpassport = new List<string>();
             foreach (DataRow drow in dt.Rows)
             {
                 // Allows letters, digits, underscore, slash, space and hyphen, up to 40
@@ -156,7 +155,6 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
                 return duplicateList;
             }
 
-            List<string> lsteachNumber = new List<string>();
             Hashtable hashNumber = new Hashtable();
 
             foreach (DataRow drow in dt.Rows)
