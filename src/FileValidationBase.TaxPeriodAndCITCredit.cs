@@ -154,7 +154,7 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
             periodModel.FilingFrequencySQ = @CodeConstants.FilingFrequencySQ.Yearly + CodeConstants.FilingFrequencySQ.DefaultYear;
             if (result)
             {
-                periodModel.PeriodFromDate = GetCanlendarStartTime(taxType).AddYears(year);
+                periodModel.PeriodFromDate = GetCalendarStartTime(taxType).AddYears(year);
                 periodModel.PeriodToDate = periodModel.PeriodFromDate.Value.AddYears(1).AddDays(-1);
             }
             return periodModel;
@@ -176,13 +176,13 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
             if (year == CodeConstants.FilingFrequencySQ.DefaultPreviousHalfYear)
             {
                 periodModel.FilingFrequencySQ = @CodeConstants.FilingFrequencySQ.HalfYearly + CodeConstants.FilingFrequencySQ.DefaultPreviousHalfYear;
-                periodModel.PeriodFromDate = GetCanlendarStartTime(taxType).AddYears(halfYearlyFrom);
+                periodModel.PeriodFromDate = GetCalendarStartTime(taxType).AddYears(halfYearlyFrom);
                 periodModel.PeriodToDate = periodModel.PeriodFromDate.Value.AddMonths(6).AddDays(-1);
             }
             else
             {
                 periodModel.FilingFrequencySQ = @CodeConstants.FilingFrequencySQ.HalfYearly + CodeConstants.FilingFrequencySQ.DefaultLastHalfYear;
-                periodModel.PeriodFromDate = GetCanlendarStartTime(taxType).AddYears(halfYearlyFrom).AddMonths(6);
+                periodModel.PeriodFromDate = GetCalendarStartTime(taxType).AddYears(halfYearlyFrom).AddMonths(6);
                 periodModel.PeriodToDate = periodModel.PeriodFromDate.Value.AddMonths(6).AddDays(-1);
             }
             return periodModel;
@@ -211,14 +211,14 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
                     periodModel.FilingFrequency = CodeConstants.FilingFrequencyCode.QUARTERLY;
                     // The quarter digit q moves the start by (q-1)*3 months. With a 1 Apr start
                     // and q = 3, year 24 gives 2024-10-01 to 2024-12-31.
-                    periodModel.PeriodFromDate = GetCanlendarStartTime(taxType).AddYears(year).AddMonths((month - 1) * 3);
+                    periodModel.PeriodFromDate = GetCalendarStartTime(taxType).AddYears(year).AddMonths((month - 1) * 3);
                     periodModel.PeriodToDate = periodModel.PeriodFromDate.Value.AddMonths(3).AddDays(-1);
                     periodModel.FilingFrequencySQ = @CodeConstants.FilingFrequencySQ.Quarterly + CodeConstants.FilingFrequencySQ.DefaultVlaue + month.ToString();
                 }
                 else
                 {
                     periodModel.FilingFrequency = CodeConstants.FilingFrequencyCode.MONTHLY;
-                    periodModel.PeriodFromDate = GetCanlendarStartTime(taxType).AddYears(year).AddMonths((month - 1) * 3 + (quarter - 1));
+                    periodModel.PeriodFromDate = GetCalendarStartTime(taxType).AddYears(year).AddMonths((month - 1) * 3 + (quarter - 1));
                     periodModel.PeriodToDate = periodModel.PeriodFromDate.Value.AddMonths(1).AddDays(-1);
                     periodModel.FilingFrequencySQ = ComputeMonthlySQ(month, quarter);
                 }
@@ -230,7 +230,7 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
         /// Years are based on 2000, and callers add the two-digit year from the period code, so
         /// "24" maps to 2024. The returned date only supplies the start month and day.
         /// </summary>
-        public static DateTime GetCanlendarStartTime(short taxType, short financialTypeCode = 0)
+        public static DateTime GetCalendarStartTime(short taxType, short financialTypeCode = 0)
         {
             /*Monthly and quarterly start date is*/
             /* 1 Jan for:  90(Formaly PAYE),70(WHT) */
@@ -302,7 +302,7 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
         static string tin = string.Empty;
 
         /// <summary>
-        /// Tax types in TaxtypeOverlapYear get a 1 April calendar start in GetCanlendarStartTime.
+        /// Tax types in TaxtypeOverlapYear get a 1 April calendar start in GetCalendarStartTime.
         /// All others get 1 January.
         /// </summary>
         public static class TaxTypeCalendarType

@@ -752,7 +752,7 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
 
                 // The employee TIN rule applies to these six PAYE file types only. Other types go
                 // straight to the overload after the duplicate check.
-                if (FileTypes.PAYEScheduleFileTypes.ScheduleThreeAmendment == fileType || Convert.ToInt32(FileTypes.PAYEScheduleFileTypes.ScheduleThreePayment) == fileType || FileTypes.PAYEScheduleFileTypes.ScheduleOnePayment == fileType || Convert.ToInt32(FileTypes.PAYEScheduleFileTypes.ScheduleOneAmendment) == fileType || FileTypes.PAYEScheduleFileTypes.ScheduleTwoPayment == fileType || Convert.ToInt32(FileTypes.PAYEScheduleFileTypes.ScheduleTwoAmendment) == fileType)
+                if (FileTypes.PAYEScheduleFileTypes.ScheduleThreeAmendment == fileType || FileTypes.PAYEScheduleFileTypes.ScheduleThreePayment == fileType || FileTypes.PAYEScheduleFileTypes.ScheduleOnePayment == fileType || FileTypes.PAYEScheduleFileTypes.ScheduleOneAmendment == fileType || FileTypes.PAYEScheduleFileTypes.ScheduleTwoPayment == fileType || FileTypes.PAYEScheduleFileTypes.ScheduleTwoAmendment == fileType)
                 {
                     // Convert.ToInt16 throws on a non-numeric code or one above 32767. A null code
                     // converts to 0, so the TIN check is skipped.
