@@ -533,7 +533,7 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
             // The name format is filled with the trimmed first segment and the fourth segment,
             // both matched as plain text. It is matched against the upper-cased, trimmed file
             // name, so letters in the format must be upper case to match.
-            string regexFormat = string.Format(scheduleInfo.ScheduleNameFormat, Regex.Escape(file[0].ToString().Trim()), Regex.Escape(file[3].ToString()));
+            string regexFormat = string.Format(scheduleInfo.ScheduleNameFormat, Regex.Escape(file[0].Trim()), Regex.Escape(file[3]));
 
             if (isValidTin)
             {
@@ -590,7 +590,7 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
             var scheduleValidationInfo = GetScheduleValidationInfo();
 
 
-            string nSvatRegex = $"(\\d+)";
+            string nSvatRegex = "(\\d+)";
             if (!filename.EndsWith(CommonConstants.CsvExtention))
             {
                 tempErrorMessage.errorHeader = "File extension should be .csv";
@@ -602,7 +602,7 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
                 // The first segment, which already begins with SVAT, fills the format, and SVAT is
                 // prefixed again to the result. FirstOrDefault gives null here when no entry
                 // exists for fileType, and reading ScheduleNameFormat then throws.
-                string scheduleNum = string.Format(scheduleValidationInfo.Where(s => s.DocumentSubTypeCode == fileType).FirstOrDefault().ScheduleNameFormat, Regex.Escape(file[0].ToString().Trim()));
+                string scheduleNum = string.Format(scheduleValidationInfo.Where(s => s.DocumentSubTypeCode == fileType).FirstOrDefault().ScheduleNameFormat, Regex.Escape(file[0].Trim()));
                 string regexFormat = "SVAT" + scheduleNum;
 
                 if (Regex.IsMatch(filename.ToUpper().Trim(), regexFormat))
@@ -618,7 +618,7 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
             }
             else if (Regex.IsMatch(file[0].Trim(), nSvatRegex))
             {
-                string regexFormat = string.Format(scheduleValidationInfo.Where(s => s.DocumentSubTypeCode == fileType).FirstOrDefault().ScheduleNameFormat, Regex.Escape(file[0].ToString().Trim()));
+                string regexFormat = string.Format(scheduleValidationInfo.Where(s => s.DocumentSubTypeCode == fileType).FirstOrDefault().ScheduleNameFormat, Regex.Escape(file[0].Trim()));
                 if (Regex.IsMatch(filename.ToUpper().Trim(), regexFormat))
                 {
                     //no issue

@@ -151,7 +151,7 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
             var result = int.TryParse(periodCode.Substring(0, 2), out year);
             var periodModel = new ReturnPeriodModel();
             periodModel.FilingFrequency = CodeConstants.FilingFrequencyCode.YEARLY;
-            periodModel.FilingFrequencySQ = @CodeConstants.FilingFrequencySQ.Yearly + CodeConstants.FilingFrequencySQ.DefaultYear;
+            periodModel.FilingFrequencySQ = CodeConstants.FilingFrequencySQ.Yearly + CodeConstants.FilingFrequencySQ.DefaultYear;
             if (result)
             {
                 periodModel.PeriodFromDate = GetCalendarStartTime(taxType).AddYears(year);
@@ -175,13 +175,13 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
             periodModel.FilingFrequency = CodeConstants.FilingFrequencyCode.HALFYEARLY;
             if (year == CodeConstants.FilingFrequencySQ.DefaultPreviousHalfYear)
             {
-                periodModel.FilingFrequencySQ = @CodeConstants.FilingFrequencySQ.HalfYearly + CodeConstants.FilingFrequencySQ.DefaultPreviousHalfYear;
+                periodModel.FilingFrequencySQ = CodeConstants.FilingFrequencySQ.HalfYearly + CodeConstants.FilingFrequencySQ.DefaultPreviousHalfYear;
                 periodModel.PeriodFromDate = GetCalendarStartTime(taxType).AddYears(halfYearlyFrom);
                 periodModel.PeriodToDate = periodModel.PeriodFromDate.Value.AddMonths(6).AddDays(-1);
             }
             else
             {
-                periodModel.FilingFrequencySQ = @CodeConstants.FilingFrequencySQ.HalfYearly + CodeConstants.FilingFrequencySQ.DefaultLastHalfYear;
+                periodModel.FilingFrequencySQ = CodeConstants.FilingFrequencySQ.HalfYearly + CodeConstants.FilingFrequencySQ.DefaultLastHalfYear;
                 periodModel.PeriodFromDate = GetCalendarStartTime(taxType).AddYears(halfYearlyFrom).AddMonths(6);
                 periodModel.PeriodToDate = periodModel.PeriodFromDate.Value.AddMonths(6).AddDays(-1);
             }
@@ -198,29 +198,29 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
         {
             int year;
             var resultYear = int.TryParse(periodCode.Substring(0, 2), out year);
-            int month;
-            var resultMonth = int.TryParse(periodCode.Substring(2, 1), out month);
             int quarter;
-            var resultQuarter = int.TryParse(periodCode.Substring(3, 1), out quarter);
+            var resultQuarter = int.TryParse(periodCode.Substring(2, 1), out quarter);
+            int monthOfQuarter;
+            var resultMonthOfQuarter = int.TryParse(periodCode.Substring(3, 1), out monthOfQuarter);
             var periodModel = new ReturnPeriodModel();
 
-            if (resultYear && resultMonth && resultQuarter)
+            if (resultYear && resultQuarter && resultMonthOfQuarter)
             {
                 if (CheckIsQuarterly(periodCode))
                 {
                     periodModel.FilingFrequency = CodeConstants.FilingFrequencyCode.QUARTERLY;
                     // The quarter digit q moves the start by (q-1)*3 months. With a 1 Apr start
                     // and q = 3, year 24 gives 2024-10-01 to 2024-12-31.
-                    periodModel.PeriodFromDate = GetCalendarStartTime(taxType).AddYears(year).AddMonths((month - 1) * 3);
+                    periodModel.PeriodFromDate = GetCalendarStartTime(taxType).AddYears(year).AddMonths((quarter - 1) * 3);
                     periodModel.PeriodToDate = periodModel.PeriodFromDate.Value.AddMonths(3).AddDays(-1);
-                    periodModel.FilingFrequencySQ = @CodeConstants.FilingFrequencySQ.Quarterly + CodeConstants.FilingFrequencySQ.DefaultVlaue + month.ToString();
+                    periodModel.FilingFrequencySQ = CodeConstants.FilingFrequencySQ.Quarterly + CodeConstants.FilingFrequencySQ.DefaultVlaue + quarter.ToString();
                 }
                 else
                 {
                     periodModel.FilingFrequency = CodeConstants.FilingFrequencyCode.MONTHLY;
-                    periodModel.PeriodFromDate = GetCalendarStartTime(taxType).AddYears(year).AddMonths((month - 1) * 3 + (quarter - 1));
+                    periodModel.PeriodFromDate = GetCalendarStartTime(taxType).AddYears(year).AddMonths((quarter - 1) * 3 + (monthOfQuarter - 1));
                     periodModel.PeriodToDate = periodModel.PeriodFromDate.Value.AddMonths(1).AddDays(-1);
-                    periodModel.FilingFrequencySQ = ComputeMonthlySQ(month, quarter);
+                    periodModel.FilingFrequencySQ = ComputeMonthlySQ(quarter, monthOfQuarter);
                 }
             }
             return periodModel;
@@ -270,11 +270,11 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
             // number.
             if (numberValue >= CodeConstants.FilingFrequencySQ.TwoDigitals)
             {
-                return @CodeConstants.FilingFrequencySQ.Monthly + numberValue.ToString();
+                return CodeConstants.FilingFrequencySQ.Monthly + numberValue.ToString();
             }
             else
             {
-                return @CodeConstants.FilingFrequencySQ.Monthly + CodeConstants.FilingFrequencySQ.DefaultVlaue + numberValue.ToString();
+                return CodeConstants.FilingFrequencySQ.Monthly + CodeConstants.FilingFrequencySQ.DefaultVlaue + numberValue.ToString();
             }
         }
 
