@@ -34,7 +34,7 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
         /// </summary>
         private List<ValidationRuleDto> GetValidationRules02()
         {
-            ValidationRuleDto ruleReturnNoDto = SetBasicRulueForEachColumn(Constants.SVAT_05AColumnName.SheetNumberColName, Constants.DataType.StringType, 10, true);
+            ValidationRuleDto ruleSerialNoDto = SetBasicRulueForEachColumn(Constants.SVAT_05AColumnName.SheetNumberColName, Constants.DataType.StringType, 10, true);
 
             // This schedule checks the TIN as Int32 with at most 9 digits. The largest,
             // 999,999,999, fits in Int32.
@@ -60,7 +60,7 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
             return new List<ValidationRuleDto>()
             {
 
-                ruleReturnNoDto ,
+                ruleSerialNoDto ,
                 ruleRIPTINNoDto,
                 ruleRIPSVATNoDto,
                 ruleInvoiceDateDto,

@@ -35,7 +35,7 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
         /// </summary>
         private List<ValidationRuleDto> GetValidationRules()
         {
-            ValidationRuleDto ruleReturnNoDto = SetBasicRulueForEachColumn(Constants.SVAT_05bColumnName.SheetNumberColName, Constants.DataType.StringType, 10, true);
+            ValidationRuleDto ruleSerialNoDto = SetBasicRulueForEachColumn(Constants.SVAT_05bColumnName.SheetNumberColName, Constants.DataType.StringType, 10, true);
 
             ValidationRuleDto ruleRIPTINNoDto = SetBasicRulueForEachColumn(Constants.SVAT_05bColumnName.RIP_TIN_NoColName, Constants.DataType.StringType, 9, true);
 
@@ -60,7 +60,7 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
             return new List<ValidationRuleDto>()
             {
 
-                ruleReturnNoDto ,
+                ruleSerialNoDto ,
                 ruleRIPTINNoDto,
                 ruleRIPSVATNoDto,
                 ruleInvoiceDateDto,

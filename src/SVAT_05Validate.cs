@@ -29,7 +29,7 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
 
         private List<ValidationRuleDto> GetValidationRules()
         {
-            ValidationRuleDto ruleReturnNoDto = SetBasicRulueForEachColumn(Constants.SVAT_05ColumnName.SheetNumberColName, Constants.DataType.Int32Type, 10, true);
+            ValidationRuleDto ruleSerialNoDto = SetBasicRulueForEachColumn(Constants.SVAT_05ColumnName.SheetNumberColName, Constants.DataType.Int32Type, 10, true);
 
             ValidationRuleDto ruleRIPTINNoDto = SetBasicRulueForEachColumn(Constants.SVAT_05ColumnName.RIP_TIN_NoColName, Constants.DataType.StringType, 9, true);
 
@@ -53,7 +53,7 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
             return new List<ValidationRuleDto>()
             {
 
-                ruleReturnNoDto ,
+                ruleSerialNoDto ,
                 ruleRIPTINNoDto,
                 ruleRIPSVATNoDto,
                 ruleCreditVoucherNoDto,

@@ -33,7 +33,7 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
         /// </summary>
         private List<ValidationRuleDto> GetValidationRules02()
         {
-            ValidationRuleDto ruleReturnNoDto = SetBasicRulueForEachColumn(Constants.SVAT_06ColumnName.SheetNumberColName, Constants.DataType.Int32Type, 10, true);
+            ValidationRuleDto ruleSerialNoDto = SetBasicRulueForEachColumn(Constants.SVAT_06ColumnName.SheetNumberColName, Constants.DataType.Int32Type, 10, true);
 
             ValidationRuleDto ruleRIPTINNoDto = SetBasicRulueForEachColumn(Constants.SVAT_06ColumnName.RIS_TIN_NoColName, Constants.DataType.StringType, 9, true);
 
@@ -57,7 +57,7 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
             return new List<ValidationRuleDto>()
             {
 
-                ruleReturnNoDto ,
+                ruleSerialNoDto ,
                 ruleRIPTINNoDto,
                 ruleRIPSVATNoDto,
                 ruleCreditVoucherNoDto,
