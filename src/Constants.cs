@@ -321,12 +321,6 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
         /// number in the trailing comments, not in SVAT number order. All stay below short's
         /// maximum of 32,767.
         /// </summary>
-        public static class FileType
-        {
-            public const int PAYESchedule02 = 22002;
-            public const int PAYEAmendedSchedule02 = 22004;
-        }
-
         public static class ASMTScheduleTypeSvat
         {
             public const short SVAT_06 = 20101; // Sch-1
@@ -334,6 +328,12 @@ namespace VELREZA.Assessment.ScheduleFileVerifier
             public const short SVAT_05 = 20301; // Sch-3
             public const short SVAT_05A = 20401; // Sch-4
             public const short SVAT_05B = 20501; // Sch-5
+        }
+
+        public static class FileType
+        {
+            public const int PAYESchedule02 = 22002;
+            public const int PAYEAmendedSchedule02 = 22004;
         }
         /// <summary>
         /// Also const, so the same rebuild rule applies. VAT templates are .xlsm workbooks; every
